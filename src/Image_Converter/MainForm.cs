@@ -1,0 +1,800 @@
+using Image = System.Drawing.Image;
+using Color = System.Drawing.Color;
+using Font = System.Drawing.Font;
+using Point = System.Drawing.Point;
+using Size = System.Drawing.Size;
+using Bitmap = System.Drawing.Bitmap;
+using Graphics = System.Drawing.Graphics;
+using Drawing2D = System.Drawing.Drawing2D;
+using Pen = System.Drawing.Pen;
+using SystemColors = System.Drawing.SystemColors;
+using TextBox = System.Windows.Forms.TextBox;
+using List = System.Collections.Generic;
+using PictureBox = System.Windows.Forms.PictureBox;
+using TabPage = System.Windows.Forms.TabPage;
+using Stream = System.IO.Stream;
+using StreamReader = System.IO.StreamReader;
+using StreamWriter = System.IO.StreamWriter;
+using MemoryStream = System.IO.MemoryStream;
+using Environment = System.Environment;
+using File = System.IO.File;
+using Directory = System.IO.Directory;
+using DirectoryInfo = System.IO.DirectoryInfo;
+using Path = System.IO.Path;
+using ArrayList = System.Collections.ArrayList;
+using TimeSpan = System.TimeSpan;
+using DateTime = System.DateTime;
+using NumberStyles = System.Globalization.NumberStyles;
+using RichTextBox = System.Windows.Forms.RichTextBox;
+using MessageBox = System.Windows.Forms.MessageBox;
+using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
+using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
+using DialogResult = System.Windows.Forms.DialogResult;
+using Cursor = System.Windows.Forms.Cursor;
+using Cursors = System.Windows.Forms.Cursors;
+using FileSystemWatcher = System.IO.FileSystemWatcher;
+using FileSystemEventHandler = System.IO.FileSystemEventHandler;
+
+namespace Image_Converter
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections;
+    using System.Globalization;
+    using System.Linq;
+    using System.Windows.Forms;
+    using System.IO;
+    using System.Drawing;
+    using Image_Converter.Properties;
+    
+    public partial class MainForm : Form
+    {
+        #region data_form_app
+        private Properties.Settings DataSettings = Properties.Settings.Default;
+        private Properties.Resources ImageFontResource = new Properties.Resources();
+        private string old_width = "";
+        private string old_height = "";
+
+        #region file_path
+        /// <summary>
+        /// There are 50 fixed slots for open images. tabPage and images are indexed by the tab Tag.
+        /// </summary>
+        public TabPage[] tabPage = new TabPage[50];
+        public BitmapConv[] images = new BitmapConv[50];          
+        private ArrayList prevCsearch = new ArrayList();
+        private ArrayList prevHsearch = new ArrayList();
+        private ArrayList prevHfile = new ArrayList();
+        private ArrayList prevCfile = new ArrayList();
+        private ArrayList prevFontCsearch = new ArrayList();
+        private ArrayList prevFontHsearch = new ArrayList();
+        private ArrayList prevFontHfile = new ArrayList();
+        private ArrayList prevFontCfile = new ArrayList();
+        private ArrayList prevStringHfile = new ArrayList();
+        private ArrayList prevStringCfile = new ArrayList();
+       
+        //Watcher FontCreator
+        private FileSystemWatcher fontHwatch = new FileSystemWatcher(); //Watcher for changes in hfile in FontCreator
+        private FileSystemWatcher fontCwatch = new FileSystemWatcher(); //Watcher for changes in cfile in FontCreator
+        //Watcher ImageConverter
+        private FileSystemWatcher imageHwatch = new FileSystemWatcher(); //Watcher for changes in hfile in ImageConverter
+        private FileSystemWatcher imageCwatch = new FileSystemWatcher(); //Watcher for changes in cfile in ImageConverter
+        //Watcher StringTable
+        private FileSystemWatcher stringHwatch = new FileSystemWatcher(); //Watcher for changes in hfile in StringTable
+        private FileSystemWatcher stringCwatch = new FileSystemWatcher(); //Watcher for changes in cfile in StringTable
+        #endregion
+
+        #region SaveLoad        
+        private string pathView = Environment.CurrentDirectory;
+        #endregion
+        #endregion
+        public MainForm()
+        {
+            InitializeComponent();
+            DisableObj();
+
+            #region init_fileDialog_fields           
+            openFileDialog1 = new OpenFileDialog();
+            openFileDialog1.InitialDirectory = DataSettings.image_path;
+
+            cFileDialogS = new SaveFileDialog();
+            cFileDialogS.InitialDirectory = DataSettings.cFile_path;
+
+            hFileDialogS = new SaveFileDialog();
+            hFileDialogS.InitialDirectory = DataSettings.hFile_path;
+
+            cFileDialogO = new OpenFileDialog();
+            cFileDialogO.InitialDirectory = DataSettings.cFile_path;
+
+            hFileDialogO = new OpenFileDialog();
+            hFileDialogO.InitialDirectory = DataSettings.hFile_path;
+
+            FontFileDialogS = new SaveFileDialog();
+            FontFileDialogS.InitialDirectory = DataSettings.cFile_path;
+
+            FontFileDialogO = new OpenFileDialog();
+            FontFileDialogO.InitialDirectory = DataSettings.cFile_path;
+
+            StringFileDialogS = new SaveFileDialog();
+            StringFileDialogS.InitialDirectory = DataSettings.cFile_path;
+
+            StringFileDialogO = new OpenFileDialog();
+            StringFileDialogO.InitialDirectory = DataSettings.cFile_path;
+
+            saveFileDialog = new SaveFileDialog();
+            #endregion
+            panImage.MouseWheel += new MouseEventHandler(panImage_MouseWheel);
+            this.OnTabClickEvent += new TabClick(this.UpdateTabPageTabClickEvent);
+
+            changeDataVarImage(DataSettings.bit8_type, DataSettings.bit16_type);
+            changeDataVarFont(DataSettings.bit8_type_font, DataSettings.bit16_type_font);
+
+            //FontCreator
+            fontToText.SourceFileViewPath = pathView + "\\FileName.c";
+            fontToText.HeaderFileViewPath = pathView + "\\FileName.h";
+
+            picFontSettings.SizeMode = PictureBoxSizeMode.CenterImage;           
+            picFontSettings.Image = Properties.Resources.fLogo;
+        }
+        #region TABPAGES NAVIGACE OD PICTUREBOX
+        private ArrayList String_id = new ArrayList();
+        public FontTextOutput fontToText = new FontTextOutput();
+        private Font_UnicodeRangeControl unicodeSelection = new Font_UnicodeRangeControl();
+
+        public delegate void TabClick(object sender);
+        public event TabClick OnTabClickEvent
+        {
+            add { o += value; }
+            remove { o -= value; }
+        }
+
+        public void UpdateTabPageTabClickEvent(object sender)
+        {
+            // The sender carries the tab index. When "set for all" is on, the shared conversion
+            // settings are kept and not reloaded from this tab's image.
+            infoTab.SelectedIndex = Convert.ToInt16(sender);
+            if (!checkSetForAll.Checked)
+                getConversionParam(Convert.ToInt16(sender));
+            tabNavigation();
+        }
+       #endregion        
+        #region control_tab_images
+
+        private void infoTab_Click(object sender, EventArgs e)
+        {       
+            tabNavigation();
+        }
+        private void infoTab_KeyUp(object sender, KeyEventArgs e)
+        {
+            tabNavigation();
+        }
+        private void com_ConvMode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The selected tab's Tag holds the slot in `images`. Tab order and array index may
+            // differ after pages are deleted, so the Tag is used rather than SelectedIndex.
+            int nopage = Convert.ToInt16(infoTab.SelectedTab.Tag);         
+            int tmpmode = com_ConvMode.SelectedIndex;
+     
+            switch (tmpmode)
+            {
+                case 0: // 16 bit RGB565
+                    images[nopage].convertMode = (int)BitmapConv.ConvMode.RGB565;
+                    break;
+                case 1: //8bit 332
+                    images[nopage].convertMode = (int)BitmapConv.ConvMode.RGB332;
+                    break;
+                case 2: // monochrom
+                    images[nopage].convertMode = (int)BitmapConv.ConvMode.MONOCHROM;
+                    break;
+                case 3: //indexed
+                    images[nopage].convertMode = (int)BitmapConv.ConvMode.INDEXED;
+                    break;    
+            }
+
+            images[nopage].fileView = FileView;
+
+            // The index is compared with the enum values, so the combo box order must match
+            // BitmapConv.ConvMode for these branches to line up.
+            if (tmpmode == (int)BitmapConv.ConvMode.MONOCHROM) //monochrome
+            {
+                com_OutDataRep.SelectedIndex = 0;
+                comMonochrom.Visible = true;
+                comb_colorMode.Visible = false;
+                com_PixTabType.Enabled = false;
+                com_paletteMode.Visible = false;
+                trTreshold.Enabled = true;
+                tBoxMon.Enabled = true;
+                textMon.Enabled = true;
+                tSet_pixPerByte.Enabled = false;
+                listColors.Visible = false;
+                but_colorFirst.Enabled = false;
+                but_colorSecond.Enabled = false;
+                but_colorFirst.Visible = false;
+                but_colorSecond.Visible = false;
+            }
+            else if (tmpmode == (int)BitmapConv.ConvMode.INDEXED) //indexed
+            {
+                com_OutDataRep.SelectedIndex = 0;
+                listColors.Visible = true;
+                listColors.Enabled = true;
+                com_paletteMode.Visible = true;                
+                // Indexed images always use pixel-table type 1, and the user cannot change it.
+                com_PixTabType.SelectedIndex = 1;
+                com_PixTabType.Enabled = false;
+                comb_colorMode.Visible = false;
+                comMonochrom.Visible = false;
+                trTreshold.Enabled = false;
+                tBoxMon.Enabled = false;
+                textMon.Enabled = false;
+                tSet_pixPerByte.Enabled = false;  
+            }
+            else //RGB
+            {
+                // In RGB mode, colour mode 2 forces output representation 0 and any other colour
+                // mode forces 1.
+                if (comb_colorMode.SelectedIndex == 2)
+                    com_OutDataRep.SelectedIndex = 0;
+                else
+                    com_OutDataRep.SelectedIndex = 1;
+                comb_colorMode.Visible = true;
+                listColors.Visible = false;
+                com_PixTabType.Enabled = false;
+                comMonochrom.Visible = false;
+                com_paletteMode.Visible = false;
+                trTreshold.Enabled = false;
+                tBoxMon.Enabled = false;
+                textMon.Enabled = false;
+                tSet_pixPerByte.Enabled = false;
+                but_colorFirst.Enabled = false;
+                but_colorSecond.Enabled = false;
+                trTreshold.Enabled = false;
+                tBoxMon.Enabled = false;
+                textMon.Enabled = false;
+                but_colorFirst.Visible = false;
+                but_colorSecond.Visible = false;
+            }
+        }
+        #endregion        
+        #region local_file_opening
+        private void openToolStripButton_Click(object sender, EventArgs e)
+        {
+            LoadImages(false); //false --> don't drop images
+        }
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LoadImages(false); //false --> don't drop images
+        }
+        private void tbut_addImage_Click(object sender, EventArgs e)
+        {
+            LoadImages(true); //true --> drop previous images
+        }
+        #endregion
+        #region tool_click_rotation
+        private void cutToolStripButton_Click(object sender, EventArgs e)
+        {
+            DeletePage();
+        }
+        private void rotateLEftToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            pBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+            // Rotating changes the image in place. Width and height swap, so the box and the size
+            // fields are refreshed before EditImage records the new state.
+            images[aktual_index].myImage.RotateFlip(RotateFlipType.Rotate270FlipNone);
+            pBox.Height = images[aktual_index].myImage.Height;
+            pBox.Width = images[aktual_index].myImage.Width;
+            pBox.Image = images[aktual_index].myImage;
+
+            tInf_fwidth.Text = pBox.Width.ToString();
+            tInf_fheight.Text = pBox.Height.ToString();
+            images[aktual_index].EditImage();
+        }
+        private void flipVerticalToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            pBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+            // A 180° rotation plus an X flip gives a vertical flip.
+            images[aktual_index].myImage.RotateFlip(RotateFlipType.Rotate180FlipX);
+            pBox.Height = images[aktual_index].myImage.Height;
+            pBox.Width = images[aktual_index].myImage.Width;
+            pBox.Image = images[aktual_index].myImage;
+
+            images[aktual_index].EditImage();
+        }
+        private void flipHorizontal_Click(object sender, EventArgs e)
+        {
+            pBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+            images[aktual_index].myImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
+            pBox.Height = images[aktual_index].myImage.Height;
+            pBox.Width = images[aktual_index].myImage.Width;
+            pBox.Image = images[aktual_index].myImage;
+
+            images[aktual_index].EditImage();
+        }
+        private void turnRightToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            pBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+            images[aktual_index].myImage.RotateFlip(RotateFlipType.Rotate90FlipNone);
+            pBox.Height = images[aktual_index].myImage.Height;
+            pBox.Width = images[aktual_index].myImage.Width;
+            pBox.Image = images[aktual_index].myImage;
+
+            tInf_fwidth.Text = pBox.Width.ToString();
+            tInf_fheight.Text = pBox.Height.ToString();
+            images[aktual_index].EditImage();
+        }
+        private void restZoom_Click(object sender, EventArgs e)
+        {
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+            pBox.Width = images[aktual_index].myImage.Width;
+            pBox.Height = images[aktual_index].myImage.Height;
+            pBox.SizeMode = PictureBoxSizeMode.CenterImage;
+            pBox.Image = images[aktual_index].myImage;
+
+        }
+        #endregion
+        #region tool_change_size
+        private void butchangeSize_Click(object sender, EventArgs e)
+        {
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+            // Only the width is checked as an integer here. A height that is not a number makes
+            // Convert.ToInt16 throw.
+            if (IsInteger(tInf_fwidth.Text))
+            {
+                int newWidth = 0, newHeight = 0;
+                pBox.SizeMode = PictureBoxSizeMode.CenterImage;
+                newWidth = Convert.ToInt16(tInf_fwidth.Text);
+                newHeight = Convert.ToInt16(tInf_fheight.Text);
+                // Width and height must each be from 5 to MAX_SIZE px. Outside that range the
+                // fields are reset to the current image size.
+                if (newHeight <= MAX_SIZE && newHeight >= 5 && newWidth <= MAX_SIZE && newWidth >= 5)
+                {
+                    Bitmap newImg = new Bitmap(newWidth, newHeight);
+                    Graphics gph = Graphics.FromImage(newImg);
+                    gph.InterpolationMode = Drawing2D.InterpolationMode.HighQualityBicubic;
+                    gph.CompositingQuality = Drawing2D.CompositingQuality.HighQuality;
+                    gph.SmoothingMode = Drawing2D.SmoothingMode.HighQuality;
+                    gph.DrawImage(images[aktual_index].myImage, 0, 0, newWidth, newHeight);
+
+                    // The image is copied before the Graphics object is disposed, and the copy
+                    // becomes the current image.
+                    images[aktual_index].myImage = new Bitmap(newImg);
+                    gph.Dispose();
+
+                    tInf_fwidth.Text = newWidth.ToString();
+                    tInf_fheight.Text = newHeight.ToString();
+
+                    pBox.Image = images[aktual_index].myImage;
+                    pBox.Width = images[aktual_index].myImage.Width;
+                    pBox.Height = images[aktual_index].myImage.Height;
+                    images[aktual_index].EditImage();
+                }
+                else
+                {
+                    MessageBox.Show("Resolution of the image must be between <" + 5.ToString() + "-" + MAX_SIZE.ToString() + "> px.");
+                    tInf_fwidth.Text = images[aktual_index].myImage.Width.ToString();
+                    tInf_fheight.Text = images[aktual_index].myImage.Height.ToString();
+                }
+            }
+            else
+            {
+                tInf_fheight.Text = images[aktual_index].myImage.Height.ToString();
+                tInf_fwidth.Text = images[aktual_index].myImage.Width.ToString();
+            }
+        }
+        private void tInf_fwidth_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            // Enter applies the new size. Focus moves to the button first so the field's Leave
+            // handler runs before the resize.
+            if (e.KeyChar.ToString() == "\r") //Enter
+            {
+                butchangeSize.Focus();
+                butchangeSize_Click(sender, e);
+            }
+        }
+        private void tInf_fheight_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar.ToString() == "\r") //Enter
+            {
+                butchangeSize.Focus();
+                butchangeSize_Click(sender, e);
+            }
+        }
+        private void tInf_fwidth_Leave(object sender, EventArgs e)
+        {
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+            if (IsInteger(tInf_fwidth.Text))
+            {
+                if (checkRatio.Checked && old_width != tInf_fwidth.Text)
+                {
+                    double old_Wratio, txt_W;
+                    int height_ratio;
+                    txt_W = Convert.ToInt16(tInf_fwidth.Text);
+                    // The ratio is rounded to 2 decimals before it is applied. For example, width
+                    // 100 to 150 on a 100×60 image gives 1.5 × 60 = 90, but 100 to 133 gives 1.33
+                    // × 60 = 79.8, cut down to 79.
+                    old_Wratio = Math.Round((txt_W / images[aktual_index].myImage.Width), 2);
+                    height_ratio = (int)(old_Wratio * images[aktual_index].myImage.Height);
+                    tInf_fheight.Text = height_ratio.ToString();
+                    // Storing the computed height stops the height Leave handler from
+                    // recalculating the width straight back from it.
+                    old_height = tInf_fheight.Text;
+                }
+            }
+            else
+            {
+                tInf_fheight.Text = images[aktual_index].myImage.Height.ToString();
+                tInf_fwidth.Text = images[aktual_index].myImage.Width.ToString();
+            }
+        }
+        private void tInf_fheight_Leave(object sender, EventArgs e)
+        {
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);           
+            if (IsInteger(tInf_fheight.Text))
+            {
+                if (checkRatio.Checked && old_height != tInf_fheight.Text)
+                {
+                    double old_Hratio, txt_H;
+                    int width_ratio;
+                    txt_H = Convert.ToInt16(tInf_fheight.Text);
+                    old_Hratio = Math.Round((txt_H / images[aktual_index].myImage.Height), 2);
+                    width_ratio = (int)(old_Hratio * images[aktual_index].myImage.Width);
+                    tInf_fwidth.Text = width_ratio.ToString();
+                    // Storing the computed width stops the width Leave handler from recalculating
+                    // the height straight back from it.
+                    old_width = tInf_fwidth.Text;
+                }
+            }
+            else
+            {
+                tInf_fheight.Text = images[aktual_index].myImage.Height.ToString();
+                tInf_fwidth.Text = images[aktual_index].myImage.Width.ToString();
+            }
+        }
+        #endregion
+        #region support_for_change_size
+        /// <summary>
+        /// Any value Convert.ToInt32 rejects counts as false. That includes an empty string and
+        /// numbers outside the Int32 range.
+        /// </summary>
+        public static bool IsInteger(string value)
+        {
+            try
+            {
+                Convert.ToInt32(value);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// True only for hex text that fits in 16 bits, from 0 to FFFF.
+        /// </summary>
+        public static bool IsHexa16bitNum(string value)
+        {
+            try
+            {
+                Convert.ToUInt16(value, 16);
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        #endregion
+        #region image_restoration
+        private void tool_restorOrg_Click(object sender, EventArgs e)
+        {
+            RestoreImage();            
+        }
+        private void RestoreImage()
+        {
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+            // Goes back to the original image as loaded, dropping all edits. The old_* fields are
+            // reset so the ratio handlers treat the restored size as unchanged.
+            images[aktual_index].resOrgImage();
+            pBox.Width = images[aktual_index].myImage.Width;
+            pBox.Height = images[aktual_index].myImage.Height;
+            pBox.Image = images[aktual_index].myImage;
+
+            tInf_fwidth.Text = pBox.Width.ToString();
+            tInf_fheight.Text = pBox.Height.ToString();
+            old_height = tInf_fheight.Text;
+            old_width = tInf_fwidth.Text;
+        }
+        private void ReloadImage()
+        {
+            int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+            // Goes back to the last state saved by EditImage, not to the original image.
+            images[aktual_index].resEditImage();
+            pBox.Width = images[aktual_index].myImage.Width;
+            pBox.Height = images[aktual_index].myImage.Height;
+            pBox.Image = images[aktual_index].myImage;
+
+            tInf_fwidth.Text = pBox.Width.ToString();
+            tInf_fheight.Text = pBox.Height.ToString();
+            old_height = tInf_fheight.Text;
+            old_width = tInf_fwidth.Text;
+        }
+        #endregion
+        #region ZOOM
+        private void panImage_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (wheelResize)
+            {
+                if (pBox.Enabled)
+                {
+                    int tabIndex = Convert.ToInt16(infoTab.SelectedTab.Tag);
+
+                    double tmpwidth = pBox.Width, tmpheight = pBox.Height;
+                    // Each wheel step changes the displayed size by 20% of the current size. For
+                    // example, 200 px becomes 240 px on zoom in or 160 px on zoom out.
+                    double scale_ratio = 0.2; //%
+
+                    // Zoom mode scales the image to the box, so resizing the box is what zooms.
+                    pBox.SizeMode = PictureBoxSizeMode.Zoom;
+                    //Zoom In            
+                    if (e.Delta > 0)
+                        if (pBox.Size.Width + ((int)(tmpwidth * scale_ratio)) < MAX_SIZE*3)
+                            if (pBox.Size.Height + ((int)(tmpheight * scale_ratio)) < MAX_SIZE*3)
+                                pBox.Size = new Size(pBox.Size.Width + (int)(tmpwidth * scale_ratio), pBox.Size.Height + (int)(tmpheight * scale_ratio));
+                    //Zoom Out
+                    if (e.Delta < 0)
+                        if (pBox.Size.Width - ((int)(tmpwidth * scale_ratio)) > 5)
+                            if (pBox.Size.Height - ((int)(tmpheight * scale_ratio)) > 5)
+                                pBox.Size = new Size(pBox.Size.Width - (int)(tmpwidth * scale_ratio), pBox.Size.Height - (int)(tmpheight * scale_ratio));
+                }
+            }
+        }
+        private void pBox_MouseEnter(object sender, EventArgs e)
+        {
+            wheelResize = true;
+            // The panel takes focus so that it receives the wheel events used for zooming.
+            panImage.Focus();
+        }
+        private void panImage_MouseEnter(object sender, EventArgs e)
+        {
+            wheelResize = true;
+            panImage.Focus();
+        }
+        private void panImage_MouseLeave(object sender, EventArgs e)
+        {
+            wheelResize = false;
+        }
+        #endregion        
+        #region delete_from_sourceTable        
+
+        /// <summary>
+        /// Strips every declaration and definition for one image from the C source: the plain and
+        /// data declarations, the palette declaration, the bmp_ table entry, then the palette
+        /// array, the image header macro and the data array. The file is then rewritten and shown.
+        /// The path must exist, or the reader throws.
+        /// </summary>
+        private void ReplaceInSourceFile(string cPath, string nameToRemove)
+        {
+            String line = null;
+
+            //remove from CFILE  
+            StreamReader sr = new StreamReader(cPath);
+            // A second reader on the same file takes the whole text, which is edited in memory.
+            // `sr` is used only to walk the lines and find each one to remove.
+            StreamReader str = new StreamReader(cPath);
+
+            String tmp = str.ReadToEnd();
+            str.Close();
+            // Each of the four passes drops only the first line holding its key. The reader is
+            // then reopened so the next pass scans from the top of the file again.
+            if (tmp.Contains(nameToRemove + ";"))
+            {
+                while ((line = sr.ReadLine()) != null)
+                {
+                    if (line.Contains(nameToRemove + ";"))
+                    {
+                        // Only a line followed by "\r\n" in the file text is removed. A last line
+                        // with no line break, or a file using "\n" only, is left as it is.
+                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        sr.Close();
+                        sr = new StreamReader(cPath);
+                        break;
+                    }
+                }
+            }
+            if (tmp.Contains(nameToRemove + "_data[];"))
+            {
+                while ((line = sr.ReadLine()) != null)
+                {
+                    if (line.Contains(nameToRemove + "_data[];"))
+                    {
+                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        sr.Close();
+                        sr = new StreamReader(cPath);
+                        break;
+                    }
+                }
+            }
+            if (tmp.Contains("palette_" + nameToRemove + "[];"))
+            {
+                while ((line = sr.ReadLine()) != null)
+                {
+                    if (line.Contains("palette_" + nameToRemove + "[];"))
+                    {
+                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        sr.Close();
+                        sr = new StreamReader(cPath);
+                        break;
+                    }
+                }
+            }
+            if (tmp.Contains("bmp_" + nameToRemove + ","))
+            {
+                while ((line = sr.ReadLine()) != null)
+                {
+                    if (line.Contains("bmp_" + nameToRemove + ","))
+                    {
+                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        sr.Close();
+                        sr = new StreamReader(cPath);
+                        break;
+                    }
+                }
+            }
+            sr.Close();
+            #region tmp  
+            int dotIndexEnd = 0;
+            int dotIndex = 0;
+            int startIndex = 0;
+            int endIndex = 0;
+            int comment_first = 60;
+            string comm_chars = "";
+            // Looks for the palette array definition itself, without the trailing ";". The ";"
+            // form was a declaration line, and those have already been dropped above.
+            startIndex = tmp.IndexOf("palette_" + nameToRemove + "[]", 0, StringComparison.Ordinal);
+            if (startIndex >= 0)
+            {
+                // When the match is closer than comment_first to the start of the text, the
+                // look-back window shrinks to what is there. For example, startIndex 25 with
+                // comment_first 60 gives 60 + (25 - 60) = 25, so the search starts at 0.
+                if (startIndex - comment_first < 0)
+                {
+                    comment_first = comment_first + (startIndex - comment_first);
+                    comm_chars = "";
+                }
+                dotIndex = tmp.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
+                if ((dotIndex < startIndex) && (dotIndex >= 0))
+                {
+                    dotIndexEnd = tmp.IndexOf(comm_chars + "/*", dotIndex + 2, StringComparison.Ordinal);
+                    if ((dotIndexEnd > startIndex) || (dotIndex < 0))
+                        startIndex = dotIndex;
+                    else
+                        startIndex = dotIndexEnd;
+                }
+                endIndex = tmp.IndexOf("};", startIndex, StringComparison.Ordinal);
+                // Removes from the block's start through the closing "};" plus the two characters
+                // after it, which on a CRLF file is the line break. This needs a "};" after
+                // startIndex; if none is found, endIndex is -1 and Remove throws.
+                tmp = tmp.Remove(startIndex, endIndex + 4 - startIndex);
+            }
+
+            dotIndexEnd = 0;
+            dotIndex = 0;
+            startIndex = 0;
+            endIndex = 0;
+            comment_first = 100;
+            comm_chars = "";
+            // comment_first is 100 here, not 60, so the look-back for a comment in front of the
+            // header macro reaches further.
+            startIndex = tmp.IndexOf("D4D_DECLARE_IMG_HEADER_2_D4DINT (" + nameToRemove + ",", 0, StringComparison.Ordinal);
+            if (startIndex >= 0)
+            {
+                if (startIndex - comment_first < 0)
+                {
+                    comment_first = comment_first + (startIndex - comment_first);
+                    comm_chars = "";
+                }
+                dotIndex = tmp.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
+                if ((dotIndex < startIndex) && (dotIndex >= 0))
+                {
+                    dotIndexEnd = tmp.IndexOf(comm_chars + "/*", dotIndex + 2, StringComparison.Ordinal);
+                    if ((dotIndexEnd > startIndex) || (dotIndex < 0))
+                        startIndex = dotIndex;
+                    else
+                        startIndex = dotIndexEnd;
+                }
+                endIndex = tmp.IndexOf("_data)", startIndex, StringComparison.Ordinal);
+                // The cut starts 4 characters before the match, so it also takes the text just in
+                // front of the macro name. It ends 8 characters past the start of "_data)", which
+                // covers ")" and two more characters. If "_data)" is missing, or the match sits in
+                // the first 4 characters, Remove throws.
+                tmp = tmp.Remove(startIndex - 4, endIndex + 8 - startIndex + 4);
+            }
+
+            dotIndexEnd = 0;
+            dotIndex = 0;
+            startIndex = 0;
+            endIndex = 0;
+            comment_first = 60;
+            comm_chars = "";
+            startIndex = tmp.IndexOf(nameToRemove + "_data[]", 0, StringComparison.Ordinal);
+            if (startIndex >= 0)
+            {
+                if (startIndex - comment_first < 0)
+                {
+                    comment_first = comment_first + (startIndex - comment_first);
+                    comm_chars = "";
+                }
+                dotIndex = tmp.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
+                if ((dotIndex < startIndex) && (dotIndex >= 0))
+                {
+                    dotIndexEnd = tmp.IndexOf(comm_chars + "/*", dotIndex + 2, StringComparison.Ordinal);
+                    if ((dotIndexEnd > startIndex) || (dotIndex < 0))
+                        startIndex = dotIndex;
+                    else
+                        startIndex = dotIndexEnd;
+                }
+                endIndex = tmp.IndexOf("};", startIndex, StringComparison.Ordinal);
+                // This uses the same "};" plus two characters cut as for the palette block. The
+                // "_data[]" lookup runs on text that has already been through the palette and
+                // header removals, so it finds the data array and not a palette line.
+                tmp = tmp.Remove(startIndex, endIndex + 4 - startIndex);
+            }
+            #endregion
+            // This rewrites the file in full with the edited text. The readers above have been
+            // closed by now, so the path can be opened for writing.
+            StreamWriter objReader = new StreamWriter(cPath);
+            objReader.Write(tmp);
+            objReader.Close();
+            textBoxCfile.Clear();
+            textBoxCfile.Text = tmp;
+        }
+        /// <summary>
+        /// Removes an image's lines from the header: the bmp_ define, extern arrays ending in "[]",
+        /// and the palette declaration. The file is then rewritten and shown. Each match is removed
+        /// only where a "\r\n" follows it.
+        /// </summary>
+        private void ReplaceInHeadrFile(string hPath, string nameToRemove)
+        {
+            String line = null;
+            //remove from HFILE 
+            StreamReader str = new StreamReader(hPath);
+            StreamReader sr = new StreamReader(hPath);
+            String tmp = sr.ReadToEnd();
+            sr.Close();
+            string line_bef = "";
+            while ((line = str.ReadLine()) != null)
+            {
+                // The "[]" test also matches "palette_<name>[]" and "<name>_data[]", so one pass
+                // covers every extern for the image.
+                if (line.Contains("bmp_" + nameToRemove + ")") //#define bmp_xxx
+                    || line.Contains(nameToRemove + "[]")		            //extern xxx[]
+                    || line.Contains("palette_" + nameToRemove + "[]"))
+                {
+                    // For the palette declaration the line before it is removed too. line_bef is
+                    // the preceding line of the file, which the pattern treats as belonging to the
+                    // palette entry.
+                    if (line.Contains("palette_" + nameToRemove + "[]"))
+                    { tmp = tmp.Replace(line_bef + "\r\n" + line + "\r\n", string.Empty); }else
+                    { tmp = tmp.Replace(line + "\r\n", string.Empty); }
+                }
+                line_bef = line;
+            }
+            str.Close();
+            StreamWriter objReader = new StreamWriter(hPath);
+            objReader.Write(tmp);
+            objReader.Close();
+            textBoxHfile.Clear();
+            textBoxHfile.Text = tmp;
+        }
+        #endregion
+    }
+}
