@@ -331,7 +331,18 @@ namespace Image_Converter
         }
 
         //===============================================================================
-        private string GetAllCharactersString(byte mode)
+        /// <summary>
+        /// Splits the characters into the custom page slots: slot c >> 8 gets the characters of
+        /// that Unicode page, in the order given.
+        /// </summary>
+        private void CreateFontCustomCharArray(char[] chars)
+        {
+            foreach (char c in chars)
+                customUnicodeStringArray[c >> 8] += c;
+        }
+
+        //===============================================================================
+        internal string GetAllCharactersString(byte mode)
         {
             string charString = null;
             switch (mode)

@@ -159,11 +159,11 @@ namespace Image_Converter
 	                            // so dropping the same file again reuses the existing watcher.
 	                            if (thStringPathSource_set.Text != fileLoc)
 	                            {
-	                                imageCwatch = new FileSystemWatcher();
+	                                stringCwatch = new FileSystemWatcher();
 	                                WatcherInit(infoReadOnly.Name, infoReadOnly.DirectoryName,
 	                                    new wFontRenamedDelegate(wStringC_Renamed),
 	                                    new wFontDeletedDelegate(wStringC_Deleted),
-	                                    new wFontDeletedDelegate(wStringC_Changed), imageCwatch);
+	                                    new wFontDeletedDelegate(wStringC_Changed), stringCwatch);
 	                            }
 
 	                            // Settings are saved before the path box is updated, so the saved

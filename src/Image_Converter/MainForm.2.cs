@@ -24,11 +24,6 @@ namespace Image_Converter
         #region Class Global Variables
 
         /// <summary>
-        /// Loaded pictures, indexed in step with countPhotos; entries past countPhotos are never
-        /// read by the batch loop.
-        /// </summary>
-        public BitmapConv[] images;
-        /// <summary>
         /// Output folder for binary files; while it is null the batch loop writes nothing.
         /// </summary>
         public string binaryFolderPath;

@@ -1,4 +1,3 @@
-using Qu = Quantize;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -6,7 +5,6 @@ using Microsoft.Win32;
 using System.IO;
 using System.IO.Compression;
 using System.Windows.Forms;
-using Crc32;
 
 namespace Image_Converter{
 public partial class MainForm : Form{
@@ -138,8 +136,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         case 0:    //16bit save (Black array +  White get value)
                                 
                             if(images[i].save888GrayBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut888_bin(fileFullPath,1,progBarBinary,progLabBinary);
-                                images[i].textOut888_bin(fileFullPathBIG,2,progBarBinary,progLabBinary);
+                                images[i].textOut888_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -310,8 +307,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 case 0:     //16bit save
 
                                     if(images[i].save888GrayBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut888_bin(fileFullPath,1,progBarBinary,progLabBinary);
-                                        images[i].textOut888_bin(fileFullPathBIG,2,progBarBinary,progLabBinary);
+                                        images[i].textOut888_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }

@@ -161,8 +161,6 @@ namespace Image_Converter
         {
             MessageBox.Show("The file \"" + e.OldName +
                                 "\" was renamed on \"" + e.Name +"\"", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);   
-            // The string header rename handler also retargets fontHwatch, so that watcher ends up
-            // filtering on whichever file was renamed last.
             fontHwatch.Filter = e.Name;
             UpdatePathTextBox(tFontHeaderFile,e.FullPath);
         }
@@ -180,9 +178,7 @@ namespace Image_Converter
         {
             MessageBox.Show("The file \"" + e.OldName +
                                 "\" was renamed on \"" + e.Name + "\"", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
-            // This is fontHwatch, not a string-specific watcher, so a string header rename moves
-            // the font header watcher's filter as well.
-            fontHwatch.Filter = e.Name;
+            stringHwatch.Filter = e.Name;
            UpdatePathTextBox(thStringPathHeader_set, e.FullPath);
         }
         private void wStringC_Renamed(object sender, RenamedEventArgs e)
@@ -194,8 +190,7 @@ namespace Image_Converter
                 MessageBox.Show("The file \"" + e.OldName +
                                 "\" was renamed on \"" + e.Name +"\"", "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
-            // This retargets fontCwatch, shared with the font source handler.
-            fontCwatch.Filter = e.Name;
+            stringCwatch.Filter = e.Name;
             UpdatePathTextBox(thStringPathSource_set, e.FullPath);
         }
           /// <summary>

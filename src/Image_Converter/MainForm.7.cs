@@ -979,6 +979,23 @@ namespace Image_Converter
 			}
 		}
 
+		/// <summary>
+		/// Font page twin of showHeaderNameMatch: marks the font array name when the font header
+		/// already declares it, or when it is empty.
+		/// </summary>
+		void ShowFontArrayMatch()
+		{
+			if(findHeaderNameMatch(tFontCarrayName.Text.Trim(), richFontHFile.Text) == true
+				|| tFontCarrayName.Text.Trim().Length == 0)
+			{
+				tFontCarrayName.BackColor = Color.FromArgb(221,151,147);
+			}
+			else
+			{
+				tFontCarrayName.BackColor = Color.WhiteSmoke;
+			}
+		}
+
 		//return 1 - ok, 0 - error, 2 - error but going to be write
 		int findMatchInAllImages()
 		{

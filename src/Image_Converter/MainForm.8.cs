@@ -317,6 +317,63 @@ namespace Image_Converter
             }
         }
 
+        /// <summary>
+        /// "Customize" lets the user rename both type names. changeDataVarFont refills the list
+        /// with this handler detached.
+        /// </summary>
+        private void comFontOutputData_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comFontOutputData.SelectedIndex == 2)
+            {
+                Settings = new SettingsForm(this, comFontOutputData.Items[0].ToString(), comFontOutputData.Items[1].ToString());
+                Settings.ShowDialog(this);
+                changeDataVarFont(Settings.ret8bitVar(), Settings.ret16bitVar());
+            }
+        }
+
+        /// <summary>
+        /// A script shows its code page: the encoding moves to "Code page", whose handler builds
+        /// the panel from GetFontScript.
+        /// </summary>
+        private void comFontScript_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (comFontEncoding.SelectedIndex == 1)
+                comFontEncoding_SelectedIndexChanged(sender, e);
+            else
+                comFontEncoding.SelectedIndex = 1;
+        }
+
+        /// <summary>
+        /// Sets the Unicode and custom flags for the chosen encoding, puts its characters in the
+        /// edit table and rebuilds the panel through checkCutChar_CheckedChanged, which also
+        /// builds the custom range or text (4, 5). 2 "Unicode" is the first block, 0x0020 to
+        /// 0x0FFF; 3 "Unicode block" is the 4096-character block holding the start-index code.
+        /// Sets past ASCII and the code pages use the custom pages, one per Unicode page, so every
+        /// page can be reached.
+        /// </summary>
+        private void comFontEncoding_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            int index = comFontEncoding.SelectedIndex;
+            isUnicodeText = index == 2 || index == 3 || index == 5;
+            isCustomString = index > 1;
+            if (charPanel == null)
+                return;
+
+            // Character editing is never allowed for Unicode text.
+            checkFontAlEditChar.Enabled = !isUnicodeText;
+            if (isUnicodeText)
+                checkFontAlEditChar.Checked = false;
+
+            if (index == 0)
+                richFontEditTable.Text = GetStringForHexVal("20", "7F");
+            else if (index == 1)
+                richFontEditTable.Text = GetFontScript(comFontScript.SelectedIndex);
+            else if (index < 4)
+                richFontEditTable.Text = GetFontUnicode(index == 2 || !IsHexa16bitNum(textCustomUnicodeStartIndex.Text) ? 0 :
+                    Convert.ToUInt16(textCustomUnicodeStartIndex.Text, 16) >> 12);
+            checkCutChar_CheckedChanged(comFontEncoding, e);
+        }
+
 
         /// <summary>
         /// Labels and the editable character table are filled from the character panel. The script

@@ -630,10 +630,8 @@ namespace Image_Converter
                         DataSettings.cFile_path = newFile.DirectoryName;     // Store dir path and auto save for user to see previously selected if he re-opens app.
                         if (thStringPathSource_set.Text != StringFileDialogO.FileName) // Make watcher only if a new path is selected
                         {
-                            // The source watcher is stored in imageCwatch here, while
-                            // but_StringC_New_Click stores it in stringCwatch.
-                            imageCwatch = new FileSystemWatcher();
-                            WatcherInit(newFile.Name, newFile.DirectoryName, new wFontRenamedDelegate(wStringC_Renamed), new wFontDeletedDelegate(wStringC_Deleted), new wFontDeletedDelegate(wStringC_Changed), imageCwatch);
+                            stringCwatch = new FileSystemWatcher();
+                            WatcherInit(newFile.Name, newFile.DirectoryName, new wFontRenamedDelegate(wStringC_Renamed), new wFontDeletedDelegate(wStringC_Deleted), new wFontDeletedDelegate(wStringC_Changed), stringCwatch);
                         }
 
                         // This saves the remembered directory. The header handler sets hFile_path
@@ -873,6 +871,27 @@ namespace Image_Converter
             }
             catch { }
         }
+
+        /// <summary>
+        /// Writes the start text of a cleared string file: a header gets the include guard made
+        /// from its file name ("Text.h" gives __TEXT_H), a source file a comment with its name.
+        /// </summary>
+        private void addHeaderForNewFiles(StreamWriter sw, string fileName, bool isHeader)
+        {
+            if (isHeader)
+            {
+                string reqDefine = fileName.Replace(".h", string.Empty).ToUpper();
+                sw.WriteLine("#ifndef __" + reqDefine + "_H");
+                sw.WriteLine("#define __" + reqDefine + "_H");
+                sw.WriteLine();
+                sw.Write("#endif");
+            }
+            else
+            {
+                sw.WriteLine("/* " + fileName + " */");
+            }
+        }
+
         private void but_String_Undo_Click(object sender, EventArgs e)
         {
         }

@@ -86,6 +86,67 @@ namespace Image_Converter
         #region SaveLoad        
         private string pathView = Environment.CurrentDirectory;
         #endregion
+
+        #region form_state
+        /// <summary>
+        /// Largest width or height in px an image may be resized to; zooming stops at 3 times this.
+        /// </summary>
+        private const int MAX_SIZE = 2048;
+        private const int MAX_FOTOS = 50;
+        /// <summary>
+        /// First line of a saved string table (.d4d) file.
+        /// </summary>
+        private const string EGUI_REV = "1.0";
+
+        private int undoRedoIndex = 0;
+        private int undoRedoFontIndex = 0;
+        // Undo/redo button states kept while the image editors show the preview files.
+        private bool undoState = false;
+        private bool redoState = false;
+        // True while the mouse is over the image view, so the wheel zooms.
+        private bool wheelResize = false;
+        private bool turnOnEvents = true;
+        // Mirrors checkWriteInFiles: true writes into the user's .c/.h files.
+        private bool FileView = false;
+
+        private SimplePaletteQuantizer.Quantizers.IColorQuantizer activeQuantizer;
+        private List<SimplePaletteQuantizer.Quantizers.IColorQuantizer> quantizerList;
+        private Image gifImage;
+        private int projectedGifSize;
+        private SettingsForm Settings;
+        // Selects the tab of the picture being converted, run through Invoke (set in the constructor).
+        private TabClick imgIndexDelegate;
+
+        // Set once the user's .h and .c files are chosen; both set enables writing into them.
+        private bool imageHfile = false;
+        private bool imageCfile = false;
+        private bool fontHfile = false;
+        private bool fontCfile = false;
+        private bool stringHfile = false;
+        private bool stringCfile = false;
+
+        // Positions of the last match of each find box.
+        private int findCposs = 0;
+        private int findHposs = 0;
+        private int findFontCposs = 0;
+        private int findFontHposs = 0;
+
+        private FontCharactersControl charPanel;
+        private bool isUnicodeText = false;
+        private bool isCustomString = false;
+        // Output folder for binary font files; null until a folder is chosen.
+        private string binaryFolderFontPath;
+
+        private StringLanguage[] langArray = new StringLanguage[0];
+        private int maxCountOfStrings = 0;
+        private string eGUI_revision;
+
+        // File watcher handlers and cross-thread updates of the path and file views.
+        private delegate void wFontRenamedDelegate(object sender, RenamedEventArgs e);
+        private delegate void wFontDeletedDelegate(object sender, FileSystemEventArgs e);
+        private delegate void UpdatePathTextBoxCallback(TextBox textBox, string text);
+        private delegate void UpdateRichTextBoxCallback(RichTextBox textBox, string text);
+        #endregion
         #endregion
         public MainForm()
         {
@@ -124,6 +185,7 @@ namespace Image_Converter
             #endregion
             panImage.MouseWheel += new MouseEventHandler(panImage_MouseWheel);
             this.OnTabClickEvent += new TabClick(this.UpdateTabPageTabClickEvent);
+            imgIndexDelegate = new TabClick(this.UpdateTabPageTabClickEvent);
 
             changeDataVarImage(DataSettings.bit8_type, DataSettings.bit16_type);
             changeDataVarFont(DataSettings.bit8_type_font, DataSettings.bit16_type_font);
@@ -138,7 +200,7 @@ namespace Image_Converter
         #region TABPAGES NAVIGACE OD PICTUREBOX
         private ArrayList String_id = new ArrayList();
         public FontTextOutput fontToText = new FontTextOutput();
-        private Font_UnicodeRangeControl unicodeSelection = new Font_UnicodeRangeControl();
+        private FontUnicodeSelectionControl unicodeSelection = new FontUnicodeSelectionControl();
 
         public delegate void TabClick(object sender);
         public event TabClick OnTabClickEvent

@@ -11,7 +11,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using Image_Converter;
-using ImageQuantization;
 
 namespace Image_Converter
 {
@@ -472,7 +471,10 @@ namespace Image_Converter
         {
             DialogResult dialogResult;
 
-            if (!checkCutChar.Checked)
+            // A new encoding rebuilds the panel here without the spacing question.
+            if (sender == comFontEncoding)
+                dialogResult = DialogResult.Yes;
+            else if (!checkCutChar.Checked)
             {
                 dialogResult = System.Windows.Forms.MessageBox.Show("Add vertical spacing immediately ?", "Warning",
                                                             MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
@@ -956,6 +958,59 @@ namespace Image_Converter
             turnOnEvents = true;
 
         }
+        // generate C font output, into the source and header files or the preview pair
+        private void but_FontConv_Click(object sender, EventArgs e)
+        {
+            if (tFontCarrayName.Text.Trim().Length == 0)
+            {
+                System.Windows.Forms.MessageBox.Show("Array name is missing.", "", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                tFontCarrayName.Text = "ArrayName";
+                return;
+            }
+            string C_path = checkFontWriteInFiles.Checked ? tFontSourceFile.Text : pathView + "\\FileName.c";
+            string H_path = checkFontWriteInFiles.Checked ? tFontHeaderFile.Text : pathView + "\\FileName.h";
+            // The preview pair is created by the output when missing; the user's files must exist.
+            if (checkFontWriteInFiles.Checked && !(C_path.EndsWith(".c") && H_path.EndsWith(".h") && fileExist(C_path) && fileExist(H_path)))
+            {
+                System.Windows.Forms.MessageBox.Show("Please specifie source file, header file paths.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            this.Cursor = Cursors.WaitCursor;
+            DisableWatchers();
+            if (checkFontAlEditChar.Checked == true)
+                charPanel.StoreEditedBitmap();
+
+            fontToText.SourceFilePath = tFontSourceFile.Text;
+            fontToText.HeaderFilePath = tFontHeaderFile.Text;
+            fontToText.ArrayName = tFontCarrayName.Text.Trim();
+            fontToText.WriteInFiles = checkFontWriteInFiles.Checked;
+            // comFontCompress 0 = On; comFontEndian 0 = big (2), 1 = little (1).
+            fontToText.Compression = comFontCompress.SelectedIndex == 0;
+            fontToText.SetFontEndianism = comFontEndian.SelectedIndex == 0 ? 2 : 1;
+            fontToText.SetBinaryOutput = false;
+            if (fontToText.ExecuteFontTextOutput(charPanel))
+            {
+                // Editors and history hold "\n" line ends, which saves turn back into "\r\n".
+                richFontCFile.Text = File.ReadAllText(C_path).Replace("\r\n", "\n");
+                richFontHFile.Text = File.ReadAllText(H_path).Replace("\r\n", "\n");
+                // Undo and redo work on the user's files only, as for images.
+                if (checkFontWriteInFiles.Checked)
+                {
+                    prevFontCfile.Add(richFontCFile.Text);
+                    prevFontHfile.Add(richFontHFile.Text);
+                    but_FontUndo.Enabled = true;
+                    undoRedoFontIndex = prevFontCfile.Count - 1;
+                }
+                ShowFontArrayMatch();
+            }
+            EnableWatchers();
+            this.Cursor = Cursors.Default;
+
+            if (charPanel.NeedUnicodePages)
+                charPanel.comboPageUni.SelectedIndex = 0;
+        }
+
         // generate binary font output files
         private void but_FontImgBinaryConv_Click(object sender, EventArgs e)
         {
@@ -1008,6 +1063,7 @@ namespace Image_Converter
                     }
 
                     fontToText.SetFontEndianism = endian;
+                    fontToText.Compression = comFontCompress.SelectedIndex == 0;
                     fontToText.SetBinaryOutput = true;
                     fontToText.ExecuteFontTextOutput(charPanel);
                 }

@@ -1,0 +1,4 @@
+#ifndef __FILENAME_H
+#define __FILENAME_H
+
+#endif
