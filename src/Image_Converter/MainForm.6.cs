@@ -541,8 +541,8 @@ namespace Image_Converter
                         images[countPhotos] = new BitmapConv(file, DataSettings.bit16_type);
                         images[countPhotos].set_size(photosize); //set the inital file size
                         // Cuts the extension length off the file name and drops spaces to form the
-                        // array name. For example, "my logo.png" with extension "png" gives "my
-                        // logo." minus spaces, so "mylogo.", because the dot stays.
+                        // array name. The extension includes its dot, so "my logo.png" with
+                        // extension ".png" gives "mylogo".
                         images[countPhotos].arrayName = fileOpenPhoto.Name.Substring(0, fileOpenPhoto.Name.Length - images[countPhotos].extension.Length).Replace(" ", String.Empty);
                         //Fill the infoTab
                         tabPage[countPhotos] = new TabPage();

@@ -19,8 +19,9 @@ namespace Image_Converter.Tests
         public readonly string Dir;
         public MainForm Form;
         public DialogResult Answer = DialogResult.Yes;
+        public string DialogFile;
         private readonly string oldDir = Environment.CurrentDirectory;
-        private System.Windows.Forms.Timer dialogTimer;
+        private System.Threading.Timer dialogTimer;
 
         public FormHarness()
         {
@@ -29,6 +30,9 @@ namespace Image_Converter.Tests
             File.WriteAllText(Path.Combine(Dir, "FileName.h"), "#ifndef __FILENAME_H\r\n#define __FILENAME_H\r\n\r\n#endif");
             File.WriteAllText(Path.Combine(Dir, "FileName.c"), "");
             Environment.CurrentDirectory = Dir;
+            // The file dialogs start in the folders the user picked last: this one.
+            var settings = Properties.Settings.Default;
+            settings.image_path = settings.cFile_path = settings.hFile_path = settings.string_table_path = Dir;
         }
 
         /// <summary>Runs the test body on an STA thread with a shown MainForm.</summary>
@@ -43,17 +47,22 @@ namespace Image_Converter.Tests
                     {
                         h.Form = new MainForm();
                         h.Form.Show();
-                        h.dialogTimer = new System.Windows.Forms.Timer { Interval = 100 };
-                        h.dialogTimer.Tick += (s, e) => h.AnswerDialogs();
-                        h.dialogTimer.Start();
+                        // Posted from another thread, so it also runs inside the loop of a dialog
+                        // that a click here opens.
+                        h.dialogTimer = new System.Threading.Timer(_ => h.Form.BeginInvoke(new Action(h.AnswerDialogs)), null, 100, 100);
                         Application.DoEvents();
                         body(h);
                     }
                     catch (Exception ex) { error = ex; }
                     finally
                     {
-                        h.dialogTimer?.Stop();
-                        h.Form?.Dispose();
+                        h.dialogTimer?.Dispose();
+                        if (h.Form != null)
+                        {
+                            // Watchers left on would report the folder's removal to a closed form.
+                            h.Call("DisableWatchers");
+                            h.Form.Dispose();
+                        }
                     }
                 }
             });
@@ -64,15 +73,44 @@ namespace Image_Converter.Tests
                 throw new Exception(error.ToString());
         }
 
-        /// <summary>Closes every open dialog other than the main form with Answer.</summary>
+        /// <summary>
+        /// Answers the open dialog: a file dialog gets DialogFile typed in and confirmed, any other
+        /// dialog (a message box) is closed with Answer.
+        /// </summary>
         private void AnswerDialogs()
         {
+            Form fileDialog = null;
             foreach (Form f in Application.OpenForms)
-                if (f != Form && f.Modal)
+            {
+                if (f == Form || !f.Modal)
+                    continue;
+                ComboBox name = Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown);
+                if (name == null)
                 {
-                    f.DialogResult = Answer;
+                    // A message box, also one that a file dialog opened: answered first, with
+                    // its button for Answer, or its only button.
+                    (Find<Button>(f, b => b.DialogResult == Answer) ?? Find<Button>(f, b => true)).PerformClick();
                     return;
                 }
+                name.Text = DialogFile;
+                fileDialog = f;
+            }
+            if (fileDialog != null)
+            {
+                Button ok = Find<Button>(fileDialog, b => b.Text.Contains("Open") || b.Text.Contains("Save"));
+                ok.PerformClick();
+            }
+        }
+
+        public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                T found = (c as T != null && match((T)c)) ? (T)c : Find(c, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
         }
 
         public T Get<T>(string name)

@@ -1,0 +1,84 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Image_Converter.Tests
+{
+    public class StringTableTests
+    {
+        /// <summary>Creates a table in English and German with two strings, as a user types it.</summary>
+        private static void MakeTable(FormHarness h)
+        {
+            var languages = h.Get<CheckedListBox>("chList_language_pick");
+            languages.SetItemChecked(languages.Items.IndexOf("English"), true);
+            languages.SetItemChecked(languages.Items.IndexOf("German"), true);
+            h.Get<TextBox>("text_String_Prefix").Text = "STR";
+            h.Call("but_Create_String_Click");
+
+            var combo = h.Get<ComboBox>("comb_strChosseLanguage");
+            var grid = h.Get<DataGridView>("dataG_stringTable");
+            string[][] texts = { new[] { "Hello", "Bye" }, new[] { "Hallo", "Tschüss" } };
+            for (int lang = 0; lang < 2; lang++)
+            {
+                combo.SelectedIndex = lang;
+                for (int row = 0; row < 2; row++)
+                {
+                    if (grid.RowCount <= row + 1)
+                        grid.Rows.Add();
+                    if (lang == 0)
+                    {
+                        grid.Rows[row].Cells[1].Value = row == 0 ? "greet" : "leave";
+                        h.Call("dataG_stringTable_CellEndEdit", grid, new DataGridViewCellEventArgs(1, row));
+                    }
+                    grid.Rows[row].Cells[2].Value = texts[lang][row];
+                    h.Call("dataG_stringTable_CellEndEdit", grid, new DataGridViewCellEventArgs(2, row));
+                }
+            }
+        }
+
+        [Fact]
+        public void TableConvertsIntoPreviewAndNewFiles()
+        {
+            FormHarness.Run(h =>
+            {
+                MakeTable(h);
+                h.Call("butStringConvert_Click");
+                string header = h.Get<RichTextBox>("richStringH_File").Text;
+                Assert.Contains("STRING_LANG_ENGLISH", header);
+                Assert.Contains("STR_GREET", header);
+                Assert.Contains("strings_german", h.Get<RichTextBox>("richStringC_File").Text);
+
+                h.DialogFile = Path.Combine(h.Dir, "texts.h");
+                h.Call("but_StringH_New_Click");
+                h.DialogFile = Path.Combine(h.Dir, "texts.c");
+                h.Call("but_StringC_New_Click");
+                Assert.True(h.Get<CheckBox>("checkStrWriteInFiles").Checked);
+                h.Call("butStringConvert_Click");
+                Assert.Contains("STR_LEAVE", h.Read("texts.h"));
+                Assert.Contains("strings_german", h.Read("texts.c"));
+            });
+        }
+
+        [Fact]
+        public void TableSavesAndLoadsBack()
+        {
+            FormHarness.Run(h =>
+            {
+                MakeTable(h);
+                h.DialogFile = Path.Combine(h.Dir, "table.d4d");
+                h.Call("strGen_saveTable_Click");
+                string saved = h.Read("table.d4d");
+
+                h.Get<TextBox>("text_String_Prefix").Text = "STR";
+                h.Call("strGen_loadTable_Click");
+                var langArray = h.Get<StringLanguage[]>("langArray");
+                Assert.Equal(2, langArray.Length);
+                Assert.Equal("Tschüss", langArray[1].STRING_GetStringFromArray(1));
+
+                File.Delete(h.Dir + "/table.d4d");
+                h.Call("strGen_saveTable_Click");
+                Assert.Equal(saved, h.Read("table.d4d"));
+            });
+        }
+    }
+}
