@@ -147,8 +147,8 @@ namespace Image_Converter
         }
 
         /// <summary>
-        /// Redo moves one entry forward in the history and, unlike undo, rewrites only the header
-        /// file. Any exception is swallowed silently.
+        /// Redo moves one entry forward in the history and rewrites both files, as undo does. Any
+        /// exception is swallowed silently.
         /// </summary>
         private void but_FontRedo_Click(object sender, EventArgs e)
         {
@@ -178,6 +178,10 @@ namespace Image_Converter
                             but_FontRedo.Enabled = false;
 
                         //Write to file
+                        // Source C File
+                        if (tFontSourceFile.Text.EndsWith(".c") && !new FileInfo(C_path).IsReadOnly)
+                            File.WriteAllText(C_path, richFontCFile.Text.Replace("\n", "\r\n"));
+
                         // Header File
                         try
                         {

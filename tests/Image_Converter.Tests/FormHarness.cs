@@ -88,8 +88,9 @@ namespace Image_Converter.Tests
                 if (name == null)
                 {
                     // A message box, also one that a file dialog opened: answered first, with
-                    // its button for Answer, or its only button.
-                    (Find<Button>(f, b => b.DialogResult == Answer) ?? Find<Button>(f, b => true)).PerformClick();
+                    // its button for Answer (found by its text: Mono's buttons carry no result),
+                    // or its only button.
+                    (Find<Button>(f, b => b.Text.Replace("&", "") == Answer.ToString()) ?? Find<Button>(f, b => true)).PerformClick();
                     return;
                 }
                 name.Text = DialogFile;
