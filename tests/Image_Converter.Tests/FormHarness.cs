@@ -20,6 +20,8 @@ namespace Image_Converter.Tests
         public MainForm Form;
         public DialogResult Answer = DialogResult.Yes;
         public string DialogFile;
+        /// <summary>Fills in a dialog other than a file dialog before it is answered.</summary>
+        public Action<Form> OnDialog;
         private readonly string oldDir = Environment.CurrentDirectory;
         private System.Threading.Timer dialogTimer;
 
@@ -87,6 +89,8 @@ namespace Image_Converter.Tests
                 ComboBox name = Find<ComboBox>(f, c => c.DropDownStyle == ComboBoxStyle.DropDown);
                 if (name == null)
                 {
+                    if (OnDialog != null)
+                        OnDialog(f);
                     // A message box, also one that a file dialog opened: answered first, with
                     // its button for Answer (found by its text: Mono's buttons carry no result),
                     // or its only button.

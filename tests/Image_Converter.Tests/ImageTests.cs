@@ -209,6 +209,68 @@ namespace Image_Converter.Tests
                     Assert.True(File.Exists(Path.Combine(h.Dir, file)), file);
             });
         }
+
+        [Fact]
+        public void AnimatedGifStepsToTheFrameItConverts()
+        {
+            FormHarness.Run(h =>
+            {
+                // A looping 1 x 1 GIF with a black and a white colour and two frames: index 0,
+                // then 1.
+                var gif = new MemoryStream();
+                gif.Write(System.Text.Encoding.ASCII.GetBytes("GIF89a"), 0, 6);
+                gif.Write(new byte[] { 1, 0, 1, 0, 0x80, 0, 0, 0, 0, 0, 0xFF, 0xFF, 0xFF, 0x21, 0xFF, 11 }, 0, 16);
+                gif.Write(System.Text.Encoding.ASCII.GetBytes("NETSCAPE2.0"), 0, 11);
+                gif.Write(new byte[] { 3, 1, 0, 0, 0 }, 0, 5);
+                foreach (byte code in new byte[] { 0x44, 0x4C })
+                    gif.Write(new byte[] { 0x21, 0xF9, 4, 0, 10, 0, 0, 0, 0x2C, 0, 0, 0, 0, 1, 0, 1, 0, 0, 2, 2, code, 1, 0 }, 0, 23);
+                gif.WriteByte(0x3B);
+                string path = Path.Combine(h.Dir, "anim.gif");
+                File.WriteAllBytes(path, gif.ToArray());
+
+                Drop(h, path);
+                Assert.True(h.Get<ToolStripButton>("toNextGif").Enabled);
+                h.Call("toNextGif_Click");
+                Mode(h, 0, 1);
+                h.Call("but_imgConv_Click");
+                Assert.Equal("FFFF", Values(h.Read("FileName.c"), "anim_data"));
+            });
+        }
+
+        [Fact]
+        public void CustomizedTypeNamesReachTheOutputAndStay()
+        {
+            FormHarness.Run(h =>
+            {
+                var settings = Properties.Settings.Default;
+                try
+                {
+                    Drop(h, RedWhite(h, "pic.png"));
+                    h.OnDialog = f =>
+                    {
+                        TextBox bit8 = FormHarness.Find<TextBox>(f, t => t.Text == "Byte");
+                        if (bit8 != null)
+                        {
+                            bit8.Text = "uint8_t";
+                            FormHarness.Find<TextBox>(f, t => t.Text == "Word").Text = "uint16_t";
+                        }
+                    };
+                    h.Get<ComboBox>("com_OutDataRep").SelectedIndex = 2;
+                    h.Call("but_imgConv_Click");
+                    Assert.Contains("const uint16_t pic_data[] = {", h.Read("FileName.c"));
+
+                    // The names are stored for the next start.
+                    Assert.Equal("uint8_t", settings.bit8_type);
+                    Assert.Equal("uint16_t", settings.bit16_type);
+                }
+                finally
+                {
+                    settings.bit8_type = "Byte";
+                    settings.bit16_type = "Word";
+                    settings.Save();
+                }
+            });
+        }
         #endregion
 
         #region Rules

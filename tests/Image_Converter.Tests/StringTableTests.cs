@@ -80,5 +80,25 @@ namespace Image_Converter.Tests
                 Assert.Equal(saved, h.Read("table.d4d"));
             });
         }
+
+        [Fact]
+        public void StringSourceFileKeepsItsOwnWatcher()
+        {
+            FormHarness.Run(h =>
+            {
+                string path = Path.Combine(h.Dir, "texts.c");
+                File.WriteAllText(path, "");
+                var imageWatch = h.Get<FileSystemWatcher>("imageCwatch");
+                h.Call("StringGenDragPanel_DragDrop", h.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }),
+                    0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Same(imageWatch, h.Get<FileSystemWatcher>("imageCwatch"));
+                Assert.Equal("texts.c", h.Get<FileSystemWatcher>("stringCwatch").Filter);
+
+                // Renamed outside the program: the string watcher and path follow the new name.
+                h.Call("wStringC_Renamed", h.Form, new RenamedEventArgs(WatcherChangeTypes.Renamed, h.Dir, "table.c", "texts.c"));
+                Assert.Equal("table.c", h.Get<FileSystemWatcher>("stringCwatch").Filter);
+                Assert.Equal(Path.Combine(h.Dir, "table.c"), h.Get<TextBox>("thStringPathSource_set").Text);
+            });
+        }
     }
 }
