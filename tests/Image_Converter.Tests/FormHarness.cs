@@ -58,7 +58,13 @@ namespace Image_Converter.Tests
                     catch (Exception ex) { error = ex; }
                     finally
                     {
-                        h.dialogTimer?.Dispose();
+                        if (h.dialogTimer != null)
+                        {
+                            // Waits for a callback under way, so none posts to the closed form.
+                            var stopped = new ManualResetEvent(false);
+                            h.dialogTimer.Dispose(stopped);
+                            stopped.WaitOne();
+                        }
                         if (h.Form != null)
                         {
                             // Watchers left on would report the folder's removal to a closed form.
