@@ -37,6 +37,8 @@ namespace Image_Converter
         public string ArrayName;
         public bool WriteInFiles = false;
         public bool Compression = false;
+        // The chosen script's code page, as GetFontScript gives it; set by both convert handlers.
+        public string CodePage;
 
         // Code and bitmap of every character, read from the panel.
         private List<int> codes = new List<int>();
@@ -85,12 +87,12 @@ namespace Image_Converter
 
         /// <summary>
         /// Reads every page. The page on show is taken as it is, with the user's edits; the others
-        /// are drawn by stepping comboPageUni. A code-page character's code is its place in the
-        /// script table plus 32, as the panel counts it.
+        /// are drawn by stepping comboPageUni. A code-page character's code is its place in
+        /// CodePage plus 32, as the panel shows it.
         /// </summary>
         private void ReadGlyphs(FontCharactersControl panel)
         {
-            string table = panel.IsUnicode ? null : panel.GetAllCharactersString(panel.UserFont.GdiCharSet);
+            string table = panel.IsUnicode ? null : CodePage;
             int shown = Math.Max(panel.comboPageUni.SelectedIndex, 0);
             FontCharacter[] shownPage = (FontCharacter[])panel.CharObjectArray.Clone();
             int pages = panel.NeedUnicodePages ? panel.comboPageUni.Items.Count : 1;

@@ -526,7 +526,7 @@ namespace Image_Converter
                 case 1:
                     {
                         custString = " !\"#$%&'()*+,-./0123456789:;<=>?@ABCDEFGHIJKLMNO" +
-"PQRSTUVWXYZ[\\]^_`abcdefghijklmnopqrstuvwxyz{|}~\u007F\u0080\u0081\u0082\u0083\u0084\u0086\u0087\u0088\u0089\u008A\u008B\u008C\u008D\u008E\u008F\u0090\u0091\u0092\u0093\u0094\u0095\u0096\u0097\u0098\u0099\u009A\u009B\u009C\u009D\u009E\u009F" +
+"PQRSTUVWXYZ[\\]^_`abcdefghijklmnopqrstuvwxyz{|}~\u007F\u0080\u0081\u0082\u0083\u0084\u0085\u0086\u0087\u0088\u0089\u008A\u008B\u008C\u008D\u008E\u008F\u0090\u0091\u0092\u0093\u0094\u0095\u0096\u0097\u0098\u0099\u009A\u009B\u009C\u009D\u009E\u009F" +
 "\u00A0¡¢£¤¥¦§¨©ª«¬\u00AD®¯°±²³´µ¶·¸¹º»¼½¾¿ÀÁÂÃÄÅÆÇÈÉÊËÌÍÎÏÐÑÒÓÔÕÖ×ØÙÚÛÜÝÞßàáâãäåæçèéêëìíîïðñòóôõö÷øùúûüýþÿ";
                         richFontEditTable.Font = new System.Drawing.Font(richFontEditTable.Font.FontFamily, richFontEditTable.Font.SizeInPoints, richFontEditTable.Font.Style, System.Drawing.GraphicsUnit.Point, ((byte)(1)));
                         break;
@@ -543,7 +543,7 @@ namespace Image_Converter
                     {
                         custString = " !\"#$%&'()*+,-./0123456789:;<=>?@ABCDEFGHIJKLMNO" +
 "PQRSTUVWXYZ[\\]^_`abcdefghijklmnopqrstuvwxyz{|}~\u007F€پ‚ƒ„…†‡ˆ‰ٹ‹Œچژڈگ‘’“”•–—ک™ڑ›œ\u200C\u200Dں\u00A0،¢£¤¥¦§¨©ھ«¬\u00AD®¯°±²³´µ¶·¸¹؛»¼½¾" +
-"؟ہءآأؤإئابةتثجحخدذرزسشصض×طظعغـفقكàلâمنهوçèéêëىيîïًٌٍَôُِ÷ّùْûüے";
+"؟ہءآأؤإئابةتثجحخدذرزسشصض×طظعغـفقكàلâمنهوçèéêëىيîïًٌٍَôُِ÷ّùْûü\u200E\u200Fے";
                         richFontEditTable.Font = new System.Drawing.Font(richFontEditTable.Font.FontFamily, richFontEditTable.Font.SizeInPoints, richFontEditTable.Font.Style, System.Drawing.GraphicsUnit.Point, ((byte)(178)));
                         break;
                     }

@@ -992,6 +992,7 @@ namespace Image_Converter
             // comFontCompress 0 = On; comFontEndian 0 = big (2), 1 = little (1).
             fontToText.Compression = comFontCompress.SelectedIndex == 0;
             fontToText.SetFontEndianism = comFontEndian.SelectedIndex == 0 ? 2 : 1;
+            fontToText.CodePage = GetFontScript(comFontScript.SelectedIndex);
             fontToText.SetBinaryOutput = false;
             if (fontToText.ExecuteFontTextOutput(charPanel))
             {
@@ -1068,6 +1069,7 @@ namespace Image_Converter
 
                     fontToText.SetFontEndianism = endian;
                     fontToText.Compression = comFontCompress.SelectedIndex == 0;
+                    fontToText.CodePage = GetFontScript(comFontScript.SelectedIndex);
                     fontToText.SetBinaryOutput = true;
                     fontToText.ExecuteFontTextOutput(charPanel);
                 }

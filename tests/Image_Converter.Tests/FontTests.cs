@@ -189,6 +189,42 @@ namespace Image_Converter.Tests
             });
         }
 
+        /// <summary>A code-page character's code is its place in the chosen script's code page.</summary>
+        [Theory]
+        [InlineData(1, 'À')]   // Western
+        [InlineData(7, 'А')]   // Cyrillic
+        public void CodePageCharactersGetTheirCodes(int script, char letter)
+        {
+            FormHarness.Run(h =>
+            {
+                OpenFont(h);
+                h.Get<ComboBox>("comFontEncoding").SelectedIndex = 1;   // Code page
+                h.Get<ComboBox>("comFontScript").SelectedIndex = script;
+                Application.DoEvents();
+                string table = h.Get<FontCharactersControl>("charPanel").UserString;
+                ConvertBinary(h, "radioFontEndiaLittle");
+                int[] codes = Codes(File.ReadAllBytes(Path.Combine(h.Dir, "bin.d4l")));
+                Assert.Equal(0x20, codes[table.IndexOf(' ')]);
+                Assert.Equal(0xC0, codes[table.IndexOf(letter)]);
+            });
+        }
+
+        /// <summary>The panel shows code 0x20 + i in its i-th cell.</summary>
+        [Theory]
+        [InlineData(1, 0xC0, 'À')]   // Western
+        [InlineData(3, 0xFF, 'ے')]   // Arabic
+        public void CodePageCellsSitAtTheirCodes(int script, int code, char letter)
+        {
+            FormHarness.Run(h =>
+            {
+                OpenFont(h);
+                h.Get<ComboBox>("comFontEncoding").SelectedIndex = 1;   // Code page
+                h.Get<ComboBox>("comFontScript").SelectedIndex = script;
+                Application.DoEvents();
+                Assert.Equal(letter, h.Get<FontCharactersControl>("charPanel").CharObjectArray[code - 0x20].charVal);
+            });
+        }
+
         [Fact]
         public void CustomTextGivesOnePagePerUnicodePage()
         {
