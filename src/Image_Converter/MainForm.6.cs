@@ -30,7 +30,7 @@ namespace Image_Converter
                 // This and the following path update are only the Invoke wrappers. Setting
                 // richFontHFile directly from this thread would touch a control off its owning
                 // thread.
-                UpdateRichTextBox(richFontHFile, str);
+                UpdateRichTextBox(richFontHFile, str.Replace("\r\n", "\n"));
                
                 UpdatePathTextBox(tFontHeaderFile, e.FullPath);
             }
@@ -42,7 +42,7 @@ namespace Image_Converter
               string str = r.ReadToEnd();
               r.Dispose(); r.Close();
               UpdateRichTextBox(textBoxHfile, str);
-              UpdateRichTextBox(richFontHFile, str);
+              UpdateRichTextBox(richFontHFile, str.Replace("\r\n", "\n"));
               UpdatePathTextBox(tFontHeaderFile, e.FullPath);
             }
         }
@@ -60,7 +60,7 @@ namespace Image_Converter
                 StreamReader r = new StreamReader(e.FullPath);
                 string str = r.ReadToEnd();
                 r.Dispose(); r.Close();
-                UpdateRichTextBox(richFontCFile, str);
+                UpdateRichTextBox(richFontCFile, str.Replace("\r\n", "\n"));
                 UpdatePathTextBox(tFontSourceFile, e.FullPath);
                 }
             else
@@ -71,7 +71,7 @@ namespace Image_Converter
               StreamReader sr = new StreamReader(e.FullPath);
               string str = sr.ReadToEnd();
               sr.Dispose(); sr.Close();
-              UpdateRichTextBox(richFontCFile, str);
+              UpdateRichTextBox(richFontCFile, str.Replace("\r\n", "\n"));
               UpdatePathTextBox(tFontSourceFile, e.FullPath);
             }
         }

@@ -605,7 +605,7 @@ namespace Image_Converter
 
                                 }
                                 richFontCFile.Clear();
-                                richFontCFile.Text = sr.ReadToEnd();
+                                richFontCFile.Text = sr.ReadToEnd().Replace("\r\n", "\n");
 
                                 // Loading a file starts a new history with only its current text,
                                 // so undo and redo start out disabled.
@@ -660,7 +660,7 @@ namespace Image_Converter
                                 // above sets its path only after loading.
                                 tFontHeaderFile.Text = droppedFile;
                                 richFontHFile.Clear();
-                                richFontHFile.Text = srh.ReadToEnd();
+                                richFontHFile.Text = srh.ReadToEnd().Replace("\r\n", "\n");
 
 
                                 prevFontHfile.Clear();

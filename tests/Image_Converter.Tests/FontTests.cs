@@ -20,10 +20,10 @@ namespace Image_Converter.Tests
         }
 
         /// <summary>Drops a new font.c and font.h on the font page, as a user drags them from a file manager.</summary>
-        private static void DropUserFiles(FormHarness h)
+        private static void DropUserFiles(FormHarness h, string source = "")
         {
             string c = Path.Combine(h.Dir, "font.c"), hFile = Path.Combine(h.Dir, "font.h");
-            File.WriteAllText(c, "");
+            File.WriteAllText(c, source);
             File.WriteAllText(hFile, "#ifndef __FONT_H\r\n#define __FONT_H\r\n\r\n#endif");
             h.Call("FontTextDragPanel_DragDrop", h.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { c, hFile }),
                 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
@@ -246,6 +246,21 @@ namespace Image_Converter.Tests
                 Assert.Equal(new[] { 'A', 'a', 'b', 'Ā', '€' }.Select(c => (int)c),
                     Codes(File.ReadAllBytes(Path.Combine(h.Dir, "bin.d4l"))));
                 Assert.Equal(0, PageCombo(panel).SelectedIndex);
+            });
+        }
+
+        [Fact]
+        public void UndoAfterDropWritesTheFilesBack()
+        {
+            FormHarness.Run(h =>
+            {
+                OpenFont(h);
+                DropUserFiles(h, "// fonts\r\n");
+                string header = h.Read("font.h");
+                ConvertC(h, "undone_font");
+                h.Call("but_FontUndo_Click");
+                Assert.Equal("// fonts\r\n", h.Read("font.c"));
+                Assert.Equal(header, h.Read("font.h"));
             });
         }
 
