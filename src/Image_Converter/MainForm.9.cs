@@ -127,6 +127,18 @@ namespace Image_Converter
 
         private void dataG_stringTable_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
+            // Mono ends the edit of the new row before it commits the row, while the cell still
+            // reads null: the work is done once the row is committed, and skipped if it never is.
+            if (dataG_stringTable.Rows[e.RowIndex].IsNewRow)
+            {
+                BeginInvoke(new MethodInvoker(delegate
+                {
+                    if (!dataG_stringTable.Rows[e.RowIndex].IsNewRow)
+                        dataG_stringTable_CellEndEdit(sender, e);
+                }));
+                return;
+            }
+
             uint countOfAsciiCharacters = 0;
             uint countOfUnicodeCharacters = 0;
             string str;
@@ -273,6 +285,11 @@ namespace Image_Converter
             uint countOfAsciiCharacters = 0;
             uint countOfUnicodeCharacters = 0;
             bool wasStringDeleted = false;
+
+            // Mono removes its new row when it rebinds the grid (as the grid's handle is made): a
+            // row that String_id and the language tables never held is left alone.
+            if (e.RowIndex >= String_id.Count && e.RowIndex >= maxCountOfStrings)
+                return;
 
             // Every language drops the string at the removed row, so all tables shift together and
             // indexes stay aligned across languages.

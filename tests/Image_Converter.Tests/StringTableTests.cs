@@ -1,3 +1,4 @@
+using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 using Xunit;
@@ -6,14 +7,20 @@ namespace Image_Converter.Tests
 {
     public class StringTableTests
     {
-        /// <summary>Creates a table in English and German with two strings, as a user types it.</summary>
-        private static void MakeTable(FormHarness h)
+        /// <summary>Creates an empty table in English and German.</summary>
+        private static void CreateTable(FormHarness h)
         {
             var languages = h.Get<CheckedListBox>("chList_language_pick");
             languages.SetItemChecked(languages.Items.IndexOf("English"), true);
             languages.SetItemChecked(languages.Items.IndexOf("German"), true);
             h.Get<TextBox>("text_String_Prefix").Text = "STR";
             h.Call("but_Create_String_Click");
+        }
+
+        /// <summary>Creates a table in English and German with two strings, as a user types it.</summary>
+        private static void MakeTable(FormHarness h)
+        {
+            CreateTable(h);
 
             var combo = h.Get<ComboBox>("comb_strChosseLanguage");
             var grid = h.Get<DataGridView>("dataG_stringTable");
@@ -34,6 +41,52 @@ namespace Image_Converter.Tests
                     h.Call("dataG_stringTable_CellEndEdit", grid, new DataGridViewCellEventArgs(2, row));
                 }
             }
+        }
+
+        /// <summary>Types into a cell through the grid's own edit, as keys and Tab do.</summary>
+        private static void Type(DataGridView grid, int column, int row, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void TextTypedIntoNewRowsLandsAtItsRow()
+        {
+            FormHarness.Run(h =>
+            {
+                CreateTable(h);
+                var grid = h.Get<DataGridView>("dataG_stringTable");
+                Type(grid, 1, 0, "greet");      // the ID first
+                Type(grid, 2, 0, "Hello");
+                Type(grid, 2, 1, "Bye");        // the string first
+                Type(grid, 1, 1, "leave");
+                Assert.Equal(new object[] { "GREET", "LEAVE" }, h.Get<ArrayList>("String_id").ToArray());
+                var english = h.Get<StringLanguage[]>("langArray")[0];
+                Assert.Equal("Hello", english.STRING_GetStringFromArray(0));
+                Assert.Equal("Bye", english.STRING_GetStringFromArray(1));
+            });
+        }
+
+        [Fact]
+        public void TableLoadedFirstKeepsItsRows()
+        {
+            FormHarness.Run(h =>
+            {
+                h.DialogFile = Path.Combine(h.Dir, "table.d4d");
+                File.WriteAllText(h.DialogFile, "1.0\n2\n2\nGREET\nLEAVE\nEnglish\nHello\nBye\nGerman\nHallo\nTschüss\n");
+                // Mono's file dialog starts in the folder used last, else in a missing Desktop.
+                using (var dialog = new OpenFileDialog { InitialDirectory = h.Dir })
+                    dialog.ShowDialog();
+                h.Get<TabControl>("tabMain").SelectedIndex = 2;     // the String page
+                h.Call("strGen_loadTable_Click");
+                Assert.Equal(2, h.Get<ArrayList>("String_id").Count);
+                Assert.Equal("LEAVE", h.Get<DataGridView>("dataG_stringTable").Rows[1].Cells[1].Value);
+                Assert.Equal("2", h.Get<Label>("lab_StringNumOfString").Text);
+            });
         }
 
         [Fact]
