@@ -356,6 +356,9 @@ namespace Image_Converter
             pBox.SizeMode = PictureBoxSizeMode.CenterImage;
             int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
 
+            // libgdiplus ignores a flip-only RotateFlip on a bitmap that has been drawn (pBox draws
+            // the shown picture, new Bitmap(image) draws its copy), so a fresh Clone is flipped.
+            images[aktual_index].myImage = (Bitmap)images[aktual_index].myImage.Clone();
             // A 180° rotation plus an X flip gives a vertical flip.
             images[aktual_index].myImage.RotateFlip(RotateFlipType.Rotate180FlipX);
             pBox.Height = images[aktual_index].myImage.Height;
@@ -369,6 +372,7 @@ namespace Image_Converter
             pBox.SizeMode = PictureBoxSizeMode.CenterImage;
             int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
 
+            images[aktual_index].myImage = (Bitmap)images[aktual_index].myImage.Clone();  // a fresh Clone, as above
             images[aktual_index].myImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
             pBox.Height = images[aktual_index].myImage.Height;
             pBox.Width = images[aktual_index].myImage.Width;

@@ -271,6 +271,20 @@ namespace Image_Converter.Tests
                 }
             });
         }
+
+        [Fact]
+        public void FlipsMirrorTheLoadedPicture()
+        {
+            FormHarness.Run(h =>
+            {
+                Drop(h, Picture(h, "pic.png", 6, 3, (x, y) => x == 0 && y == 0 ? Color.Red : Color.White));
+                var image = h.Get<BitmapConv[]>("images")[0];
+                h.Call("flipHorizontal_Click");
+                Assert.Equal(Color.Red.ToArgb(), image.myImage.GetPixel(5, 0).ToArgb());
+                h.Call("flipVerticalToolStripMenuItem_Click");
+                Assert.Equal(Color.Red.ToArgb(), image.myImage.GetPixel(5, 2).ToArgb());
+            });
+        }
         #endregion
 
         #region Rules
