@@ -80,11 +80,11 @@ namespace Image_Converter
 												{i});
                                 int com_colorMode = comb_colorMode.SelectedIndex;
                                 int com_ConvModeIn = com_ConvMode.SelectedIndex;
-                                sourceImage = this.images[i].myImage;
                                 images[i].d4dStructEnable = this.checkD4DBitmapStructs.Checked;
-                                // sourceImage is set to this image before ReloadImage, so the
-                                // reload works from the picture that is about to be converted.
+                                // sourceImage is set to this image after ReloadImage, so the
+                                // quantizer reads the fresh copy that is about to be converted.
                                 ReloadImage();
+                                sourceImage = this.images[i].myImage;
                                 // Do not let us change the d4d names of custom etc.
                                 if ((match_stat == 2) && findHeaderNameMatch(this.images[i].arrayName, this.textBoxHfile.Text))
                                 {

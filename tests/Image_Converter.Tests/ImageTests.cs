@@ -285,6 +285,20 @@ namespace Image_Converter.Tests
                 Assert.Equal(Color.Red.ToArgb(), image.myImage.GetPixel(5, 2).ToArgb());
             });
         }
+
+        [Fact]
+        public void PaletteRunForAllQuantizesThePictureNotTheLastResult()
+        {
+            FormHarness.Run(h =>
+            {
+                Drop(h, RedWhite(h, "pic.png"));
+                Mode(h, 2, 0);
+                h.Call("but_imgConv_Click");
+                Mode(h, 3, 0);
+                h.Call("but_allImgConv_Click");
+                Assert.Equal("FFFF F800", Values(h.Read("FileName.c"), "palette_pic"));
+            });
+        }
         #endregion
 
         #region Rules
