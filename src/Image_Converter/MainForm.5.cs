@@ -432,6 +432,7 @@ namespace Image_Converter
                 // An empty or whitespace-only name is replaced with a placeholder, so a second
                 // click goes ahead under that name.
                 tArrayName_set.Text = "ArrayName";
+                images[Convert.ToInt16(infoTab.SelectedTab.Tag)].arrayName = tArrayName_set.Text;
             }
         }
 

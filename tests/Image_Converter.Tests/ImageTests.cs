@@ -299,6 +299,20 @@ namespace Image_Converter.Tests
                 Assert.Equal("FFFF F800", Values(h.Read("FileName.c"), "palette_pic"));
             });
         }
+
+        [Fact]
+        public void ConvertAllAfterTheMissingNameWarningUsesArrayName()
+        {
+            FormHarness.Run(h =>
+            {
+                Drop(h, RedWhite(h, "pic.png"));
+                h.Get<TextBox>("tArrayName_set").Text = "";
+                h.Call("tArrayName_set_KeyUp", h.Form, new KeyEventArgs(Keys.Back));
+                h.Call("but_allImgConv_Click");  // warns and puts "ArrayName" in the box
+                h.Call("but_allImgConv_Click");
+                Assert.Contains("ArrayName_data[] = {", h.Read("FileName.c"));
+            });
+        }
         #endregion
 
         #region Rules
