@@ -566,6 +566,10 @@ namespace Image_Converter
                                 // same file again does not add a second set of handlers.
                                 if ((this.tcPath_set.Text != file))
                                 {
+                                    // Mono keeps a running watcher on its old Path and Filter, so
+                                    // a new one takes its place.
+                                    this.imageCwatch.Dispose();
+                                    this.imageCwatch = new System.IO.FileSystemWatcher();
                                     this.WatcherInit(cfile.Name, cfile.DirectoryName, new wFontRenamedDelegate(this.wImageC_Renamed), new wFontDeletedDelegate(this.wImageC_Deleted), new wFontDeletedDelegate(this.wImageC_Changed), this.imageCwatch);
                                 }
                                 this.DataSettings.Save();
@@ -614,6 +618,8 @@ namespace Image_Converter
                                 this.DataSettings.hFile_path = hfile.DirectoryName;
                                 if ((this.thPath_set.Text != file))
                                 {
+                                    this.imageHwatch.Dispose();
+                                    this.imageHwatch = new System.IO.FileSystemWatcher();
                                     this.WatcherInit(hfile.Name, hfile.DirectoryName, new wFontRenamedDelegate(this.wImageH_Renamed), new wFontDeletedDelegate(this.wImageH_Deleted), new wFontDeletedDelegate(this.wImageH_Changed), this.imageHwatch);
                                 }
                                 this.DataSettings.Save();
@@ -675,8 +681,8 @@ namespace Image_Converter
                         this.DataSettings.hFile_path = hfile.DirectoryName;
                         if ((this.thPath_set.Text != hFileDialogO.FileName))
                         {
-                            // Here a new watcher object is made before it is set up, whereas the
-                            // drop path reuses the existing imageHwatch.
+                            // A new watcher object is made before it is set up, as on a drop: a
+                            // running one would keep its old Path and Filter under Mono.
                             this.imageHwatch = new System.IO.FileSystemWatcher();
                             this.WatcherInit(hfile.Name, hfile.DirectoryName, new wFontRenamedDelegate(this.wImageH_Renamed), new wFontDeletedDelegate(this.wImageH_Deleted), new wFontDeletedDelegate(this.wImageH_Changed), this.imageHwatch);
                         }

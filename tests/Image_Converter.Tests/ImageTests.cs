@@ -313,6 +313,34 @@ namespace Image_Converter.Tests
                 Assert.Contains("ArrayName_data[] = {", h.Read("FileName.c"));
             });
         }
+
+        [Fact]
+        public void OutsideChangeToASecondDroppedPairReloadsTheViews()
+        {
+            FormHarness.Run(h =>
+            {
+                foreach (string name in new[] { "one", "two" })
+                {
+                    string[] pair = { Path.Combine(h.Dir, name + ".c"), Path.Combine(h.Dir, name + ".h") };
+                    File.WriteAllText(pair[0], "");
+                    File.WriteAllText(pair[1], "");
+                    h.Call("ImageTextDragPanel_DragDrop", h.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, pair),
+                        0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                }
+                // One write each, so that each watcher reports one change and opens one message.
+                foreach (string kind in new[] { "c", "h" })
+                {
+                    File.AppendAllText(Path.Combine(h.Dir, "two." + kind), "int " + kind + ";");
+                    RichTextBox view = h.Get<RichTextBox>(kind == "c" ? "textBoxCfile" : "textBoxHfile");
+                    for (int i = 0; i < 100 && !view.Text.Contains("int " + kind + ";"); i++)
+                    {
+                        System.Threading.Thread.Sleep(50);
+                        Application.DoEvents();
+                    }
+                    Assert.Contains("int " + kind + ";", view.Text);
+                }
+            });
+        }
         #endregion
 
         #region Rules
