@@ -28,12 +28,13 @@ namespace Image_Converter
 	            // file.
 	            if (infoReadOnly.IsReadOnly == false)
 	            {
+	                StreamReader tabletext = null;
 	                try
 	                {
 	                    // The folder is stored before parsing, so it changes even when the file
 	                    // turns out to be unreadable.
 	                    DataSettings.string_table_path = infoReadOnly.DirectoryName;
-	                    StreamReader tabletext = new StreamReader(StringTableFileDialogO.FileName);
+	                    tabletext = new StreamReader(StringTableFileDialogO.FileName);
 
 	                    eGUI_revision = tabletext.ReadLine();
 	                    // The table file is line-based: revision, language count, string count,
@@ -100,6 +101,8 @@ namespace Image_Converter
 	                }
 	                catch
 	                {
+	                    if (tabletext != null)
+	                        tabletext.Close();
 	                    MessageBox.Show("Error in reading file: \n\n " + StringTableFileDialogO.FileName);
 	                }
 	            }
@@ -159,6 +162,7 @@ namespace Image_Converter
 	                            // so dropping the same file again reuses the existing watcher.
 	                            if (thStringPathSource_set.Text != fileLoc)
 	                            {
+	                                stringCwatch.Dispose();
 	                                stringCwatch = new FileSystemWatcher();
 	                                WatcherInit(infoReadOnly.Name, infoReadOnly.DirectoryName,
 	                                    new wFontRenamedDelegate(wStringC_Renamed),
@@ -209,6 +213,7 @@ namespace Image_Converter
 	                            StreamReader readAllH = new StreamReader(fileLoc);
 	                            if (thStringPathHeader_set.Text != fileLoc)
 	                            {
+	                                stringHwatch.Dispose();
 	                                stringHwatch = new FileSystemWatcher();
 	                                WatcherInit(infoReadOnly.Name, infoReadOnly.DirectoryName,
 	                                    new wFontRenamedDelegate(wStringH_Renamed),

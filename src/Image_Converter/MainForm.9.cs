@@ -143,9 +143,10 @@ namespace Image_Converter
             uint countOfUnicodeCharacters = 0;
             string str;
             // The count is taken from the selected language before the edit. Everything below uses
-            // it as the count before any string is added. For example, 3 becomes 4 after an add.
+            // it as the count before the edited string is added (raised first to the edited row
+            // when rows above it hold no string). For example, 3 becomes 4 after an add.
             int countOfIDsInTable = langArray[comb_strChosseLanguage.SelectedIndex].STRING_Get_CountOfAllString;
-            int countOfLanguages = chList_language_pick.CheckedItems.Count;
+            int countOfLanguages = langArray.Length;
 
             // Column 1 holds the string IDs and is mirrored in String_id by row index. Column 2
             // holds the string of the selected language.
@@ -200,8 +201,9 @@ namespace Image_Converter
                 else
                 {
                     MessageBox.Show("Invalid input. Use Ascii charecters up to 0x7f", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    // The cell is cleared, but String_id keeps its previous value for this row.
+                    // The cell is cleared, and so is this row's entry in String_id.
                     dataG_stringTable.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = "";
+                    String_id[e.RowIndex] = "";
                 }
             }
 
@@ -228,9 +230,10 @@ namespace Image_Converter
                 }
                 else
                 {
-                    // Appending assumes the edited row is the next index after the existing
-                    // strings. Editing a row further down puts the string at the end of the array
-                    // instead of at that row.
+                    // Rows above the edited one that hold no string yet get an empty one first,
+                    // so the string lands at its row's index.
+                    for (; countOfIDsInTable < e.RowIndex; countOfIDsInTable++)
+                        langArray[comb_strChosseLanguage.SelectedIndex].STRING_AddStringToArray("");
                     langArray[comb_strChosseLanguage.SelectedIndex].STRING_AddStringToArray(str);     // Add string to string array.
 
                     if (str == "")
@@ -252,8 +255,8 @@ namespace Image_Converter
                     lab_StringNumOfString.Text = (countOfIDsInTable + 1).ToString();   // Show added string count.
                 }
 
-                // The loop covers only the checked languages. That count equals langArray.Length
-                // only while the checklist still matches the last Add click.
+                // The loop covers every language of the table, even when the checklist has
+                // changed since the last Add click.
                 for (int i = 0; i < countOfLanguages; i++)                                                 // This is to show how many ascii and unicode strings are in tables.
                 {
                     countOfUnicodeCharacters = countOfUnicodeCharacters + langArray[i].STRING_Get_CountOfUnicode_Strings;
@@ -312,24 +315,23 @@ namespace Image_Converter
                 dataG_stringTable.Rows[i].Cells[0].Value = i.ToString();
             }
 
-            // String_id is shorter than the grid when the user never edited the ID column.
-            // RemoveAt still throws if e.RowIndex is past its end, and the empty catch-less
-            // handler would surface that.
-            if (String_id.Count > 0)
+            // String_id is shorter than the grid where the user never edited the ID column down to
+            // the removed row, so only a row it holds is removed from it.
+            if (e.RowIndex < String_id.Count)
             {                                            // Check first that String_id has deleted row.
                 String_id.RemoveAt(e.RowIndex);
 
                 lab_StringNumOfString.Text = String_id.Count.ToString();              // Users see amount of strings/ids
                 lab_StringNumOAscii.Text = countOfAsciiCharacters.ToString();        // Users see appearing count of Ascii characters. Used to count how much ram by 8-b onbordwill occupy.
                 lab_StringNumOfUnicode.Text = countOfUnicodeCharacters.ToString();      // Users see appearing count of unicode characters. Used to count how much ram by SimpleGUI or bigger MCU will occupy.
+            }
 
-                if (wasStringDeleted)
-                {
-                    // The maximum is lowered by only one, and only when some table really held a
-                    // string at that row. A removed row that held no string in any language leaves
-                    // it unchanged.
-                    maxCountOfStrings = maxCountOfStrings - 1;
-                }
+            if (wasStringDeleted)
+            {
+                // The maximum is lowered by only one, and only when some table really held a
+                // string at that row. A removed row that held no string in any language leaves
+                // it unchanged.
+                maxCountOfStrings = maxCountOfStrings - 1;
             }
         }
 
@@ -379,9 +381,8 @@ namespace Image_Converter
                 makeErrorMessage = true;
             }
 
-            // langArray[0] throws when no languages have been added yet, because this check runs
-            // even after the maxCountOfStrings checks.
-            if (langArray[0].STRING_Get_CountOfAllString < String_id.Count)
+            // With no languages added yet there is no table to check, and the message is shown.
+            if (langArray.Length == 0 || langArray[0].STRING_Get_CountOfAllString < String_id.Count)
             {
                 makeErrorMessage = true;
             }
@@ -440,11 +441,11 @@ namespace Image_Converter
                         // digits.
                         if (i < 10)
                         {
-                            richStringH_File.Text += "#define " + text_String_Prefix.Text + "_" + String_id[i].ToString().PadRight(30) + "D4D_DEFSTR(" + "\"@0" + i.ToString() + "\")\n";
+                            richStringH_File.Text += "#define " + text_String_Prefix.Text + "_" + String_id[i].ToString().PadRight(29) + " D4D_DEFSTR(" + "\"@0" + i.ToString() + "\")\n";
                         }
                         else
                         {
-                            richStringH_File.Text += "#define " + text_String_Prefix.Text + "_" + String_id[i].ToString().PadRight(30) + "D4D_DEFSTR(" + "\"@" + i.ToString() + "\")\n";
+                            richStringH_File.Text += "#define " + text_String_Prefix.Text + "_" + String_id[i].ToString().PadRight(29) + " D4D_DEFSTR(" + "\"@" + i.ToString() + "\")\n";
                         }
                     }
 
@@ -517,16 +518,15 @@ namespace Image_Converter
                         {
                             if (!langArray[i].STRING_IsStringUnicode(k))
                             {
-                                // The last entry gets no trailing comma. ASCII strings are
-                                // inserted between quotes unescaped, so a quote or backslash in
-                                // the text goes into the C source as is.
+                                // The last entry gets no trailing comma. A backslash or quote in
+                                // the text is escaped for the C literal.
                                 if (k == langArray[i].STRING_Get_CountOfAllString - 1)
                                 {
-                                    richStringC_File.Text += ("    D4D_DEFSTR(" + "\"" + langArray[i].STRING_GetStringFromArray(k) + "\") ").PadRight(60) + "// " + text_String_Prefix.Text + "_" + String_id[k] + "\n";
+                                    richStringC_File.Text += ("    D4D_DEFSTR(" + "\"" + langArray[i].STRING_GetStringFromArray(k).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\") ").PadRight(60) + "// " + text_String_Prefix.Text + "_" + String_id[k] + "\n";
                                 }
                                 else
                                 {
-                                    richStringC_File.Text += ("    D4D_DEFSTR(" + "\"" + langArray[i].STRING_GetStringFromArray(k) + "\"),").PadRight(60) + "// " + text_String_Prefix.Text + "_" + String_id[k] + "\n";
+                                    richStringC_File.Text += ("    D4D_DEFSTR(" + "\"" + langArray[i].STRING_GetStringFromArray(k).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"),").PadRight(60) + "// " + text_String_Prefix.Text + "_" + String_id[k] + "\n";
                                 }
                             }
                             else
@@ -586,6 +586,7 @@ namespace Image_Converter
                         // file keeps the current watcher.
                         if (thStringPathHeader_set.Text != StringFileDialogO.FileName) // Make watcher only if a new path is selected
                         {
+                            stringHwatch.Dispose();
                             stringHwatch = new FileSystemWatcher();
                             WatcherInit(newFile.Name, newFile.DirectoryName, new wFontRenamedDelegate(wStringH_Renamed), new wFontDeletedDelegate(wStringH_Deleted), new wFontDeletedDelegate(wStringH_Changed), stringHwatch);
                         }
@@ -647,6 +648,7 @@ namespace Image_Converter
                         DataSettings.cFile_path = newFile.DirectoryName;     // Store dir path and auto save for user to see previously selected if he re-opens app.
                         if (thStringPathSource_set.Text != StringFileDialogO.FileName) // Make watcher only if a new path is selected
                         {
+                            stringCwatch.Dispose();
                             stringCwatch = new FileSystemWatcher();
                             WatcherInit(newFile.Name, newFile.DirectoryName, new wFontRenamedDelegate(wStringC_Renamed), new wFontDeletedDelegate(wStringC_Deleted), new wFontDeletedDelegate(wStringC_Changed), stringCwatch);
                         }
@@ -724,6 +726,7 @@ namespace Image_Converter
 
                     // The watcher is created after the file is written so the creation itself is
                     // not reported.
+                    stringHwatch.Dispose();
                     stringHwatch = new FileSystemWatcher();
                     WatcherInit(newFile.Name, newFile.DirectoryName, new wFontRenamedDelegate(wStringH_Renamed), new wFontDeletedDelegate(wStringH_Deleted), new wFontDeletedDelegate(wStringH_Changed), stringHwatch);
 
@@ -737,12 +740,11 @@ namespace Image_Converter
                         checkStrWriteInFiles.Enabled = true;
                     }
 
-                    // When an exception is thrown, the catch skips EnableWatchers and the watchers
-                    // stay disabled.
                     EnableWatchers();
                 }
                 catch
                 {
+                    EnableWatchers();
                     MessageBox.Show("Cannot create a new header file");
                 }
             }
@@ -776,6 +778,7 @@ namespace Image_Converter
                     FileStream tempFS = new FileStream(StringFileDialogS.FileName, FileMode.Create, FileAccess.Write);      // create a file in the dir path writes in it, then dispose.
                     tempFS.Close();
 
+                    stringCwatch.Dispose();
                     stringCwatch = new FileSystemWatcher();
                     WatcherInit(newFile.Name, newFile.DirectoryName, new wFontRenamedDelegate(wStringC_Renamed), new wFontDeletedDelegate(wStringC_Deleted), new wFontDeletedDelegate(wStringC_Changed), stringCwatch);
 
@@ -793,6 +796,7 @@ namespace Image_Converter
                 }
                 catch
                 {
+                    EnableWatchers();
                     MessageBox.Show("Cannot create a new source file");
                 }
             }
@@ -825,8 +829,8 @@ namespace Image_Converter
                 {
                     if (!fileH.IsReadOnly && !fileC.IsReadOnly)
                     {
-                        // Watchers are disabled before the confirmation. Choosing No returns
-                        // without re-enabling them.
+                        // Watchers are disabled before the confirmation and enabled again
+                        // after it, whatever the answer.
                         DisableWatchers();
 
                         DialogResult result1;
@@ -865,9 +869,9 @@ namespace Image_Converter
 
                             tempSR.Close();                 // Close
                             tempSR1.Close();
-
-                            EnableWatchers();
                         }
+
+                        EnableWatchers();
                     }
                     else
                     {

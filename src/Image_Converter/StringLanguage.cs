@@ -140,12 +140,14 @@ namespace Image_Converter
             try
             {
 
-                // Deleting first keeps the counters balanced, and inserting at the same index
-                // keeps the entry in its place.
-                STRING_DeleteStringFromArray(index);
+                // A null string throws here, before anything is deleted. Deleting first keeps the
+                // counters balanced, and inserting at the same index keeps the entry in its place;
+                // an index with no entry to delete is no replace.
+                char[] ew = new char[newString.Length];
+                if (!STRING_DeleteStringFromArray(index))
+                    return false;
 
                 bool isUnicode = false;
-                char[] ew = new char[newString.Length];
 
                 if (newString != "")
                 {

@@ -59,9 +59,9 @@ namespace Image_Converter
                         // Ids below 10 get a leading zero: index 7 gives "@07" and index 12 gives
                         // "@12".
                         if (i < 10)
-                            writer.Write("#define " + StringPrefix + "_" + String_id[i].ToString().PadRight(30) + "D4D_DEFSTR(\"@0" + (i.ToString()) + "\")\n");
+                            writer.Write("#define " + StringPrefix + "_" + String_id[i].ToString().PadRight(29) + " D4D_DEFSTR(\"@0" + (i.ToString()) + "\")\n");
                         else
-                            writer.Write("#define " + StringPrefix + "_" + String_id[i].ToString().PadRight(30) + "D4D_DEFSTR(\"@" + (i.ToString()) + "\")\n");
+                            writer.Write("#define " + StringPrefix + "_" + String_id[i].ToString().PadRight(29) + " D4D_DEFSTR(\"@" + (i.ToString()) + "\")\n");
                     }
 
                     writer.Write("\n");
@@ -108,13 +108,14 @@ namespace Image_Converter
         {
             String content;
             FileInfo FI;
+            StreamWriter file = null;
 
             try
             {
                 FI = new FileInfo(sourceFilePath);
                 if (FI.IsReadOnly == false)
                 {
-                    StreamWriter file = new StreamWriter(sourceFilePath);
+                    file = new StreamWriter(sourceFilePath);
                     // Collects one D4D_DECLARE_STRING line per language. It is written after all
                     // languages because the table of tables names every per-language array.
                     string str_pom = "";
@@ -170,9 +171,9 @@ namespace Image_Converter
                                 // The last entry gets no trailing comma. Unicode entries below
                                 // follow the same rule.
                                 if (j == (langArray[i].STRING_Get_CountOfAllString - 1))
-                                    file.Write(("    D4D_DEFSTR(\"" + langArray[i].STRING_GetStringFromArray(j) + "\") ").PadRight(60) + "// " + StringPrefix + "_" + String_id[j] + "\n");
+                                    file.Write(("    D4D_DEFSTR(\"" + langArray[i].STRING_GetStringFromArray(j).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\") ").PadRight(60) + "// " + StringPrefix + "_" + String_id[j] + "\n");
                                 else
-                                    file.Write(("    D4D_DEFSTR(\"" + langArray[i].STRING_GetStringFromArray(j) + "\"),").PadRight(60) + "// " + StringPrefix + "_" + String_id[j] + "\n");
+                                    file.Write(("    D4D_DEFSTR(\"" + langArray[i].STRING_GetStringFromArray(j).Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"),").PadRight(60) + "// " + StringPrefix + "_" + String_id[j] + "\n");
                             }
                             else
                             {
@@ -216,6 +217,8 @@ namespace Image_Converter
             }
             catch
             {
+                if (file != null)
+                    file.Close();
                 return null;
             }
         }

@@ -72,6 +72,25 @@ namespace Image_Converter.Tests
         }
 
         [Fact]
+        public void StringTypedBelowTheTableEndLandsAtItsRow()
+        {
+            FormHarness.Run(h =>
+            {
+                CreateTable(h);
+                var languages = h.Get<CheckedListBox>("chList_language_pick");
+                languages.SetItemChecked(languages.Items.IndexOf("French"), true);     // not applied
+                var grid = h.Get<DataGridView>("dataG_stringTable");
+                grid.Rows.Add(2);
+                grid.Rows[1].Cells[2].Value = "Bye";
+                h.Call("dataG_stringTable_CellEndEdit", grid, new DataGridViewCellEventArgs(2, 1));
+                var langArray = h.Get<StringLanguage[]>("langArray");
+                Assert.Equal("", langArray[0].STRING_GetStringFromArray(0));
+                Assert.Equal("Bye", langArray[0].STRING_GetStringFromArray(1));
+                Assert.Equal(2, langArray[1].STRING_Get_CountOfAllString);
+            });
+        }
+
+        [Fact]
         public void TableLoadedFirstKeepsItsRows()
         {
             FormHarness.Run(h =>
@@ -94,8 +113,19 @@ namespace Image_Converter.Tests
         {
             FormHarness.Run(h =>
             {
+                bool shown = false;
+                h.OnDialog = f => shown = true;
+                h.Call("butStringConvert_Click");       // no table yet: the message
+                Assert.True(shown);
+                h.OnDialog = null;
+
                 MakeTable(h);
+                var grid = h.Get<DataGridView>("dataG_stringTable");
+                grid.Rows[0].Cells[2].Value = "Sag \"hi\" \\o/";      // German
+                h.Call("dataG_stringTable_CellEndEdit", grid, new DataGridViewCellEventArgs(2, 0));
+                const string literal = "D4D_DEFSTR(\"Sag \\\"hi\\\" \\\\o/\")";
                 h.Call("butStringConvert_Click");
+                Assert.Contains(literal, h.Get<RichTextBox>("richStringC_File").Text);
                 string header = h.Get<RichTextBox>("richStringH_File").Text;
                 Assert.Contains("STRING_LANG_ENGLISH", header);
                 Assert.Contains("STR_GREET", header);
@@ -109,6 +139,24 @@ namespace Image_Converter.Tests
                 h.Call("butStringConvert_Click");
                 Assert.Contains("STR_LEAVE", h.Read("texts.h"));
                 Assert.Contains("strings_german", h.Read("texts.c"));
+                Assert.Contains(literal, h.Read("texts.c"));
+            });
+        }
+
+        [Fact]
+        public void RowRemovedPastTheIdsLeavesATableThatConverts()
+        {
+            FormHarness.Run(h =>
+            {
+                MakeTable(h);
+                var grid = h.Get<DataGridView>("dataG_stringTable");
+                grid.Rows.Add();
+                grid.Rows[2].Cells[2].Value = "More";       // no ID
+                h.Call("dataG_stringTable_CellEndEdit", grid, new DataGridViewCellEventArgs(2, 2));
+                grid.Rows.RemoveAt(2);
+                Assert.Equal(2, h.Get<StringLanguage[]>("langArray")[0].STRING_Get_CountOfAllString);
+                h.Call("butStringConvert_Click");
+                Assert.Contains("STR_LEAVE", h.Get<RichTextBox>("richStringH_File").Text);
             });
         }
 
@@ -151,6 +199,16 @@ namespace Image_Converter.Tests
                 h.Call("wStringC_Renamed", h.Form, new RenamedEventArgs(WatcherChangeTypes.Renamed, h.Dir, "table.c", "texts.c"));
                 Assert.Equal("table.c", h.Get<FileSystemWatcher>("stringCwatch").Filter);
                 Assert.Equal(Path.Combine(h.Dir, "table.c"), h.Get<TextBox>("thStringPathSource_set").Text);
+
+                // Opened through its button, and Clear files answered No: the watcher stays on.
+                h.DialogFile = Path.Combine(h.Dir, "other.c");
+                File.WriteAllText(h.DialogFile, "");
+                h.Call("but_StringC_Open_Click");
+                Assert.Same(imageWatch, h.Get<FileSystemWatcher>("imageCwatch"));
+                Assert.Equal("other.c", h.Get<FileSystemWatcher>("stringCwatch").Filter);
+                h.Answer = DialogResult.No;
+                h.Call("but_String_ClearFiles_Click");
+                Assert.True(h.Get<FileSystemWatcher>("stringCwatch").EnableRaisingEvents);
             });
         }
     }
