@@ -476,9 +476,9 @@ namespace Image_Converter
 			images[seltab].fileView = FileView;
 			
 			// Unchecking here raises this handler again, so the preview branch runs inside it
-			// before the message is shown. The check is refused only when both paths have the
-			// wrong ending.
-			if (checkWriteInFiles.Checked == true && thPath_set.Text.EndsWith(".h") == false && tcPath_set.Text.EndsWith(".c") == false) 
+			// before the message is shown. The check is refused when either path has the wrong
+			// ending, an empty path too.
+			if (checkWriteInFiles.Checked == true && (thPath_set.Text.EndsWith(".h") == false || tcPath_set.Text.EndsWith(".c") == false)) 
 			{
 				checkWriteInFiles.CheckState = CheckState.Unchecked;
 				MessageBox.Show("Please specifie source file, header file paths.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);

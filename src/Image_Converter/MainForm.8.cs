@@ -271,6 +271,9 @@ namespace Image_Converter
 
         private bool fileExist(string path)
         {
+            // An empty path box names no file; FileInfo would throw on it.
+            if (path.Length == 0)
+                return false;
             FileInfo propDefFile = new FileInfo(path);
             return propDefFile.Exists;
         }

@@ -410,13 +410,13 @@ namespace Image_Converter
         {
             int aktual_index = Convert.ToInt16(infoTab.SelectedTab.Tag);
             // Only the width is checked as an integer here. A height that is not a number makes
-            // Convert.ToInt16 throw.
+            // Convert.ToInt32 throw.
             if (IsInteger(tInf_fwidth.Text))
             {
                 int newWidth = 0, newHeight = 0;
                 pBox.SizeMode = PictureBoxSizeMode.CenterImage;
-                newWidth = Convert.ToInt16(tInf_fwidth.Text);
-                newHeight = Convert.ToInt16(tInf_fheight.Text);
+                newWidth = Convert.ToInt32(tInf_fwidth.Text);
+                newHeight = Convert.ToInt32(tInf_fheight.Text);
                 // Width and height must each be from 5 to MAX_SIZE px. Outside that range the
                 // fields are reset to the current image size.
                 if (newHeight <= MAX_SIZE && newHeight >= 5 && newWidth <= MAX_SIZE && newWidth >= 5)
@@ -481,7 +481,7 @@ namespace Image_Converter
                 {
                     double old_Wratio, txt_W;
                     int height_ratio;
-                    txt_W = Convert.ToInt16(tInf_fwidth.Text);
+                    txt_W = Convert.ToInt32(tInf_fwidth.Text);
                     // The ratio is rounded to 2 decimals before it is applied. For example, width
                     // 100 to 150 on a 100×60 image gives 1.5 × 60 = 90, but 100 to 133 gives 1.33
                     // × 60 = 79.8, cut down to 79.
@@ -508,7 +508,7 @@ namespace Image_Converter
                 {
                     double old_Hratio, txt_H;
                     int width_ratio;
-                    txt_H = Convert.ToInt16(tInf_fheight.Text);
+                    txt_H = Convert.ToInt32(tInf_fheight.Text);
                     old_Hratio = Math.Round((txt_H / images[aktual_index].myImage.Height), 2);
                     width_ratio = (int)(old_Hratio * images[aktual_index].myImage.Width);
                     tInf_fwidth.Text = width_ratio.ToString();
@@ -660,12 +660,14 @@ namespace Image_Converter
             String tmp = str.ReadToEnd();
             str.Close();
             // Each of the four passes drops only the first line holding its key. The reader is
-            // then reopened so the next pass scans from the top of the file again.
-            if (tmp.Contains(nameToRemove + ";"))
+            // then reopened so the next pass scans from the top of the file again. Each key
+            // starts with what stands before the name, so a longer name ending in it (biglogo
+            // for logo) does not match.
+            if (tmp.Contains("bmp_" + nameToRemove + ";"))
             {
                 while ((line = sr.ReadLine()) != null)
                 {
-                    if (line.Contains(nameToRemove + ";"))
+                    if (line.Contains("bmp_" + nameToRemove + ";"))
                     {
                         // Only a line followed by "\r\n" in the file text is removed. A last line
                         // with no line break, or a file using "\n" only, is left as it is.
@@ -676,11 +678,11 @@ namespace Image_Converter
                     }
                 }
             }
-            if (tmp.Contains(nameToRemove + "_data[];"))
+            if (tmp.Contains(" " + nameToRemove + "_data[];"))
             {
                 while ((line = sr.ReadLine()) != null)
                 {
-                    if (line.Contains(nameToRemove + "_data[];"))
+                    if (line.Contains(" " + nameToRemove + "_data[];"))
                     {
                         tmp = tmp.Replace(line + "\r\n", string.Empty);
                         sr.Close();
@@ -791,7 +793,7 @@ namespace Image_Converter
             endIndex = 0;
             comment_first = 60;
             comm_chars = "";
-            startIndex = tmp.IndexOf(nameToRemove + "_data[]", 0, StringComparison.Ordinal);
+            startIndex = tmp.IndexOf(" " + nameToRemove + "_data[]", 0, StringComparison.Ordinal);
             if (startIndex >= 0)
             {
                 if (startIndex - comment_first < 0)
@@ -839,10 +841,10 @@ namespace Image_Converter
             string line_bef = "";
             while ((line = str.ReadLine()) != null)
             {
-                // The "[]" test also matches "palette_<name>[]" and "<name>_data[]", so one pass
-                // covers every extern for the image.
+                // The " <name>[]" test needs the space before the name, so a longer name ending
+                // in it is left alone; the palette extern has its own test.
                 if (line.Contains("bmp_" + nameToRemove + ")") //#define bmp_xxx
-                    || line.Contains(nameToRemove + "[]")		            //extern xxx[]
+                    || line.Contains(" " + nameToRemove + "[]")		            //extern xxx[]
                     || line.Contains("palette_" + nameToRemove + "[]"))
                 {
                     // For the palette declaration the line before it is removed too. line_bef is

@@ -413,6 +413,83 @@ namespace Image_Converter.Tests
                     Assert.Equal(new byte[] { 0xF8, 0x00, 0x07, 0xE0, 0x00, 0x1F, 0xFF, 0xFF }, File.ReadAllBytes(d4b));
             });
         }
+
+        /// <summary>
+        /// biglogo then logo are converted with D4D structures; converting logo again takes out
+        /// only logo's lines, although its name ends biglogo's.
+        /// </summary>
+        [Fact]
+        public void ReconvertingANameThatEndsAnotherLeavesTheOtherArrays()
+        {
+            FormHarness.Run(h =>
+            {
+                Drop(h, RedWhite(h, "biglogo.png"), RedWhite(h, "logo.png"));
+                h.Get<CheckBox>("checkD4DBitmapStructs").Checked = true;
+                Action<int> convert = tab =>
+                {
+                    h.Call("UpdateTabPageTabClickEvent", tab);
+                    Mode(h, 3, 3);
+                    h.Call("but_imgConv_Click");
+                };
+                convert(0);
+                string bigC = h.Read("FileName.c"), bigH = Body(h.Read("FileName.h"));
+                convert(1);
+                string logoC = h.Read("FileName.c").Substring(bigC.Length);
+                string logoH = Body(h.Read("FileName.h")).Substring(bigH.Length);
+
+                convert(1);
+                Assert.Equal(bigC + logoC, h.Read("FileName.c"));
+                Assert.Equal(bigH + logoH + "#endif", h.Read("FileName.h"));
+            });
+        }
+
+        /// <summary>
+        /// A read-only .c dropped on the panel is refused and its path box emptied: undo then
+        /// does nothing, and write-in-files cannot be ticked again.
+        /// </summary>
+        [Fact]
+        public void AfterARefusedReadOnlySourceUndoAndWriteInFilesStayOff()
+        {
+            FormHarness.Run(h =>
+            {
+                Drop(h, RedWhite(h, "pic.png"));
+                NewUserFiles(h);
+                h.Call("but_imgConv_Click");
+                string converted = h.Read("out.c");
+                string locked = Path.Combine(h.Dir, "locked.c");
+                File.WriteAllText(locked, "");
+                File.SetAttributes(locked, FileAttributes.ReadOnly);
+                h.Call("ImageTextDragPanel_DragDrop", h.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { locked }),
+                    0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                Assert.Equal("", h.Get<TextBox>("tcPath_set").Text);
+
+                h.Call("button1_Click_2");  // undo
+                Assert.Equal(converted, h.Read("out.c"));
+
+                CheckBox write = h.Get<CheckBox>("checkWriteInFiles");
+                write.Checked = false;
+                write.Checked = true;
+                Assert.False(write.Checked);
+            });
+        }
+
+        /// <summary>Sizes past 32767 px are refused like any other size out of range.</summary>
+        [Fact]
+        public void ASizeAbove32767IsRefusedAsOutOfRange()
+        {
+            FormHarness.Run(h =>
+            {
+                Drop(h, RedWhite(h, "pic.png"));
+                TextBox width = h.Get<TextBox>("tInf_fwidth"), height = h.Get<TextBox>("tInf_fheight");
+                width.Text = "40000";
+                h.Call("tInf_fwidth_Leave");  // keep ratio is on
+                height.Text = "50000";
+                h.Call("tInf_fheight_Leave");
+                h.Call("butchangeSize_Click");
+                Assert.Equal(new Size(8, 1), h.Get<BitmapConv[]>("images")[0].myImage.Size);
+                Assert.Equal("8 1", width.Text + " " + height.Text);
+            });
+        }
         #endregion
     }
 }
