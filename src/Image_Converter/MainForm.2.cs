@@ -100,8 +100,8 @@ namespace Image_Converter
                     // only when no folder is set, and then nothing is written.
                     int endianMode = 0;
 
-                    // The same base name is used for every picture, so each one in the batch
-                    // writes to the same path and later pictures replace earlier output.
+                    // The tab switch above has put this picture's own array name in the box, so
+                    // each picture in the batch writes its own file.
                     string fileNameOutLittle = tArrayNameOutFile_set.Text.Trim();
                     // Separate name for the big-endian file, used only in "both" mode; otherwise
                     // it keeps the bare base name and is never written.

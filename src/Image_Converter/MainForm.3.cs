@@ -402,10 +402,10 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                 }
                 else{
 
-                // In both mode the writes go ahead without a question when either file is missing.
-                // The question is asked only when both files already exist, and the overwrite-all
-                // box is not consulted here.
-                if (((!File.Exists(fileFullPath)) || (!File.Exists(fileFullPathBIG)))){
+                // In both mode the writes go ahead without a question when neither file exists or
+                // the overwrite-all box is on, as in single-file mode. Otherwise the else branch
+                // asks before writing.
+                if (((!File.Exists(fileFullPath)) && (!File.Exists(fileFullPathBIG))) || (checkFoldOverwriteAll.Checked == true)){
                         
 
                         //********************************************************************* RGB888, 565, 444, 332 bitmap ******************************************

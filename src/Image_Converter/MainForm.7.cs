@@ -290,11 +290,13 @@ namespace Image_Converter
 			com_OutDataRep.Items.Add("Customize");
 			com_OutDataRep.Text =bit16;
 			
+			com_PixTabType.SelectedIndexChanged -= new EventHandler(com_PixTabType_SelectedIndexChanged);
 			com_PixTabType.Items.Clear();
 			com_PixTabType.Items.Add(bit8);
 			com_PixTabType.Items.Add(bit16);
 			com_PixTabType.Items.Add("Customize");
 			com_PixTabType.Text =bit16;
+			com_PixTabType.SelectedIndexChanged += new EventHandler(com_PixTabType_SelectedIndexChanged);
 			
 			com_OutDataRep.SelectedIndexChanged += new EventHandler(com_OutDataRep_SelectedIndexChanged);
 			// Only the first countPhotos entries of images are treated as loaded.
@@ -714,8 +716,7 @@ namespace Image_Converter
 		
 		/// <summary>
 		/// Returns the match position or 0, and colours the search box green when found, red when
-		/// not, neutral for an empty query. A match at position 0 is reported as not found because
-		/// 0 is also the failure value.
+		/// not, neutral for an empty query. A match at position 0 is selected and returns 0 too.
 		/// </summary>
 		private int findText(string textToFind , int StartIndex, RichTextBox rTextBox, TextBox textBox)
 		{
@@ -723,7 +724,7 @@ namespace Image_Converter
 			if(textToFind.Length > 0)
 			{
 			    possition = rTextBox.Text.IndexOf(textToFind, StartIndex , System.StringComparison.Ordinal);
-				if(possition <= 0)
+				if(possition < 0)
                 {
 				{
 					textBox.BackColor = Color.FromArgb(221,151,147);

@@ -429,9 +429,10 @@ namespace Image_Converter
                     gph.DrawImage(images[aktual_index].myImage, 0, 0, newWidth, newHeight);
 
                     // The image is copied before the Graphics object is disposed, and the copy
-                    // becomes the current image.
+                    // becomes the current image; the drawn bitmap is then released.
                     images[aktual_index].myImage = new Bitmap(newImg);
                     gph.Dispose();
+                    newImg.Dispose();
 
                     tInf_fwidth.Text = newWidth.ToString();
                     tInf_fheight.Text = newHeight.ToString();
