@@ -633,10 +633,9 @@ namespace Image_Converter
                                 this.but_redo.Enabled = false;
                                 str_read.Close();
                                 this.tabPageImage.SelectedIndex = 2;
-                                // This throws if no image tab is selected. The catch below then
-                                // reports it as a read error, even though the path, settings and
-                                // text have already been updated.
-                                showHeaderNameMatch(Convert.ToInt16(infoTab.SelectedTab.Tag));
+                                // The name match needs a picture; a header may come first.
+                                if ((this.infoTab.SelectedTab != null))
+                                    showHeaderNameMatch(Convert.ToInt16(infoTab.SelectedTab.Tag));
                                 // Clean all junk created by drap/drop
                                 this.hFileDialogO.Dispose();
                                 this.imageHfile = true;
@@ -681,8 +680,9 @@ namespace Image_Converter
                         this.DataSettings.hFile_path = hfile.DirectoryName;
                         if ((this.thPath_set.Text != hFileDialogO.FileName))
                         {
-                            // A new watcher object is made before it is set up, as on a drop: a
-                            // running one would keep its old Path and Filter under Mono.
+                            // A new watcher object replaces the old one, as on a drop: a running
+                            // one would keep its old Path and Filter under Mono.
+                            this.imageHwatch.Dispose();
                             this.imageHwatch = new System.IO.FileSystemWatcher();
                             this.WatcherInit(hfile.Name, hfile.DirectoryName, new wFontRenamedDelegate(this.wImageH_Renamed), new wFontDeletedDelegate(this.wImageH_Deleted), new wFontDeletedDelegate(this.wImageH_Changed), this.imageHwatch);
                         }
@@ -697,7 +697,8 @@ namespace Image_Converter
                         this.but_redo.Enabled = false;
                         str_read.Close();
                         this.tabPageImage.SelectedIndex = 2;
-                        showHeaderNameMatch(Convert.ToInt16(infoTab.SelectedTab.Tag));
+                        if ((this.infoTab.SelectedTab != null))
+                            showHeaderNameMatch(Convert.ToInt16(infoTab.SelectedTab.Tag));
                         this.hFileDialogO.Dispose();
                         this.imageHfile = true;
                         if ((this.imageHfile == true) && (this.imageCfile == true))
@@ -824,10 +825,9 @@ namespace Image_Converter
             if ((e.ChangeType == System.IO.WatcherChangeTypes.Changed))
             {
                 MessageBox.Show(("The file \"" + (e.Name + "\" has been modified outside of the converter utility.")), "Warning", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                StreamReader str_read = new StreamReader(e.FullPath);
-                string fileData = str_read.ReadToEnd();
-                str_read.Dispose();
-                str_read.Close();
+                string fileData = this.ReadWatchedFile(e.FullPath);
+                if ((fileData == null))
+                    return;
                 this.UpdateRichTextBox(this.textBoxHfile, fileData);
                 this.UpdatePathTextBox(this.thPath_set, e.FullPath);
             }
@@ -840,20 +840,18 @@ namespace Image_Converter
             if ((this.tcPath_set.Text != this.tFontSourceFile.Text))
             {
                 MessageBox.Show(("The file \"" + (e.Name + "\" has been modified outside of the converter utility.")), "Warning", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                StreamReader str_read = new StreamReader(e.FullPath);
-                string fileData = str_read.ReadToEnd();
-                str_read.Dispose();
-                str_read.Close();
+                string fileData = this.ReadWatchedFile(e.FullPath);
+                if ((fileData == null))
+                    return;
                 this.UpdateRichTextBox(this.textBoxCfile, fileData);
                 this.UpdatePathTextBox(this.tcPath_set, e.FullPath);
             }
             else
             {
                 MessageBox.Show(("The file \"" + (e.Name + "\" has been modified outside of the converter utility.")), "Warning", System.Windows.Forms.MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                StreamReader str_read = new StreamReader(e.FullPath);
-                string fileData = str_read.ReadToEnd();
-                str_read.Dispose();
-                str_read.Close();
+                string fileData = this.ReadWatchedFile(e.FullPath);
+                if ((fileData == null))
+                    return;
                 this.UpdateRichTextBox(this.richFontCFile, fileData);
                 this.UpdateRichTextBox(this.textBoxCfile, fileData);
                 this.UpdatePathTextBox(this.tcPath_set, e.FullPath);

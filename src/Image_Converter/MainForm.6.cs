@@ -22,11 +22,9 @@ namespace Image_Converter
                 MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 //update only richTextBox
-                StreamReader sr = new StreamReader(e.FullPath);
-                // The watcher can raise Changed while the writer still holds the file. In that
-                // case the open or read throws, and nothing here catches it.
-                string str = sr.ReadToEnd();
-                sr.Dispose(); sr.Close();
+                string str = ReadWatchedFile(e.FullPath);
+                if (str == null)
+                    return;
                 // This and the following path update are only the Invoke wrappers. Setting
                 // richFontHFile directly from this thread would touch a control off its owning
                 // thread.
@@ -38,9 +36,9 @@ namespace Image_Converter
             {
                   MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-              StreamReader r = new StreamReader(e.FullPath);
-              string str = r.ReadToEnd();
-              r.Dispose(); r.Close();
+              string str = ReadWatchedFile(e.FullPath);
+              if (str == null)
+                  return;
               UpdateRichTextBox(textBoxHfile, str);
               UpdateRichTextBox(richFontHFile, str.Replace("\r\n", "\n"));
               UpdatePathTextBox(tFontHeaderFile, e.FullPath);
@@ -57,9 +55,9 @@ namespace Image_Converter
                 MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 //update only richFontCFile
-                StreamReader r = new StreamReader(e.FullPath);
-                string str = r.ReadToEnd();
-                r.Dispose(); r.Close();
+                string str = ReadWatchedFile(e.FullPath);
+                if (str == null)
+                    return;
                 UpdateRichTextBox(richFontCFile, str.Replace("\r\n", "\n"));
                 UpdatePathTextBox(tFontSourceFile, e.FullPath);
                 }
@@ -68,28 +66,27 @@ namespace Image_Converter
               MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
               
-              StreamReader sr = new StreamReader(e.FullPath);
-              string str = sr.ReadToEnd();
-              sr.Dispose(); sr.Close();
+              string str = ReadWatchedFile(e.FullPath);
+              if (str == null)
+                  return;
               UpdateRichTextBox(richFontCFile, str.Replace("\r\n", "\n"));
               UpdatePathTextBox(tFontSourceFile, e.FullPath);
             }
         }
         /// <summary>
-        /// The branch choice compares the image header path with the font header path, not with
-        /// thStringPathHeader_set. The text shown in textBoxHfile therefore follows the font path
-        /// setting.
+        /// When the image header path differs from the string header path, only the string view
+        /// is refreshed. When they match, the image header view textBoxHfile also gets the new text.
         /// </summary>
         private void wStringH_Changed(object sender, FileSystemEventArgs e)
         {
-            if (thPath_set.Text != tFontHeaderFile.Text)
+            if (thPath_set.Text != thStringPathHeader_set.Text)
             {
                 MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 //update only richTextBox
-                StreamReader r = new StreamReader(e.FullPath);
-                string str = r.ReadToEnd();
-                r.Dispose(); r.Close();
+                string str = ReadWatchedFile(e.FullPath);
+                if (str == null)
+                    return;
                 UpdateRichTextBox(richStringH_File, str);
                 UpdatePathTextBox(thStringPathHeader_set, e.FullPath);
             }
@@ -97,9 +94,9 @@ namespace Image_Converter
             {
                MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-              StreamReader sr = new StreamReader(e.FullPath);
-              string str = sr.ReadToEnd();
-              sr.Dispose(); sr.Close();
+              string str = ReadWatchedFile(e.FullPath);
+              if (str == null)
+                  return;
               UpdateRichTextBox(textBoxHfile, str);
               UpdateRichTextBox(richStringH_File, str);
               UpdatePathTextBox(thStringPathHeader_set, e.FullPath);
@@ -116,9 +113,9 @@ namespace Image_Converter
                 MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 //update only richFontCFile
-                StreamReader r = new StreamReader(e.FullPath);
-                string str = r.ReadToEnd();
-                r.Dispose(); r.Close();
+                string str = ReadWatchedFile(e.FullPath);
+                if (str == null)
+                    return;
                 UpdateRichTextBox(richStringC_File, str);
                 UpdatePathTextBox(thStringPathSource_set, e.FullPath);
             }
@@ -126,9 +123,9 @@ namespace Image_Converter
             {
               MessageBox.Show("The file \"" + e.Name +
                                 "\" has been modified outside of the converter utility.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-              StreamReader sr = new StreamReader(e.FullPath);
-              string str = sr.ReadToEnd();
-              sr.Dispose(); sr.Close();
+              string str = ReadWatchedFile(e.FullPath);
+              if (str == null)
+                  return;
               UpdateRichTextBox(richStringC_File, str);
               UpdatePathTextBox(thStringPathSource_set, e.FullPath);
             }
@@ -195,8 +192,8 @@ namespace Image_Converter
         }
           /// <summary>
           /// Sets up one watcher on a single file. Path is the folder and Filter is the exact file
-          /// name. NotifyFilter Size means Changed fires when the file length changes. An edit that
-          /// keeps the same length goes unreported.
+          /// name. NotifyFilter Size and LastWrite mean Changed fires on any write, also one that
+          /// keeps the length.
           /// </summary>
           private void WatcherInit(string name, string dirPath, wFontRenamedDelegate FunRenamed, wFontDeletedDelegate FunDeleted, wFontDeletedDelegate FunChanged, FileSystemWatcher watcher)
         {
@@ -204,7 +201,7 @@ namespace Image_Converter
             watcher.Filter = name;
             // DirectoryName is included, but Filter names a single file, so only that name is
             // matched.
-            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Size;
+            watcher.NotifyFilter = NotifyFilters.FileName | NotifyFilters.DirectoryName | NotifyFilters.Size | NotifyFilters.LastWrite;
 
             // Begin watching.
             watcher.EnableRaisingEvents = true;
@@ -272,6 +269,24 @@ namespace Image_Converter
             textBox.Clear();
             textBox.Text = path;
         }
+        /// <summary>
+        /// Reads a watched file on the watcher thread. Its writer may still hold it, so it is
+        /// shared for writing; null when the writer lets no one read it yet.
+        /// </summary>
+        private string ReadWatchedFile(string path)
+        {
+            try
+            {
+                using (StreamReader sr = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    return sr.ReadToEnd();
+                }
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+        }
         #endregion
         #region Buttons for source and header file
         private void but_hNew_Click(object sender, EventArgs e)
@@ -302,17 +317,17 @@ namespace Image_Converter
                     //prepare logic for replacement
                     FileInfo fileNameH = new FileInfo(thPath_set.Text);
 
-                    // Replace removes every ".h" in the name, not only the suffix. For example,
-                    // "my.hdr.h" becomes "mydr".
-                    string fileName = fileNameH.Name.Replace(".h", String.Empty); //new file name
+                    // Only the extension is cut off, and other dots become '_': "my.hdr.h" gives
+                    // "my_hdr".
+                    string fileName = Path.GetFileNameWithoutExtension(fileNameH.Name).Replace(".", "_"); //new file name
                     //write down the basic data in an empty file
                     sw.WriteLine("#ifndef __" + fileName.ToUpper() + "_H");
                     sw.WriteLine("#define __" + fileName.ToUpper() + "_H");
                     sw.Write("#endif");
 
                     sw.Close();
-                    // A new watcher is created on each new file. The previous imageHwatch instance
-                    // is replaced here without being disposed.
+                    // A new watcher is created on each new file and replaces the previous one.
+                    imageHwatch.Dispose();
                     imageHwatch = new FileSystemWatcher();
                     WatcherInit(newHname.Name, newHname.DirectoryName, wImageH_Renamed, wImageH_Deleted, wImageH_Changed, imageHwatch);
 
@@ -338,6 +353,7 @@ namespace Image_Converter
                 catch
                 {
                     MessageBox.Show("Cannot create a new header file");
+                    EnableWatchers();
                 }
             }
         }
@@ -365,6 +381,7 @@ namespace Image_Converter
                         // handlers.
                         if (tcPath_set.Text != cFileDialogO.FileName)
                         {
+                            imageCwatch.Dispose();
                             imageCwatch = new FileSystemWatcher();
                             WatcherInit(newCname.Name, newCname.DirectoryName, this.wImageC_Renamed, this.wImageC_Deleted, this.wImageC_Changed, imageCwatch);
                         }
@@ -426,6 +443,7 @@ namespace Image_Converter
                     // file always starts empty.
                     FileStream fs = new FileStream(cFileDialogS.FileName, FileMode.Create, FileAccess.Write);
                     fs.Close();
+                    imageCwatch.Dispose();
                     imageCwatch = new FileSystemWatcher();
                     WatcherInit(newCname.Name, newCname.DirectoryName, this.wImageC_Renamed, this.wImageC_Deleted, this.wImageC_Changed, imageCwatch);
 
@@ -443,6 +461,7 @@ namespace Image_Converter
                 catch
                 {
                     MessageBox.Show("Cannot create a new source file");
+                    EnableWatchers();
                 }
             }
         }
@@ -522,8 +541,12 @@ namespace Image_Converter
                     {
                         countPhotos = 0;
                         infoTab.TabPages.Clear();
+                        // The view lets go of the old picture before its bitmaps are freed.
+                        pBox.Image = null;
                         for (int i = 0; i < MAX_FOTOS; i++)
                         {
+                            if (images[i] != null)
+                                images[i].DisposeBitmaps();
                             images[i] = null;//dispose the old images data
                         }
                     }
@@ -609,6 +632,12 @@ namespace Image_Converter
                         com_OutDataRep.SelectedIndex = 0; //argb conversion if we have , fill partially mode, or make transparency latter
                     }
                 }
+                else
+                {
+                    // A fresh load that read no picture leaves none: as after deleting the last.
+                    DisableObj();
+                    picBoxLogo1.Visible = true;
+                }
             }
 
         }
@@ -616,9 +645,9 @@ namespace Image_Converter
         {
             int activePage = Convert.ToInt16(infoTab.SelectedTab.Tag);    
             System.Drawing.Imaging.ImageFormat imageFormat = null;
-            // Extensions are compared in lower case without a dot. Any other value, including
-            // upper case, is saved as JPEG.
-            switch (images[activePage].extension)
+            // The extension (".png") is compared in lower case without its dot. Any other value
+            // is saved as JPEG.
+            switch (images[activePage].extension.TrimStart('.').ToLower())
             {
                 case "bmp":
                     imageFormat = System.Drawing.Imaging.ImageFormat.Bmp;

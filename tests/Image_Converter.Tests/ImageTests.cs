@@ -4,6 +4,7 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -411,6 +412,71 @@ namespace Image_Converter.Tests
                     Assert.Equal(new byte[] { 0x00, 0xF8, 0xE0, 0x07, 0x1F, 0x00, 0xFF, 0xFF }, File.ReadAllBytes(d4l));
                 if (big)
                     Assert.Equal(new byte[] { 0xF8, 0x00, 0x07, 0xE0, 0x00, 0x1F, 0xFF, 0xFF }, File.ReadAllBytes(d4b));
+            });
+        }
+        #endregion
+
+        #region Watched files
+        /// <summary>Drops the files on the given .c/.h panel handler.</summary>
+        private static void DropText(FormHarness h, string handler, params string[] paths)
+        {
+            h.Call(handler, h.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, paths),
+                0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+        }
+
+        [Fact]
+        public void PairDroppedBeforeAnyPictureEnablesWritingInFiles()
+        {
+            FormHarness.Run(h =>
+            {
+                string[] pair = { Path.Combine(h.Dir, "out.c"), Path.Combine(h.Dir, "out.h") };
+                File.WriteAllText(pair[0], "");
+                File.WriteAllText(pair[1], "");
+                DropText(h, "ImageTextDragPanel_DragDrop", pair);
+                Assert.True(h.Get<CheckBox>("checkWriteInFiles").Checked);
+            });
+        }
+
+        /// <summary>
+        /// An outside writer still holds the font header when its watcher reports the change: no
+        /// error escapes the watcher's thread (Mono runs the handler as a task, and reports an
+        /// escaped error once the task is collected).
+        /// </summary>
+        [Fact]
+        public void OutsideChangeWhileTheWriterHoldsTheHeaderLetsNoErrorEscape()
+        {
+            FormHarness.Run(h =>
+            {
+                // Errors that earlier tasks left are reported before this one looks.
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+                Exception escaped = null;
+                EventHandler<UnobservedTaskExceptionEventArgs> note = (s, e) => escaped = e.Exception;
+                TaskScheduler.UnobservedTaskException += note;
+                try
+                {
+                    string header = Path.Combine(h.Dir, "font.h");
+                    File.WriteAllText(header, "");
+                    DropText(h, "FontTextDragPanel_DragDrop", header);
+                    using (var writer = new FileStream(header, FileMode.Append, FileAccess.Write, FileShare.None))
+                    {
+                        writer.WriteByte((byte)' ');
+                        writer.Flush();
+                        // Time for the watcher's message to be answered and the file read.
+                        for (int i = 0; i < 40; i++)
+                        {
+                            System.Threading.Thread.Sleep(50);
+                            Application.DoEvents();
+                        }
+                    }
+                    GC.Collect();
+                    GC.WaitForPendingFinalizers();
+                    Assert.Null(escaped);
+                }
+                finally
+                {
+                    TaskScheduler.UnobservedTaskException -= note;
+                }
             });
         }
         #endregion
