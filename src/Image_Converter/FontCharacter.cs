@@ -99,7 +99,8 @@ namespace Image_Converter
 
             // A throwaway PictureBox supplies a screen Graphics that is used only for measuring
             // the character.
-            using (Graphics g = new PictureBox().CreateGraphics())
+            using (PictureBox box = new PictureBox())
+            using (Graphics g = box.CreateGraphics())
             {
                 // teksti stringi mõõtmine kuvamisaknas, sellega kuulub nö dots/pixelid
                 if(userFont.Italic && !userFont.Bold || userFont.Italic && userFont.Bold)
@@ -142,11 +143,11 @@ namespace Image_Converter
 
                     // The white fill is needed because a new Bitmap starts transparent, and the
                     // glyph must be black on white.
-                    gfx.FillRectangle(new SolidBrush(Color.White), 0, 0, size.Width, size.Height);
+                    gfx.FillRectangle(Brushes.White, 0, 0, size.Width, size.Height);
 
                     // The size comes from TextRenderer (GDI), but the glyph is drawn with GDI+ at
                     // the origin, using typographic format and no padding.
-                    gfx.DrawString(charVal.ToString(), userFont, new SolidBrush(Color.Black), 0.0f, 0.0f, StringFormat.GenericTypographic);
+                    gfx.DrawString(charVal.ToString(), userFont, Brushes.Black, 0.0f, 0.0f, StringFormat.GenericTypographic);
                     
                     gfx.Dispose();
                 }
@@ -165,7 +166,8 @@ namespace Image_Converter
             Size size = new Size();
 
 
-            using (Graphics g = new PictureBox().CreateGraphics())
+            using (PictureBox box = new PictureBox())
+            using (Graphics g = box.CreateGraphics())
             {
                 // teksti stringi mõõtmine kuvamisaknas, sellega kuulub nö dots/pixelid
                 if (userFont.Italic && !userFont.Bold || userFont.Italic && userFont.Bold)
@@ -197,8 +199,8 @@ namespace Image_Converter
                     gfx.InterpolationMode = InterpolationMode.HighQualityBilinear;
                     gfx.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
                     gfx.SmoothingMode = SmoothingMode.AntiAlias;
-                    gfx.FillRectangle(new SolidBrush(Color.White), 0, 0, size.Width, size.Height);
-                    gfx.DrawString(charVal.ToString(), userFont, new SolidBrush(Color.Black), 0.0f, 0.0f, StringFormat.GenericTypographic);
+                    gfx.FillRectangle(Brushes.White, 0, 0, size.Width, size.Height);
+                    gfx.DrawString(charVal.ToString(), userFont, Brushes.Black, 0.0f, 0.0f, StringFormat.GenericTypographic);
 
                     gfx.Dispose();
                 }
@@ -219,7 +221,7 @@ namespace Image_Converter
                             cutBitmap.SetPixel(x, y - top, charBitmap.GetPixel(x, y));
                         }
                     }
-                    charBitmap = new Bitmap(size.Width, size.Height - top - bot);
+                    charBitmap.Dispose();
                     // From here charBitmap is the trimmed copy, while characterSize still holds
                     // the untrimmed width x height.
                     charBitmap = cutBitmap;
@@ -267,10 +269,11 @@ namespace Image_Converter
             Pen edge = new Pen(Color.Black, 0.0f);
 
             // Joonistatakse controli taust ja koodi ala
-            gfx.FillRectangle(new SolidBrush(Color.WhiteSmoke), 0, 0, CELL_WIDTH, CELL_HEIGHT);
+            gfx.FillRectangle(Brushes.WhiteSmoke, 0, 0, CELL_WIDTH, CELL_HEIGHT);
             // The code strip sits below the glyph area, at x 1, y 36, 39 x 15 px, inside the 40 x
             // 50 cell.
-            gfx.FillRectangle(new SolidBrush(Color.FromArgb(250, 162, 96)), COOR_X, COOR_Y, SMALL_CELL_WIDTH, SMALL_CELL_HEIGHT);
+            using (SolidBrush codeBrush = new SolidBrush(Color.FromArgb(250, 162, 96)))
+                gfx.FillRectangle(codeBrush, COOR_X, COOR_Y, SMALL_CELL_WIDTH, SMALL_CELL_HEIGHT);
 
             // Sümboli koodi tekst
             if (asciiValue == 0 || charVal <= 0xFFFF)
@@ -290,25 +293,27 @@ namespace Image_Converter
             // The preview uses the user's face and style, but at the fixed FONT_SIZE of 13,
             // whatever size the user picked.
             Font tempControlfont = new Font(userFont.Name, FONT_SIZE, userFont.Style, userFont.Unit, userFont.GdiCharSet, userFont.GdiVerticalFont);
-            Graphics tempGfx = new PictureBox().CreateGraphics();
+            PictureBox tempBox = new PictureBox();
+            Graphics tempGfx = tempBox.CreateGraphics();
             TextRenderer.DrawText(tempGfx, charVal.ToString(), tempControlfont, new Point(0, 0), Color.Black, Color.White, TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
             size = TextRenderer.MeasureText(tempGfx, charVal.ToString(), tempControlfont, new Size(100, 100), TextFormatFlags.NoPrefix | TextFormatFlags.NoPadding);
 
             tempGfx.Dispose();
+            tempBox.Dispose();
 
             // Koodi ja sümboli joonistamine
             SizeF measureSize = gfx.MeasureString(s, controlFont, 0, StringFormat.GenericTypographic);
             // Centres the code text horizontally in the 39 px strip and vertically in its 15 px
             // height.
-            gfx.DrawString(s, controlFont, new SolidBrush(Color.Black), (SMALL_CELL_WIDTH - measureSize.Width) / 2, COOR_Y + (SMALL_CELL_HEIGHT - measureSize.Height) / 2, StringFormat.GenericTypographic);
+            gfx.DrawString(s, controlFont, Brushes.Black, (SMALL_CELL_WIDTH - measureSize.Width) / 2, COOR_Y + (SMALL_CELL_HEIGHT - measureSize.Height) / 2, StringFormat.GenericTypographic);
 
             // Centres the glyph in the 35 rows above the strip, e.g. a 12 x 20 glyph lands at (14,
             // 7).
-            gfx.DrawString(charVal.ToString(), tempControlfont, new SolidBrush(Color.Black), (CELL_WIDTH - size.Width) / 2, (35 - size.Height) / 2, StringFormat.GenericTypographic);
+            gfx.DrawString(charVal.ToString(), tempControlfont, Brushes.Black, (CELL_WIDTH - size.Width) / 2, (35 - size.Height) / 2, StringFormat.GenericTypographic);
 
             gfx.Dispose();
-
-            
+            tempControlfont.Dispose();
+            edge.Dispose();
         }
     }
 }

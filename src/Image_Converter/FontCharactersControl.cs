@@ -409,6 +409,9 @@ namespace Image_Converter
                 isProportional = false;
                 isNonLinear = false;
 
+                if (!isUnicode)
+                    allEncodingCharString = GetAllCharactersString(userFont.GdiCharSet);
+
                 controlCharArray = customUnicodeStringArray[index].ToCharArray();
                 controlCharArrayLength = controlCharArray.Length;
                 pageStart = pageOffset = 0;
@@ -522,7 +525,7 @@ namespace Image_Converter
             }
             catch
             {
-
+                MessageBox.Show("Cannot import font!", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -580,17 +583,15 @@ namespace Image_Converter
                             }
                             else
                             {
-                                // index is the number of full 256-character pages, and the modulo
-                                // is the size of the partial last page. For 600 characters that
-                                // gives 2 full pages and 88 left over.
+                                // index is the number of pages, a partial last page included, and
+                                // the modulo is the size of that partial page. For 600 characters
+                                // that gives 3 pages, the last with 88.
                                 index = controlCharArray.Length / UNICODE_PAGING_CONSTANT;
                                 unicodePagesCountModulo = controlCharArray.Length %
                                     UNICODE_PAGING_CONSTANT;
-                                // The count is only increased here, never reset on this path, so
-                                // calling this more than once keeps adding to it. It also starts
-                                // from the value left by earlier calls.
                                 if (unicodePagesCountModulo > 0)
-                                    unicodePagesCount++;
+                                    index++;
+                                unicodePagesCount = index;
                             }
                             AddIntemsToComboPageUni(index, controlCharArray[0]);
                         }
@@ -746,6 +747,8 @@ namespace Image_Converter
                 //==================================================================
                 // draw the font os the char objects display area
 
+                if (mainBitmap != null)
+                    mainBitmap.Dispose();
                 mainBitmap = new Bitmap(CharactersBox.Width, CharactersBox.Height);
                 Graphics charGraphics = Graphics.FromImage(mainBitmap);
 
@@ -822,13 +825,11 @@ namespace Image_Converter
                             if (isUnicodeCustom)
                             {
                                 uint pagenum = 0;
-                                int selectedPage = (int)((comboPageUni.SelectedIndex /
-                                    UNICODE_PAGING_CONSTANT) + 1);
+                                int selectedPage = Math.Max(comboPageUni.SelectedIndex, 0) + 1;
 
-                                // This search stops at slot 254, while the one in drawControl runs
-                                // to 255. selectedPage is SelectedIndex / 256 + 1, which is 1 for
-                                // every index below 256, so this always settles on the first
-                                // filled slot.
+                                // The p-th filled slot holds page p, the one on show (the first
+                                // while none is chosen). The search stops at slot 254; when it runs
+                                // out there, slot 255 is the last page.
                                 for (bitmapIndex = 0; bitmapIndex < 255; bitmapIndex++)
                                 {
                                     if (customUnicodeStringArray[bitmapIndex] != null)
@@ -862,6 +863,8 @@ namespace Image_Converter
                     //==================================================================
                     // draw the font os the char objects display area
 
+                    if (mainBitmap != null)
+                        mainBitmap.Dispose();
                     mainBitmap = new Bitmap(CharactersBox.Width, CharactersBox.Height);
                     Graphics charGraphics = Graphics.FromImage(mainBitmap);
 
@@ -928,6 +931,7 @@ namespace Image_Converter
 
             if (isStartCharOnPage)
             {
+                charPen.Dispose();
                 charPen = new Pen(Color.Black, 3);
                 charPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 charBitmapGraphics.DrawRectangle(charPen, coorXstartCh, coorYstartCh +
@@ -936,7 +940,13 @@ namespace Image_Converter
                     HEIGHT_OF_CELL - 15 + unicode_pages_offset_Y, coorXstartCh +
                     WIDTH_OF_CELL, coorYstartCh + HEIGHT_OF_CELL - 15 + unicode_pages_offset_Y);
             }
+            charPen.Dispose();
             charBitmapGraphics.Dispose();
+            // The new image is put on show here, so the one it replaces can be released.
+            Image shown = CharactersBox.Image;
+            CharactersBox.Image = charBitmap;
+            if (shown != null)
+                shown.Dispose();
             return charBitmap;
         }
 
@@ -955,7 +965,13 @@ namespace Image_Converter
             charBitmapGraphics.DrawLine(charPen, coorXX, coorYY + HEIGHT_OF_CELL - 15,
                 coorXX + WIDTH_OF_CELL, coorYY + HEIGHT_OF_CELL - 15);
 
+            charPen.Dispose();
             charBitmapGraphics.Dispose();
+            // The new image is put on show here, so the one it replaces can be released.
+            Image shown = CharactersBox.Image;
+            CharactersBox.Image = charBitmap;
+            if (shown != null)
+                shown.Dispose();
             return charBitmap;
         }
 
@@ -991,15 +1007,14 @@ namespace Image_Converter
             }
 
             // corr comes from RemVerSpacing minima: Width is the empty rows at the bottom and
-            // Height the empty rows at the top. With no trimming, the raw baseline is returned.
-            // When both are equal, the baseline is moved up by the top trim but 0 is returned to
-            // the caller, while the field keeps the shifted value.
+            // Height the empty rows at the top. With no trimming, the raw baseline is returned;
+            // otherwise the baseline is moved up by the top trim.
             if ((corr.Width == 0) && (corr.Height == 0))
                 return baseLine;
             else if (corr.Width == corr.Height)
             {
                 baseLine = baseLine - corr.Height;
-                return 0;
+                return baseLine;
             }
             else
             {
@@ -1177,6 +1192,8 @@ namespace Image_Converter
                     coorYstartCh = coordY;
                     CharactersBox.Image = highlightStartCharCell(coorXstartCh, coorYstartCh);
                     printChar = CharObjectArray[objIndex].charVal;
+                    objStartCharIndex = objIndex;
+                    isStartCharOnPage = true;
                 }
             }
             else

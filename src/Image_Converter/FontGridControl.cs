@@ -99,7 +99,8 @@ namespace Image_Converter
 					// The baseline is marked only on an inner grid line, so baseline 0 or at or
 					// past the height shows nothing. It is also hidden at scale 2.
 					if(scale !=2 && y == baseLine*scale){
-						g.DrawLine(new Pen(Color.FromArgb(250,162,96), 3.0f), 0, y, scaledBitmap.Width, y);					
+						using (Pen basePen = new Pen(Color.FromArgb(250,162,96), 3.0f))
+							g.DrawLine(basePen, 0, y, scaledBitmap.Width, y);
 					}
 					else{
 						g.DrawLine(myPen,0,y,scaledBitmap.Width,y);
@@ -115,7 +116,7 @@ namespace Image_Converter
 					{
 						if (bitmapArray[x,y]==0)
 						{
-							g.FillRectangle(new SolidBrush(Color.Black),
+							g.FillRectangle(Brushes.Black,
 								coorX[x],
 								coorY[y],
 								scale, scale);	
@@ -126,8 +127,13 @@ namespace Image_Converter
 				}
 				
 				this.Size   =new Size(scaledBitmap.Width,scaledBitmap.Height);
+				// The scaled bitmap shown before is released; FontBitmap stays, it is the glyph.
+				Image shown = FontBox.Image;
 				FontBox  .Image = scaledBitmap;
+				if (shown != null && shown != FontBitmap)
+					shown.Dispose();
 				g.Dispose();
+				myPen.Dispose();
 			}
 			// Below SCALE_MIN the raw bitmap is shown unscaled; the wheel can take scale down to
 			// 0.

@@ -143,12 +143,13 @@ namespace Image_Converter
                     }
                 }
                 catch { System.Windows.Forms.MessageBox.Show("Error - Writting H data to file failed."); }
+                EnableWatchers();
             }
         }
 
         /// <summary>
         /// Redo moves one entry forward in the history and rewrites both files, as undo does. Any
-        /// exception is swallowed silently.
+        /// other failure is reported and the watchers are switched back on.
         /// </summary>
         private void but_FontRedo_Click(object sender, EventArgs e)
         {
@@ -233,7 +234,11 @@ namespace Image_Converter
                 }
 
             }
-            catch { }
+            catch
+            {
+                EnableWatchers();
+                System.Windows.Forms.MessageBox.Show("Error - Writting C data to file failed.");
+            }
         }
 
         /// <summary>
@@ -251,9 +256,8 @@ namespace Image_Converter
                     if (!sf_info.IsReadOnly)
                     {
                         DisableWatchers();
-                        StreamWriter sw9 = new StreamWriter(tFontSourceFile.Text, false);
-                        sw9.Write(richFontCFile.Text.Replace("\n", "\r\n"));
-                        sw9.Close();
+                        using (StreamWriter sw9 = new StreamWriter(tFontSourceFile.Text, false))
+                            sw9.Write(richFontCFile.Text.Replace("\n", "\r\n"));
 
                         // Watchers are turned back on only after the writer is closed, so this
                         // save is not reported as an outside change.
@@ -273,7 +277,11 @@ namespace Image_Converter
                                  MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
-            catch { System.Windows.Forms.MessageBox.Show("Error - Writting C data to file failed."); }
+            catch
+            {
+                EnableWatchers();
+                System.Windows.Forms.MessageBox.Show("Error - Writting C data to file failed.");
+            }
         }
 
         /// <summary>
@@ -332,6 +340,7 @@ namespace Image_Converter
                 }
             }
             catch { System.Windows.Forms.MessageBox.Show("Error - Writting H data to file failed."); }
+            EnableWatchers();
         }
 
 
@@ -389,7 +398,8 @@ namespace Image_Converter
             {
                 // The entry before the last is the previous match. The last entry is then removed,
                 // so repeated Prev clicks walk backwards.
-                richFontCFile.Select((int)prevFontCsearch[_lastIndex - 2], textFontCFind.Text.Length);
+                findFontCposs = (int)prevFontCsearch[_lastIndex - 2];
+                richFontCFile.Select(findFontCposs, textFontCFind.Text.Length);
 
                 richFontCFile.ScrollToCaret();
                 richFontCFile.Focus();
@@ -428,7 +438,8 @@ namespace Image_Converter
             int _lastIndex = prevFontHsearch.Count;
             if (textFontHFind.Text.Length > 0 && (_lastIndex - 2) >= 0)
             {
-                richFontHFile.Select((int)prevFontHsearch[_lastIndex - 2], textFontHFind.Text.Length);
+                findFontHposs = (int)prevFontHsearch[_lastIndex - 2];
+                richFontHFile.Select(findFontHposs, textFontHFind.Text.Length);
 
                 richFontHFile.ScrollToCaret();
                 richFontHFile.Focus();
@@ -567,7 +578,11 @@ namespace Image_Converter
                             if (checkFontAlEditChar.Checked == true)
                                 charPanel.fontGrid.EnableEditting = true;
                     }
-                    catch { charPanel = null; }
+                    catch
+                    {
+                        System.Windows.Forms.MessageBox.Show("Unable to load font", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        charPanel = null;
+                    }
                 }
         }
 
@@ -770,7 +785,8 @@ namespace Image_Converter
                 // what was just written.
                 memoryStream.Seek(0L, SeekOrigin.Begin);
                 imageSize = (int)memoryStream.Length;
-                result = Image.FromStream(memoryStream);
+                // The image reads its stream as long as it lives, so it gets a copy of its own.
+                result = Image.FromStream(new MemoryStream(memoryStream.ToArray()));
             }
             return result;
         }
@@ -982,7 +998,7 @@ namespace Image_Converter
 
             this.Cursor = Cursors.WaitCursor;
             DisableWatchers();
-            if (checkFontAlEditChar.Checked == true)
+            if (checkFontAlEditChar.Checked == true && charPanel != null)
                 charPanel.StoreEditedBitmap();
 
             fontToText.SourceFilePath = tFontSourceFile.Text;
@@ -1012,7 +1028,7 @@ namespace Image_Converter
             EnableWatchers();
             this.Cursor = Cursors.Default;
 
-            if (charPanel.NeedUnicodePages)
+            if (charPanel != null && charPanel.NeedUnicodePages)
                 charPanel.comboPageUni.SelectedIndex = 0;
         }
 
@@ -1060,7 +1076,7 @@ namespace Image_Converter
                     fontToText.SourceBinLitFilePath = Path.Combine(binaryFolderFontPath, fileLittle);
                     fontToText.SourceBinBigFilePath = Path.Combine(binaryFolderFontPath, fileBig);
 
-                    if (checkFontAlEditChar.Checked == true)
+                    if (checkFontAlEditChar.Checked == true && charPanel != null)
                     {
                         // Edited glyphs are stored in the panel before output, so the binary file
                         // reflects the edits.
@@ -1088,7 +1104,7 @@ namespace Image_Converter
             this.Cursor = Cursors.Default;
 
             // After output the Unicode page selector is moved back to its first page.
-            if (charPanel.NeedUnicodePages)
+            if (charPanel != null && charPanel.NeedUnicodePages)
                 charPanel.comboPageUni.SelectedIndex = 0;
         }
 

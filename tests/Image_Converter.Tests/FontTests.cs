@@ -76,6 +76,28 @@ namespace Image_Converter.Tests
             Assert.DoesNotContain("\n", text.Replace("\r\n", ""));
         }
 
+        /// <summary>Changes font.h outside the program and waits for the header view to show it.</summary>
+        private static void AssertOutsideChangeShown(FormHarness h, string line)
+        {
+            File.AppendAllText(Path.Combine(h.Dir, "font.h"), line);
+            RichTextBox view = h.Get<RichTextBox>("richFontHFile");
+            for (int i = 0; i < 100 && !view.Text.Contains(line); i++)
+            {
+                System.Threading.Thread.Sleep(50);
+                Application.DoEvents();
+            }
+            Assert.Contains(line, view.Text);
+        }
+
+        /// <summary>Builds the panel from the edit table with the given encoding, as the user picks it.</summary>
+        private static FontCharactersControl Encode(FormHarness h, int encoding, string table)
+        {
+            h.Get<RichTextBox>("richFontEditTable").Text = table;
+            h.Get<ComboBox>("comFontEncoding").SelectedIndex = encoding;
+            Application.DoEvents();
+            return h.Get<FontCharactersControl>("charPanel");
+        }
+
         #region Jobs
 
         [Fact]
@@ -264,6 +286,75 @@ namespace Image_Converter.Tests
             });
         }
 
+        [Fact]
+        public void OutsideChangesAfterUndoAndHeaderWriteAreNoticed()
+        {
+            FormHarness.Run(h =>
+            {
+                OpenFont(h);
+                DropUserFiles(h);
+                ConvertC(h, "undone_font");
+                h.Call("but_FontUndo_Click");
+                AssertOutsideChangeShown(h, "int after_undo;");
+                h.Call("bWriteFontHfile_Click");
+                AssertOutsideChangeShown(h, "int after_write;");
+            });
+        }
+
+        /// <summary>A table of line breaks only gives no panel; converting then reports it and goes on.</summary>
+        [Fact]
+        public void ConvertAfterAFailedRebuildKeepsRunning()
+        {
+            FormHarness.Run(h =>
+            {
+                OpenFont(h);
+                Assert.Null(Encode(h, 5, "\n"));   // Custom Unicode
+                ConvertC(h, "no_font");
+                ConvertBinary(h);
+                Assert.False(File.Exists(Path.Combine(h.Dir, "bin.d4l")));
+                Assert.DoesNotContain("no_font", h.Read("FileName.c"));
+            });
+        }
+
+        /// <summary>Each custom page is drawn whole, also after a resize while a later page is on show.</summary>
+        [Fact]
+        public void ResizeRedrawsTheCustomPageOnShow()
+        {
+            FormHarness.Run(h =>
+            {
+                OpenFont(h);
+                FontCharactersControl panel = Encode(h, 5, "b€Aa\nĀa");
+                PageCombo(panel).SelectedIndex = 2;   // slot 0x20: €
+                h.Call("FontContainer_Panel1_ClientSizeChanged");
+                Assert.Equal("€", new string(panel.controlCharArray));
+            });
+        }
+
+        /// <summary>
+        /// More than 256 characters outside the custom encodings, as Change font keeps a long table:
+        /// every page is listed, the partial last one too, and only the last is drawn partial.
+        /// </summary>
+        [Fact]
+        public void LongTableListsAndDrawsEveryPage()
+        {
+            FormHarness.Run(h =>
+            {
+                SplitterPanel area = h.Get<SplitContainer>("FontContainer").Panel1;
+                string table = new string(Enumerable.Range(0x100, 600).Select(i => (char)i).ToArray());
+                h.Call("CreateCharPanelObj", area.ClientSize.Width - 8, area.ClientSize.Height,
+                    new Font(FontFamily.GenericSansSerif, 10), table, false, false, false);
+                FontCharactersControl panel = h.Get<FontCharactersControl>("charPanel");
+                ComboBox pages = PageCombo(panel);
+                Assert.Equal(3, pages.Items.Count);
+                int fullHeight = panel.Height;
+                pages.SelectedIndex = 2;
+                Assert.Equal(table[512], panel.CharObjectArray[0].charVal);
+                Assert.True(panel.Height < fullHeight);
+                pages.SelectedIndex = 0;
+                Assert.Equal(fullHeight, panel.Height);
+            });
+        }
+
         #endregion
 
         #region Rules
@@ -343,6 +434,46 @@ namespace Image_Converter.Tests
                 Assert.StartsWith("#ifndef __FILENAME_H\r\n#define __FILENAME_H", header);
                 AssertDeclaredBeforeEndif(header, "new_font");
                 Assert.Contains("new_font[] = {", h.Read("FileName.c"));
+            });
+        }
+
+        /// <summary>refreshObjects rebuilds a code-page panel from one page slot, and reports a failure.</summary>
+        [Fact]
+        public void RefreshObjectsRebuildsACodePageSlot()
+        {
+            FormHarness.Run(h =>
+            {
+                OpenFont(h);
+                FontCharactersControl panel = Encode(h, 4, "AbC");   // Custom ASCII: code page, custom pages
+                Assert.False(panel.IsUnicode);
+                panel.refreshObjects(0, false);
+                Assert.Equal("ACb", new string(panel.CharObjectArray.Select(c => c.charVal).ToArray()));
+
+                bool reported = false;
+                h.OnDialog = f => reported = true;
+                panel.refreshObjects(1, false);   // an empty slot
+                Assert.True(reported);
+            });
+        }
+
+        /// <summary>The windows alive: Mono keeps every window in Hwnd.windows and marks a destroyed one zombie.</summary>
+        private static int LiveWindows()
+        {
+            Type hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+            FieldInfo zombie = hwnd.GetField("zombie", BindingFlags.Instance | BindingFlags.NonPublic);
+            var windows = (System.Collections.Hashtable)hwnd.GetField("windows", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return windows.Values.Cast<object>().Where(w => !(bool)zombie.GetValue(w)).Distinct().Count();
+        }
+
+        /// <summary>Measuring and drawing glyphs leaves no window behind.</summary>
+        [Fact]
+        public void OpeningAFontKeepsNoWindowPerGlyph()
+        {
+            FormHarness.Run(h =>
+            {
+                int before = LiveWindows();
+                FontCharactersControl panel = OpenFont(h);
+                Assert.InRange(LiveWindows() - before, 0, panel.CharObjectArray.Length / 2);
             });
         }
 
