@@ -113,7 +113,8 @@ namespace Image_Converter
         }
 
         /// <summary>
-        /// A custom page holds its slot of customUnicodeStringArray; other pages fill the array.
+        /// A custom page holds its slot of customUnicodeStringArray; other pages fill the array,
+        /// but for the last one, which holds what is left of the table.
         /// </summary>
         private int PageLength(FontCharactersControl panel, int page)
         {
@@ -121,7 +122,7 @@ namespace Image_Converter
                 foreach (string slot in panel.customUnicodeStringArray)
                     if (slot != null && page-- == 0)
                         return slot.Length;
-            return panel.CharObjectArray.Length;
+            return Math.Min(panel.CharObjectArray.Length, panel.controlCharArray.Length - page * panel.CharObjectArray.Length);
         }
 
         /// <summary>

@@ -352,6 +352,8 @@ namespace Image_Converter.Tests
                 Assert.True(panel.Height < fullHeight);
                 pages.SelectedIndex = 0;
                 Assert.Equal(fullHeight, panel.Height);
+                ConvertBinary(h);
+                Assert.Equal(table.Length, Codes(File.ReadAllBytes(Path.Combine(h.Dir, "bin.d4l"))).Length);
             });
         }
 
