@@ -230,8 +230,8 @@ namespace Image_Converter
         private void UpPathTextBox(TextBox textBox, string text)
         {
             textBox.Text = text;
-            // Both branches do the same thing. An empty path disables and unchecks writing to
-            // files, and any non-empty path enables and checks it, whatever the box.
+            // An empty path disables and unchecks writing to files on the box's own page, and any
+            // non-empty path enables and checks it.
             if ((textBox.Name == "tcPath_set") || (textBox.Name == "thPath_set"))
             {
                 if (text.Length == 0)
@@ -243,12 +243,13 @@ namespace Image_Converter
             }
             else
             {
+                CheckBox checkPageWriteInFiles = (textBox == tFontHeaderFile || textBox == tFontSourceFile) ? checkFontWriteInFiles : checkStrWriteInFiles;
                 if (text.Length == 0)
                 {
-                    checkWriteInFiles.Enabled = false;
-                    checkWriteInFiles.Checked = false;
+                    checkPageWriteInFiles.Enabled = false;
+                    checkPageWriteInFiles.Checked = false;
                 }
-                else { checkWriteInFiles.Enabled = true; checkWriteInFiles.Checked = true;}
+                else { checkPageWriteInFiles.Enabled = true; checkPageWriteInFiles.Checked = true;}
             }
         }
         private void UpdateRichTextBox(RichTextBox textBox, string path)
@@ -645,9 +646,9 @@ namespace Image_Converter
         {
             int activePage = Convert.ToInt16(infoTab.SelectedTab.Tag);    
             System.Drawing.Imaging.ImageFormat imageFormat = null;
-            // The extension (".png") is compared in lower case without its dot. Any other value
-            // is saved as JPEG.
-            switch (images[activePage].extension.TrimStart('.').ToLower())
+            // Extensions are compared in lower case without a dot. Any other value, including
+            // upper case, is saved as JPEG.
+            switch (images[activePage].extension)
             {
                 case "bmp":
                     imageFormat = System.Drawing.Imaging.ImageFormat.Bmp;
@@ -879,7 +880,7 @@ namespace Image_Converter
                 // "FileName.h".
                 StreamWriter sw = new StreamWriter(fileHpath);
                 //prepare logic for replacement
-                string fileName = fileHname.Name.Replace(".h", String.Empty);
+                string fileName = Path.GetFileNameWithoutExtension(fileHname.Name).Replace(".", "_");
                 //write down the basic data in an empty file
                 sw.WriteLine("#ifndef __" + fileName.ToUpper() + "_H");
                 sw.WriteLine("#define __" + fileName.ToUpper() + "_H");

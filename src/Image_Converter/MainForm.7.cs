@@ -473,9 +473,12 @@ namespace Image_Converter
 		/// </summary>
 		private void checkWriteInFiles_CheckedChanged (object sender , EventArgs e) {
 
-			int seltab = Convert.ToInt16 (infoTab.SelectedTab.Tag);
+			// A .c/.h pair may be chosen before any picture is loaded.
+			bool pictureShown = infoTab.SelectedTab != null;
+			int seltab = pictureShown ? Convert.ToInt16 (infoTab.SelectedTab.Tag) : 0;
 			FileView = checkWriteInFiles.Checked;
-			images[seltab].fileView = FileView;
+			if (pictureShown)
+				images[seltab].fileView = FileView;
 			
 			// Unchecking here raises this handler again, so the preview branch runs inside it
 			// before the message is shown. The check is refused when either path has the wrong
@@ -532,7 +535,8 @@ namespace Image_Converter
                 }
 				srH.Close();
 				srC.Close();
-                showHeaderNameMatch(seltab);
+                if (pictureShown)
+                    showHeaderNameMatch(seltab);
             }
 			else 
 			{
@@ -863,7 +867,7 @@ namespace Image_Converter
 					{
 						DisableWatchers();
 						
-						filename = fileH.Name.Replace(".h",string.Empty);
+						filename = Path.GetFileNameWithoutExtension(fileH.Name).Replace(".", "_");
 						StreamWriter swHfile = new StreamWriter(fileH.FullName); ;
 						StreamWriter swCfile = new StreamWriter(fileC.FullName);
 						

@@ -715,8 +715,8 @@ namespace Image_Converter
 
 
                     FileInfo tempFI = new FileInfo(thStringPathHeader_set.Text);
-                    // Replace removes every ".h" in the name, not only the extension.
-                    string reqDefine = tempFI.Name.Replace(".h", string.Empty);
+                    // Only the extension is cut off, and other dots become '_'.
+                    string reqDefine = Path.GetFileNameWithoutExtension(tempFI.Name).Replace(".", "_");
 
                     tempSW.WriteLine("#ifndef __" + reqDefine.ToUpper() + "_H");
                     tempSW.WriteLine("#define __" + reqDefine.ToUpper() + "_H");
@@ -837,7 +837,7 @@ namespace Image_Converter
                         result1 = MessageBox.Show("Files contents will be deleted!", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
                         if (result1 == DialogResult.Yes)
                         {
-                            string reqDefine = fileH.Name.Replace(".h", string.Empty);
+                            string reqDefine = Path.GetFileNameWithoutExtension(fileH.Name).Replace(".", "_");
 
                             // Both files are truncated before anything is written. When
                             // clearToDefault is set, the source file stays empty.
@@ -901,7 +901,7 @@ namespace Image_Converter
         {
             if (isHeader)
             {
-                string reqDefine = fileName.Replace(".h", string.Empty).ToUpper();
+                string reqDefine = Path.GetFileNameWithoutExtension(fileName).Replace(".", "_").ToUpper();
                 sw.WriteLine("#ifndef __" + reqDefine + "_H");
                 sw.WriteLine("#define __" + reqDefine + "_H");
                 sw.WriteLine();

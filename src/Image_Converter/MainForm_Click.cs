@@ -97,9 +97,9 @@ namespace Image_Converter
                     {
                         DisableWatchers();
                         FileInfo H_info = new FileInfo(tFontHeaderFile.Text);
-                        // Every ".h" in the file name is removed to get the guard name. For
-                        // example, "font.h" gives "font" and then "FONT".
-                        string GuardFileName = H_info.Name.Replace(".h", string.Empty);
+                        // The extension is cut off and other dots become '_' to get the guard
+                        // name. For example, "font.h" gives "font" and then "FONT".
+                        string GuardFileName = Path.GetFileNameWithoutExtension(H_info.Name).Replace(".", "_");
 
                         // The header text holds the placeholder "FILENAME", which is replaced by
                         // the upper-case file name to form the include guard.
@@ -190,7 +190,7 @@ namespace Image_Converter
                             {
                                 DisableWatchers();
                                 FileInfo H_info = new FileInfo(tFontHeaderFile.Text);
-                                string GuardFileName = H_info.Name.Replace(".h", string.Empty);
+                                string GuardFileName = Path.GetFileNameWithoutExtension(H_info.Name).Replace(".", "_");
 
                                 string H_template = richFontHFile.Text.Replace("filename".ToUpper(), GuardFileName.ToUpper());
 
@@ -296,7 +296,7 @@ namespace Image_Converter
                 {
                     DisableWatchers();
                     FileInfo H_info = new FileInfo(tFontHeaderFile.Text);
-                    string GuardFileName = H_info.Name.Replace(".h", string.Empty);
+                    string GuardFileName = Path.GetFileNameWithoutExtension(H_info.Name).Replace(".", "_");
 
                     string H_template = richFontHFile.Text.Replace("filename".ToUpper(), GuardFileName.ToUpper());
 

@@ -298,6 +298,8 @@ namespace Image_Converter.Tests
                 AssertOutsideChangeShown(h, "int after_undo;");
                 h.Call("bWriteFontHfile_Click");
                 AssertOutsideChangeShown(h, "int after_write;");
+                // A font file's change ticks the font page's write-in-files box, not the image page's.
+                Assert.False(h.Get<CheckBox>("checkWriteInFiles").Checked);
             });
         }
 

@@ -509,8 +509,11 @@ namespace Image_Converter.Tests
                 string[] pair = { Path.Combine(h.Dir, "out.c"), Path.Combine(h.Dir, "out.h") };
                 File.WriteAllText(pair[0], "");
                 File.WriteAllText(pair[1], "");
+                bool shown = false;
+                h.OnDialog = f => shown = true;
                 DropText(h, "ImageTextDragPanel_DragDrop", pair);
                 Assert.True(h.Get<CheckBox>("checkWriteInFiles").Checked);
+                Assert.False(shown);
             });
         }
 
