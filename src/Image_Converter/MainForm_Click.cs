@@ -613,9 +613,12 @@ namespace Image_Converter
                             {
                                 StreamReader sr = new StreamReader(droppedFile);
                                 // A new watcher is set up only when the dropped path differs from
-                                // the current one.
+                                // the current one. It replaces the running one, which would keep
+                                // its old Path and Filter under Mono.
                                 if (tFontSourceFile.Text != droppedFile)
                                 {
+                                    fontCwatch.Dispose();
+                                    fontCwatch = new FileSystemWatcher();
                                     WatcherInit(sf_info.Name, sf_info.DirectoryName, wFontC_Renamed, wFontC_Deleted, wFontC_Changed, fontCwatch);
 
                                 }
@@ -668,6 +671,8 @@ namespace Image_Converter
                                 StreamReader srh = new StreamReader(droppedFile);
                                 if (tFontHeaderFile.Text != droppedFile)
                                 {
+                                    fontHwatch.Dispose();
+                                    fontHwatch = new FileSystemWatcher();
                                     WatcherInit(sf_info.Name, sf_info.DirectoryName, wFontH_Renamed, wFontH_Deleted, wFontH_Changed, fontHwatch);
                                 }
 

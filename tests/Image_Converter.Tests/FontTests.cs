@@ -303,6 +303,21 @@ namespace Image_Converter.Tests
             });
         }
 
+        [Fact]
+        public void OutsideChangeToASecondDroppedPairIsNoticed()
+        {
+            FormHarness.Run(h =>
+            {
+                string[] first = { Path.Combine(h.Dir, "first.c"), Path.Combine(h.Dir, "first.h") };
+                File.WriteAllText(first[0], "");
+                File.WriteAllText(first[1], "");
+                h.Call("FontTextDragPanel_DragDrop", h.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, first),
+                    0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                DropUserFiles(h);
+                AssertOutsideChangeShown(h, "int second;");
+            });
+        }
+
         /// <summary>A table of line breaks only gives no panel; converting then reports it and goes on.</summary>
         [Fact]
         public void ConvertAfterAFailedRebuildKeepsRunning()
