@@ -460,8 +460,7 @@ namespace Image_Converter.Tests
                 string locked = Path.Combine(h.Dir, "locked.c");
                 File.WriteAllText(locked, "");
                 File.SetAttributes(locked, FileAttributes.ReadOnly);
-                h.Call("ImageTextDragPanel_DragDrop", h.Form, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { locked }),
-                    0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                DropText(h, "ImageTextDragPanel_DragDrop", locked);
                 Assert.Equal("", h.Get<TextBox>("tcPath_set").Text);
 
                 h.Call("button1_Click_2");  // undo
