@@ -3,7 +3,7 @@ namespace Image_Converter
     partial class MainForm
     {
         /// <summary>
-        /// Required designer variable. Dispose(bool) is in MainForm.10.cs.
+        /// Required designer variable. Dispose(bool) is in MainForm.StringTableLoad.cs.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
