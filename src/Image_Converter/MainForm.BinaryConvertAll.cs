@@ -37,7 +37,7 @@ namespace Image_Converter
         /// Delegate run through Invoke with the picture index to switch the form to the all-in-one
         /// tab before each conversion.
         /// </summary>
-        TabClick o;
+        TabClick tabClick;
 
         #endregion
 
@@ -88,7 +88,7 @@ namespace Image_Converter
                 for (int i = 0; i < countPhotos; ++i)
                 {
                     //----switching to the all-in-one tab ---
-                    this.Invoke(o, i);
+                    this.Invoke(tabClick, i);
                     //----binary mode conversion----
 
                     // save current settings

@@ -173,7 +173,7 @@ namespace Image_Converter
         /// output files from it. Nothing happens at index 0, or when either file is missing on
         /// disk.
         /// </summary>
-        private void button1_Click_2(object sender, EventArgs e)
+        private void but_undo_Click(object sender, EventArgs e)
         {
             if (undoRedoIndex != 0)
             {
@@ -223,7 +223,7 @@ namespace Image_Converter
         /// prevHfile is read at the same index, so both lists must stay the same length. Any
         /// exception is swallowed.
         /// </summary>
-        private void button2_Click(object sender, EventArgs e)
+        private void but_redo_Click(object sender, EventArgs e)
         {
             try
             {

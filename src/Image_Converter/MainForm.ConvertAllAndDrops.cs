@@ -570,7 +570,7 @@ namespace Image_Converter
                                     // a new one takes its place.
                                     this.imageCwatch.Dispose();
                                     this.imageCwatch = new System.IO.FileSystemWatcher();
-                                    this.WatcherInit(cfile.Name, cfile.DirectoryName, new wFontRenamedDelegate(this.wImageC_Renamed), new wFontDeletedDelegate(this.wImageC_Deleted), new wFontDeletedDelegate(this.wImageC_Changed), this.imageCwatch);
+                                    this.WatcherInit(cfile.Name, cfile.DirectoryName, new RenamedEventHandler(this.wImageC_Renamed), new FileSystemEventHandler(this.wImageC_Deleted), new FileSystemEventHandler(this.wImageC_Changed), this.imageCwatch);
                                 }
                                 this.DataSettings.Save();
                                 this.tcPath_set.Text = file;
@@ -620,7 +620,7 @@ namespace Image_Converter
                                 {
                                     this.imageHwatch.Dispose();
                                     this.imageHwatch = new System.IO.FileSystemWatcher();
-                                    this.WatcherInit(hfile.Name, hfile.DirectoryName, new wFontRenamedDelegate(this.wImageH_Renamed), new wFontDeletedDelegate(this.wImageH_Deleted), new wFontDeletedDelegate(this.wImageH_Changed), this.imageHwatch);
+                                    this.WatcherInit(hfile.Name, hfile.DirectoryName, new RenamedEventHandler(this.wImageH_Renamed), new FileSystemEventHandler(this.wImageH_Deleted), new FileSystemEventHandler(this.wImageH_Changed), this.imageHwatch);
                                 }
                                 this.DataSettings.Save();
                                 this.thPath_set.Text = file;
@@ -662,7 +662,7 @@ namespace Image_Converter
                 MessageBox.Show("Only two files are expected", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
-        private void button1_Click(object sender, System.EventArgs e)
+        private void but_hBrows_Click(object sender, System.EventArgs e)
         {
             hFileDialogO.Filter = "Header files (*.h)|*.h";
             hFileDialogO.Multiselect = false;
@@ -684,7 +684,7 @@ namespace Image_Converter
                             // one would keep its old Path and Filter under Mono.
                             this.imageHwatch.Dispose();
                             this.imageHwatch = new System.IO.FileSystemWatcher();
-                            this.WatcherInit(hfile.Name, hfile.DirectoryName, new wFontRenamedDelegate(this.wImageH_Renamed), new wFontDeletedDelegate(this.wImageH_Deleted), new wFontDeletedDelegate(this.wImageH_Changed), this.imageHwatch);
+                            this.WatcherInit(hfile.Name, hfile.DirectoryName, new RenamedEventHandler(this.wImageH_Renamed), new FileSystemEventHandler(this.wImageH_Deleted), new FileSystemEventHandler(this.wImageH_Changed), this.imageHwatch);
                         }
                         this.DataSettings.Save();
                         this.thPath_set.Text = hFileDialogO.FileName;

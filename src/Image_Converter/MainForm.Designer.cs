@@ -63,7 +63,7 @@ namespace Image_Converter
             this.panImageCtools = new System.Windows.Forms.Panel();
             this.checkCfile = new System.Windows.Forms.CheckBox();
             this.textCFind = new System.Windows.Forms.TextBox();
-            this.butSearchCfile = new System.Windows.Forms.Button();
+            this.bSearchCfile = new System.Windows.Forms.Button();
             this.bPrevCfile = new System.Windows.Forms.Button();
             this.bNextCfile = new System.Windows.Forms.Button();
             this.bWriteCfile = new System.Windows.Forms.Button();
@@ -129,7 +129,7 @@ namespace Image_Converter
             this.but_cNew = new System.Windows.Forms.Button();
             this.label15 = new System.Windows.Forms.Label();
             this.thPath_set = new System.Windows.Forms.TextBox();
-            this.button1 = new System.Windows.Forms.Button();
+            this.but_hBrows = new System.Windows.Forms.Button();
             this.but_hNew = new System.Windows.Forms.Button();
             this.checkWriteInFiles = new System.Windows.Forms.CheckBox();
             this.checkOverwriteAll = new System.Windows.Forms.CheckBox();
@@ -257,7 +257,7 @@ namespace Image_Converter
             this.but_Add_String = new System.Windows.Forms.Button();
             this.strGen_loadTable = new System.Windows.Forms.Button();
             this.strGen_saveTable = new System.Windows.Forms.Button();
-            this.button97 = new System.Windows.Forms.Button();
+            this.but_CopyCharacters = new System.Windows.Forms.Button();
             this.grpStrTable = new System.Windows.Forms.GroupBox();
             this.label40 = new System.Windows.Forms.Label();
             this.comb_strChosseLanguage = new System.Windows.Forms.ComboBox();
@@ -767,7 +767,7 @@ namespace Image_Converter
             this.tabImageCout.Controls.Add(this.but_cNew);
             this.tabImageCout.Controls.Add(this.label15);
             this.tabImageCout.Controls.Add(this.thPath_set);
-            this.tabImageCout.Controls.Add(this.button1);
+            this.tabImageCout.Controls.Add(this.but_hBrows);
             this.tabImageCout.Controls.Add(this.but_hNew);
             this.tabImageCout.Controls.Add(this.checkWriteInFiles);
             this.tabImageCout.Controls.Add(this.checkOverwriteAll);
@@ -853,13 +853,13 @@ namespace Image_Converter
             this.thPath_set.ReadOnly = true;
             this.thPath_set.Size = new System.Drawing.Size(230, 20);
             // 
-            // button1
+            // but_hBrows
             // 
-            this.button1.Location = new System.Drawing.Point(310, 57);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(32, 22);
-            this.button1.Text = "...";
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.but_hBrows.Location = new System.Drawing.Point(310, 57);
+            this.but_hBrows.Name = "but_hBrows";
+            this.but_hBrows.Size = new System.Drawing.Size(32, 22);
+            this.but_hBrows.Text = "...";
+            this.but_hBrows.Click += new System.EventHandler(this.but_hBrows_Click);
             // 
             // but_hNew
             // 
@@ -1134,7 +1134,7 @@ namespace Image_Converter
             // 
             this.panImageCtools.Controls.Add(this.checkCfile);
             this.panImageCtools.Controls.Add(this.textCFind);
-            this.panImageCtools.Controls.Add(this.butSearchCfile);
+            this.panImageCtools.Controls.Add(this.bSearchCfile);
             this.panImageCtools.Controls.Add(this.bPrevCfile);
             this.panImageCtools.Controls.Add(this.bNextCfile);
             this.panImageCtools.Controls.Add(this.bWriteCfile);
@@ -1160,13 +1160,13 @@ namespace Image_Converter
             this.textCFind.Name = "textCFind";
             this.textCFind.Size = new System.Drawing.Size(200, 20);
             // 
-            // butSearchCfile
+            // bSearchCfile
             // 
-            this.butSearchCfile.Location = new System.Drawing.Point(270, 3);
-            this.butSearchCfile.Name = "butSearchCfile";
-            this.butSearchCfile.Size = new System.Drawing.Size(60, 23);
-            this.butSearchCfile.Text = "Find";
-            this.butSearchCfile.Click += new System.EventHandler(this.button1_Click_1);
+            this.bSearchCfile.Location = new System.Drawing.Point(270, 3);
+            this.bSearchCfile.Name = "bSearchCfile";
+            this.bSearchCfile.Size = new System.Drawing.Size(60, 23);
+            this.bSearchCfile.Text = "Find";
+            this.bSearchCfile.Click += new System.EventHandler(this.bSearchCfile_Click);
             // 
             // bPrevCfile
             // 
@@ -1199,7 +1199,7 @@ namespace Image_Converter
             this.but_undo.Name = "but_undo";
             this.but_undo.Size = new System.Drawing.Size(60, 23);
             this.but_undo.Text = "Undo";
-            this.but_undo.Click += new System.EventHandler(this.button1_Click_2);
+            this.but_undo.Click += new System.EventHandler(this.but_undo_Click);
             // 
             // but_redo
             // 
@@ -1208,7 +1208,7 @@ namespace Image_Converter
             this.but_redo.Name = "but_redo";
             this.but_redo.Size = new System.Drawing.Size(60, 23);
             this.but_redo.Text = "Redo";
-            this.but_redo.Click += new System.EventHandler(this.button2_Click);
+            this.but_redo.Click += new System.EventHandler(this.but_redo_Click);
             // 
             // tabImageHfile
             // 
@@ -2153,7 +2153,7 @@ namespace Image_Converter
             this.grpStrLanguages.Controls.Add(this.but_Add_String);
             this.grpStrLanguages.Controls.Add(this.strGen_loadTable);
             this.grpStrLanguages.Controls.Add(this.strGen_saveTable);
-            this.grpStrLanguages.Controls.Add(this.button97);
+            this.grpStrLanguages.Controls.Add(this.but_CopyCharacters);
             this.grpStrLanguages.Location = new System.Drawing.Point(0, 0);
             this.grpStrLanguages.Name = "grpStrLanguages";
             this.grpStrLanguages.Size = new System.Drawing.Size(330, 238);
@@ -2232,13 +2232,13 @@ namespace Image_Converter
             this.strGen_saveTable.Text = "Save table";
             this.strGen_saveTable.Click += new System.EventHandler(this.strGen_saveTable_Click);
             // 
-            // button97
+            // but_CopyCharacters
             // 
-            this.button97.Location = new System.Drawing.Point(166, 158);
-            this.button97.Name = "button97";
-            this.button97.Size = new System.Drawing.Size(156, 23);
-            this.button97.Text = "Copy characters";
-            this.button97.Click += new System.EventHandler(this.button97_Click);
+            this.but_CopyCharacters.Location = new System.Drawing.Point(166, 158);
+            this.but_CopyCharacters.Name = "but_CopyCharacters";
+            this.but_CopyCharacters.Size = new System.Drawing.Size(156, 23);
+            this.but_CopyCharacters.Text = "Copy characters";
+            this.but_CopyCharacters.Click += new System.EventHandler(this.but_CopyCharacters_Click);
             // 
             // grpStrTable
             // 
@@ -2728,7 +2728,7 @@ namespace Image_Converter
         private System.Windows.Forms.Panel panImageCtools;
         private System.Windows.Forms.CheckBox checkCfile;
         private System.Windows.Forms.TextBox textCFind;
-        private System.Windows.Forms.Button butSearchCfile;
+        private System.Windows.Forms.Button bSearchCfile;
         private System.Windows.Forms.Button bPrevCfile;
         private System.Windows.Forms.Button bNextCfile;
         private System.Windows.Forms.Button bWriteCfile;
@@ -2789,7 +2789,7 @@ namespace Image_Converter
         private System.Windows.Forms.Button but_cNew;
         private System.Windows.Forms.Label label15;
         private System.Windows.Forms.TextBox thPath_set;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button but_hBrows;
         private System.Windows.Forms.Button but_hNew;
         private System.Windows.Forms.CheckBox checkWriteInFiles;
         private System.Windows.Forms.CheckBox checkOverwriteAll;
@@ -2911,7 +2911,7 @@ namespace Image_Converter
         private System.Windows.Forms.Button but_Add_String;
         private System.Windows.Forms.Button strGen_loadTable;
         private System.Windows.Forms.Button strGen_saveTable;
-        private System.Windows.Forms.Button button97;
+        private System.Windows.Forms.Button but_CopyCharacters;
         private System.Windows.Forms.GroupBox grpStrTable;
         private System.Windows.Forms.Label label40;
         private System.Windows.Forms.ComboBox comb_strChosseLanguage;

@@ -636,7 +636,7 @@ namespace Image_Converter
 		/// <summary>
 		/// A new search starts from the beginning; the found position becomes the base for Next.
 		/// </summary>
-		private void button1_Click_1(object sender, EventArgs e)
+		private void bSearchCfile_Click(object sender, EventArgs e)
 		{
 			findCposs = findText(textCFind.Text, 0, textBoxCfile, textCFind);
 		}

@@ -195,7 +195,7 @@ namespace Image_Converter
           /// name. NotifyFilter Size and LastWrite mean Changed fires on any write, also one that
           /// keeps the length.
           /// </summary>
-          private void WatcherInit(string name, string dirPath, wFontRenamedDelegate FunRenamed, wFontDeletedDelegate FunDeleted, wFontDeletedDelegate FunChanged, FileSystemWatcher watcher)
+          private void WatcherInit(string name, string dirPath, RenamedEventHandler FunRenamed, FileSystemEventHandler FunDeleted, FileSystemEventHandler FunChanged, FileSystemWatcher watcher)
         {
             watcher.Path = dirPath;
             watcher.Filter = name;
@@ -208,9 +208,9 @@ namespace Image_Converter
             // Handlers are attached after EnableRaisingEvents is already true. An event arriving
             // in that gap has no handler. Every call adds handlers again, so calling this twice on
             // the same watcher doubles the events.
-            watcher.Renamed += new RenamedEventHandler(FunRenamed);
-            watcher.Changed += new FileSystemEventHandler(FunChanged);
-            watcher.Deleted += new FileSystemEventHandler(FunDeleted);
+            watcher.Renamed += FunRenamed;
+            watcher.Changed += FunChanged;
+            watcher.Deleted += FunDeleted;
         }
           //Header and C for images string data
         private void UpdatePathTextBox(TextBox textBox, string text)

@@ -1,39 +1,4 @@
-using Image = System.Drawing.Image;
-using Color = System.Drawing.Color;
-using Font = System.Drawing.Font;
-using Point = System.Drawing.Point;
-using Size = System.Drawing.Size;
-using Bitmap = System.Drawing.Bitmap;
-using Graphics = System.Drawing.Graphics;
 using Drawing2D = System.Drawing.Drawing2D;
-using Pen = System.Drawing.Pen;
-using SystemColors = System.Drawing.SystemColors;
-using TextBox = System.Windows.Forms.TextBox;
-using List = System.Collections.Generic;
-using PictureBox = System.Windows.Forms.PictureBox;
-using TabPage = System.Windows.Forms.TabPage;
-using Stream = System.IO.Stream;
-using StreamReader = System.IO.StreamReader;
-using StreamWriter = System.IO.StreamWriter;
-using MemoryStream = System.IO.MemoryStream;
-using Environment = System.Environment;
-using File = System.IO.File;
-using Directory = System.IO.Directory;
-using DirectoryInfo = System.IO.DirectoryInfo;
-using Path = System.IO.Path;
-using ArrayList = System.Collections.ArrayList;
-using TimeSpan = System.TimeSpan;
-using DateTime = System.DateTime;
-using NumberStyles = System.Globalization.NumberStyles;
-using RichTextBox = System.Windows.Forms.RichTextBox;
-using MessageBox = System.Windows.Forms.MessageBox;
-using MessageBoxButtons = System.Windows.Forms.MessageBoxButtons;
-using MessageBoxIcon = System.Windows.Forms.MessageBoxIcon;
-using DialogResult = System.Windows.Forms.DialogResult;
-using Cursor = System.Windows.Forms.Cursor;
-using Cursors = System.Windows.Forms.Cursors;
-using FileSystemWatcher = System.IO.FileSystemWatcher;
-using FileSystemEventHandler = System.IO.FileSystemEventHandler;
 
 namespace Image_Converter
 {
@@ -141,9 +106,7 @@ namespace Image_Converter
         private int maxCountOfStrings = 0;
         private string eGUI_revision;
 
-        // File watcher handlers and cross-thread updates of the path and file views.
-        private delegate void wFontRenamedDelegate(object sender, RenamedEventArgs e);
-        private delegate void wFontDeletedDelegate(object sender, FileSystemEventArgs e);
+        // Cross-thread updates of the path and file views.
         private delegate void UpdatePathTextBoxCallback(TextBox textBox, string text);
         private delegate void UpdateRichTextBoxCallback(RichTextBox textBox, string text);
         #endregion
@@ -205,8 +168,8 @@ namespace Image_Converter
         public delegate void TabClick(object sender);
         public event TabClick OnTabClickEvent
         {
-            add { o += value; }
-            remove { o -= value; }
+            add { tabClick += value; }
+            remove { tabClick -= value; }
         }
 
         public void UpdateTabPageTabClickEvent(object sender)
