@@ -100,7 +100,12 @@ namespace Image_Converter.Tests
                     // A message box, also one that a file dialog opened: answered first, with
                     // its button for Answer (found by its text: Mono's buttons carry no result),
                     // or its only button.
-                    (Find<Button>(f, b => b.Text.Replace("&", "") == Answer.ToString()) ?? Find<Button>(f, b => true)).PerformClick();
+                    Button button = Find<Button>(f, b => b.Text.Replace("&", "") == Answer.ToString()) ?? Find<Button>(f, b => true);
+                    // A watcher's message box runs on the watcher's thread: clicked there.
+                    if (f.InvokeRequired)
+                        f.BeginInvoke(new Action(button.PerformClick));
+                    else
+                        button.PerformClick();
                     return;
                 }
                 name.Text = DialogFile;
