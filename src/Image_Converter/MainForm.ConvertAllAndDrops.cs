@@ -570,7 +570,7 @@ namespace Image_Converter
                                     // a new one takes its place.
                                     this.imageCwatch.Dispose();
                                     this.imageCwatch = new System.IO.FileSystemWatcher();
-                                    this.WatcherInit(cfile.Name, cfile.DirectoryName, new RenamedEventHandler(this.wImageC_Renamed), new FileSystemEventHandler(this.wImageC_Deleted), new FileSystemEventHandler(this.wImageC_Changed), this.imageCwatch);
+                                    this.WatcherInit(cfile.Name, cfile.DirectoryName, this.wImageC_Renamed, this.wImageC_Deleted, this.wImageC_Changed, this.imageCwatch);
                                 }
                                 this.DataSettings.Save();
                                 this.tcPath_set.Text = file;
@@ -620,7 +620,7 @@ namespace Image_Converter
                                 {
                                     this.imageHwatch.Dispose();
                                     this.imageHwatch = new System.IO.FileSystemWatcher();
-                                    this.WatcherInit(hfile.Name, hfile.DirectoryName, new RenamedEventHandler(this.wImageH_Renamed), new FileSystemEventHandler(this.wImageH_Deleted), new FileSystemEventHandler(this.wImageH_Changed), this.imageHwatch);
+                                    this.WatcherInit(hfile.Name, hfile.DirectoryName, this.wImageH_Renamed, this.wImageH_Deleted, this.wImageH_Changed, this.imageHwatch);
                                 }
                                 this.DataSettings.Save();
                                 this.thPath_set.Text = file;
@@ -684,7 +684,7 @@ namespace Image_Converter
                             // one would keep its old Path and Filter under Mono.
                             this.imageHwatch.Dispose();
                             this.imageHwatch = new System.IO.FileSystemWatcher();
-                            this.WatcherInit(hfile.Name, hfile.DirectoryName, new RenamedEventHandler(this.wImageH_Renamed), new FileSystemEventHandler(this.wImageH_Deleted), new FileSystemEventHandler(this.wImageH_Changed), this.imageHwatch);
+                            this.WatcherInit(hfile.Name, hfile.DirectoryName, this.wImageH_Renamed, this.wImageH_Deleted, this.wImageH_Changed, this.imageHwatch);
                         }
                         this.DataSettings.Save();
                         this.thPath_set.Text = hFileDialogO.FileName;

@@ -283,22 +283,22 @@ namespace Image_Converter
 		public void changeDataVarImage(string bit8, string bit16)
 		{
 			//-------------------com_OutDataRep
-			com_OutDataRep.SelectedIndexChanged -= new EventHandler(com_OutDataRep_SelectedIndexChanged);
+			com_OutDataRep.SelectedIndexChanged -= com_OutDataRep_SelectedIndexChanged;
 			com_OutDataRep.Items.Clear();
 			com_OutDataRep.Items.Add(bit8);
 			com_OutDataRep.Items.Add(bit16);
 			com_OutDataRep.Items.Add("Customize");
 			com_OutDataRep.Text =bit16;
 			
-			com_PixTabType.SelectedIndexChanged -= new EventHandler(com_PixTabType_SelectedIndexChanged);
+			com_PixTabType.SelectedIndexChanged -= com_PixTabType_SelectedIndexChanged;
 			com_PixTabType.Items.Clear();
 			com_PixTabType.Items.Add(bit8);
 			com_PixTabType.Items.Add(bit16);
 			com_PixTabType.Items.Add("Customize");
 			com_PixTabType.Text =bit16;
-			com_PixTabType.SelectedIndexChanged += new EventHandler(com_PixTabType_SelectedIndexChanged);
+			com_PixTabType.SelectedIndexChanged += com_PixTabType_SelectedIndexChanged;
 			
-			com_OutDataRep.SelectedIndexChanged += new EventHandler(com_OutDataRep_SelectedIndexChanged);
+			com_OutDataRep.SelectedIndexChanged += com_OutDataRep_SelectedIndexChanged;
 			// Only the first countPhotos entries of images are treated as loaded.
 			if(countPhotos >= 1)
 			{
@@ -388,7 +388,7 @@ namespace Image_Converter
                 // method.
                 if (com_PixTabType.SelectedIndex == 2)
                 {
-                    com_PixTabType.SelectedIndexChanged -= new EventHandler(com_PixTabType_SelectedIndexChanged);
+                    com_PixTabType.SelectedIndexChanged -= com_PixTabType_SelectedIndexChanged;
                     com_PixTabType.SelectedIndex = 0;
                     string bit8 = com_PixTabType.Text;
                     com_PixTabType.SelectedIndex = 1;
@@ -401,7 +401,7 @@ namespace Image_Converter
                     // sees the new selection rather than index 2.
                     changeDataVarImage(Settings.ret8bitVar(), Settings.ret16bitVar());
 
-                    com_PixTabType.SelectedIndexChanged += new EventHandler(com_PixTabType_SelectedIndexChanged);
+                    com_PixTabType.SelectedIndexChanged += com_PixTabType_SelectedIndexChanged;
                 }
 
 				switch (com_PixTabType.SelectedIndex) 
@@ -425,7 +425,7 @@ namespace Image_Converter
             // rehooks this handler itself.
             if (com_OutDataRep.SelectedIndex == 2)
             {
-                com_OutDataRep.SelectedIndexChanged -= new EventHandler(com_OutDataRep_SelectedIndexChanged);
+                com_OutDataRep.SelectedIndexChanged -= com_OutDataRep_SelectedIndexChanged;
                 com_OutDataRep.SelectedIndex = 0;
                 string bit8 = com_OutDataRep.Text;
                 com_OutDataRep.SelectedIndex = 1;
@@ -436,7 +436,7 @@ namespace Image_Converter
 
                 changeDataVarImage(Settings.ret8bitVar(), Settings.ret16bitVar());
 
-                com_OutDataRep.SelectedIndexChanged += new EventHandler(com_OutDataRep_SelectedIndexChanged);
+                com_OutDataRep.SelectedIndexChanged += com_OutDataRep_SelectedIndexChanged;
             }
 
 			switch (com_OutDataRep.SelectedIndex) 

@@ -841,7 +841,7 @@ namespace Image_Converter
                 // The handler is detached so that the temporary index changes below, made only to
                 // read the mode names, do not trigger conversion. It is reattached after the
                 // dialog closes.
-                com_OutDataRep.SelectedIndexChanged -= new System.EventHandler(this.com_OutDataRep_SelectedIndexChanged);
+                com_OutDataRep.SelectedIndexChanged -= this.com_OutDataRep_SelectedIndexChanged;
                 com_OutDataRep.SelectedIndex = 0;
                 curr_mode = com_OutDataRep.Text;
                 //choose next available mode
@@ -849,7 +849,7 @@ namespace Image_Converter
                 last_mode = com_OutDataRep.Text;
                 Settings = new SettingsForm(this, curr_mode, last_mode);
                 Settings.ShowDialog(this);
-                com_OutDataRep.SelectedIndexChanged += new System.EventHandler(this.com_OutDataRep_SelectedIndexChanged);
+                com_OutDataRep.SelectedIndexChanged += this.com_OutDataRep_SelectedIndexChanged;
             }
 
             // Index 0 stores OutdataType false and index 1 stores true. Other indices keep the
