@@ -252,23 +252,23 @@ namespace Image_Converter
                 else { checkPageWriteInFiles.Enabled = true; checkPageWriteInFiles.Checked = true;}
             }
         }
-        private void UpdateRichTextBox(RichTextBox textBox, string path)
+        private void UpdateRichTextBox(RichTextBox textBox, string text)
         {
             
             try
             {
-                // The same cross-thread marshalling as UpdatePathTextBox. Despite its name, path
-                // carries the file contents, not a path.
-                textBox.Invoke(new UpdateRichTextBoxCallback(this.UpRichTextBox), new object[] { textBox, path });
+                // The same cross-thread marshalling as UpdatePathTextBox. text carries the file
+                // contents.
+                textBox.Invoke(new UpdateRichTextBoxCallback(this.UpRichTextBox), new object[] { textBox, text });
             }
             catch { }
         }
-        private void UpRichTextBox(RichTextBox textBox, string path)
+        private void UpRichTextBox(RichTextBox textBox, string text)
         {
             // Clear before assigning Text resets the control's contents first, including
             // formatting, before the new file text goes in.
             textBox.Clear();
-            textBox.Text = path;
+            textBox.Text = text;
         }
         /// <summary>
         /// Reads a watched file on the watcher thread. Its writer may still hold it, so it is
