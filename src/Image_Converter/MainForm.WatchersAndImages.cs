@@ -836,18 +836,18 @@ namespace Image_Converter
             //for auto customozeSettings
             if (com_OutDataRep.SelectedIndex == 2)  //check if we have custom modes
             {
-                string curr_mode;
-                string last_mode;
+                string bit8;
+                string bit16;
                 // The handler is detached so that the temporary index changes below, made only to
                 // read the mode names, do not trigger conversion. It is reattached after the
                 // dialog closes.
                 com_OutDataRep.SelectedIndexChanged -= this.com_OutDataRep_SelectedIndexChanged;
                 com_OutDataRep.SelectedIndex = 0;
-                curr_mode = com_OutDataRep.Text;
+                bit8 = com_OutDataRep.Text;
                 //choose next available mode
                 com_OutDataRep.SelectedIndex = 1;
-                last_mode = com_OutDataRep.Text;
-                Settings = new SettingsForm(this, curr_mode, last_mode);
+                bit16 = com_OutDataRep.Text;
+                Settings = new SettingsForm(this, bit8, bit16);
                 Settings.ShowDialog(this);
                 com_OutDataRep.SelectedIndexChanged += this.com_OutDataRep_SelectedIndexChanged;
             }
