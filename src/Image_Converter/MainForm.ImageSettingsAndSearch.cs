@@ -1008,7 +1008,7 @@ namespace Image_Converter
 			bool isMatchInAll = false;
 			
 			string collisionArrayNames = null;
-			string fileContent = null;
+			string duplicateArrayNames = null;
 			
 			// Names are joined with two spaces around each, so " name " matches a whole name only.
 			// Example: "  a  b  a  " finds "a" a second time.
@@ -1051,13 +1051,13 @@ namespace Image_Converter
 					
 					if(secondPos > firstPos)
 					{
-						fileContent += images[index].arrayName + "\n";
+						duplicateArrayNames += images[index].arrayName + "\n";
 						// Removes every copy so a duplicated name is reported once.
 						allArrayNames = allArrayNames.Replace(firstName," ");
 					}
 				}
 				
-				if(fileContent != null)
+				if(duplicateArrayNames != null)
 				{
 					isMatchInAll = true;
 				}
@@ -1066,7 +1066,7 @@ namespace Image_Converter
 			if(isMatchInAll)
 			{
 				MessageBox.Show("The following array names have been already used in files: " + 
-				                "\n\n" + fileContent +
+				                "\n\n" + duplicateArrayNames +
 				                "\n\nUse different names.",
 				                "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 		        return 0;
