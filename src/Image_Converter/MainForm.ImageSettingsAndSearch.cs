@@ -1101,8 +1101,7 @@ namespace Image_Converter
         /// </summary>
         void MainForm_ClientSizeChanged(object sender, EventArgs e)
         {
-            Size newSize = this.Size;
-            if (newSize.Height > 768)
+            if (this.Size.Height > 768)
             {
                 infoTab.Size     = new Size(this.tabMain.Size.Width - 8 , 235);
                 infoTab.Location = new System.Drawing.Point(0, this.tabMain.Size.Height - 268);
