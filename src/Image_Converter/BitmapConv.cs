@@ -535,14 +535,14 @@ namespace Image_Converter
             return bytes < 1024 ? bytes + " B" : (bytes / 1024.0).ToString("0.0") + " kB";
         }
 
-        public bool strToFile_C(string path, string text, bool flag) { return StrToFile(path, text, flag); }
-        public bool strToFile_H(string path, string text, bool flag) { return StrToFile(path, text, flag); }
+        public bool strToFile_C(string path, string text, bool showSuccess) { return StrToFile(path, text, showSuccess); }
+        public bool strToFile_H(string path, string text, bool showSuccess) { return StrToFile(path, text, showSuccess); }
 
         /// <summary>
-        /// Writes an editor's whole text over the file with CRLF line ends. flag is set by the
+        /// Writes an editor's whole text over the file with CRLF line ends. showSuccess is set by the
         /// write buttons, which confirm the write; undo and redo pass false.
         /// </summary>
-        private static bool StrToFile(string path, string text, bool flag)
+        private static bool StrToFile(string path, string text, bool showSuccess)
         {
             try
             {
@@ -553,7 +553,7 @@ namespace Image_Converter
                 MessageBox.Show("Writing into file failed: \n\n" + path + "\n\n" + exp.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            if (flag)
+            if (showSuccess)
             {
                 MessageBox.Show("Data were succesfully written into file: \n\n" + path, " ", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
