@@ -118,7 +118,7 @@ namespace Image_Converter
                     file = new StreamWriter(sourceFilePath);
                     // Collects one D4D_DECLARE_STRING line per language. It is written after all
                     // languages because the table of tables names every per-language array.
-                    string str_pom = "";
+                    string tableEntries = "";
 
 
                     file.Write("/******************************************************************************\n");
@@ -160,7 +160,7 @@ namespace Image_Converter
                         file.Write("{\n");
 
                         // string table id
-                        str_pom += "    D4D_DECLARE_STRING(STRING_LANG_" + langArray[i].STRING_Get_Language_Name.ToUpper() + ", strings_" + langArray[i].STRING_Get_Language_Name.ToLower() + ")\n";
+                        tableEntries += "    D4D_DECLARE_STRING(STRING_LANG_" + langArray[i].STRING_Get_Language_Name.ToUpper() + ", strings_" + langArray[i].STRING_Get_Language_Name.ToLower() + ")\n";
                         // The second pass uses the same index j, so entry j lines up with
                         // String_id[j] and with the "@jj" id from the header.
                         for (int j = 0; j < langArray[i].STRING_Get_CountOfAllString; j++)
@@ -195,7 +195,7 @@ namespace Image_Converter
                     file.Write("* Table of string tables\n");
                     file.Write("********************************************/\n");
                     file.Write("D4D_DECLARE_STRING_TABLE_BEGIN\n");
-                    file.Write(str_pom);
+                    file.Write(tableEntries);
                     file.Write("D4D_DECLARE_STRING_TABLE_END\n");
 
 
