@@ -95,7 +95,7 @@ namespace Image_Converter
             try
             {
                 bool isUnicode = false;
-                char[] ew = new char[newString.Length];
+                char[] nullCheck = new char[newString.Length];
 
                 if (newString != "")
                 {
@@ -143,7 +143,7 @@ namespace Image_Converter
                 // A null string throws here, before anything is deleted. Deleting first keeps the
                 // counters balanced, and inserting at the same index keeps the entry in its place;
                 // an index with no entry to delete is no replace.
-                char[] ew = new char[newString.Length];
+                char[] nullCheck = new char[newString.Length];
                 if (!STRING_DeleteStringFromArray(index))
                     return false;
 
