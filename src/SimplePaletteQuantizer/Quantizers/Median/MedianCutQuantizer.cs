@@ -93,8 +93,7 @@ namespace SimplePaletteQuantizer.Quantizers.Median
         {
             // The root cube holds every colour added so far, so all AddColor calls must come
             // before this.
-            MedianCutCube upperCube = new MedianCutCube(colorList);
-            cubeList.Add(upperCube);
+            cubeList.Add(new MedianCutCube(colorList));
 
             //Level of recursion
             int recursion = 1;
