@@ -24,8 +24,8 @@ namespace Image_Converter
         /// <summary>
         /// There are 50 fixed slots for open images. tabPage and images are indexed by the tab Tag.
         /// </summary>
-        public TabPage[] tabPage = new TabPage[50];
-        public BitmapConv[] images = new BitmapConv[50];          
+        public TabPage[] tabPage = new TabPage[MAX_FOTOS];
+        public BitmapConv[] images = new BitmapConv[MAX_FOTOS];          
         private ArrayList prevCsearch = new ArrayList();
         private ArrayList prevHsearch = new ArrayList();
         private ArrayList prevHfile = new ArrayList();
@@ -146,9 +146,9 @@ namespace Image_Converter
 
             saveFileDialog = new SaveFileDialog();
             #endregion
-            panImage.MouseWheel += new MouseEventHandler(panImage_MouseWheel);
-            this.OnTabClickEvent += new TabClick(this.UpdateTabPageTabClickEvent);
-            imgIndexDelegate = new TabClick(this.UpdateTabPageTabClickEvent);
+            panImage.MouseWheel += panImage_MouseWheel;
+            this.OnTabClickEvent += this.UpdateTabPageTabClickEvent;
+            imgIndexDelegate = this.UpdateTabPageTabClickEvent;
 
             changeDataVarImage(DataSettings.bit8_type, DataSettings.bit16_type);
             changeDataVarFont(DataSettings.bit8_type_font, DataSettings.bit16_type_font);
