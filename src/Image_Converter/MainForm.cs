@@ -197,9 +197,9 @@ namespace Image_Converter
             // The selected tab's Tag holds the slot in `images`. Tab order and array index may
             // differ after pages are deleted, so the Tag is used rather than SelectedIndex.
             int nopage = Convert.ToInt16(infoTab.SelectedTab.Tag);         
-            int tmpmode = com_ConvMode.SelectedIndex;
+            int convMode = com_ConvMode.SelectedIndex;
      
-            switch (tmpmode)
+            switch (convMode)
             {
                 case 0: // 16 bit RGB565
                     images[nopage].convertMode = (int)BitmapConv.ConvMode.RGB565;
@@ -219,7 +219,7 @@ namespace Image_Converter
 
             // The index is compared with the enum values, so the combo box order must match
             // BitmapConv.ConvMode for these branches to line up.
-            if (tmpmode == (int)BitmapConv.ConvMode.MONOCHROM) //monochrome
+            if (convMode == (int)BitmapConv.ConvMode.MONOCHROM) //monochrome
             {
                 com_OutDataRep.SelectedIndex = 0;
                 comMonochrom.Visible = true;
@@ -236,7 +236,7 @@ namespace Image_Converter
                 but_colorFirst.Visible = false;
                 but_colorSecond.Visible = false;
             }
-            else if (tmpmode == (int)BitmapConv.ConvMode.INDEXED) //indexed
+            else if (convMode == (int)BitmapConv.ConvMode.INDEXED) //indexed
             {
                 com_OutDataRep.SelectedIndex = 0;
                 listColors.Visible = true;
@@ -621,13 +621,13 @@ namespace Image_Converter
             // `sr` is used only to walk the lines and find each one to remove.
             StreamReader str = new StreamReader(cPath);
 
-            String tmp = str.ReadToEnd();
+            String fileText = str.ReadToEnd();
             str.Close();
             // Each of the four passes drops only the first line holding its key. The reader is
             // then reopened so the next pass scans from the top of the file again. Each key
             // starts with what stands before the name, so a longer name ending in it (biglogo
             // for logo) does not match.
-            if (tmp.Contains("bmp_" + nameToRemove + ";"))
+            if (fileText.Contains("bmp_" + nameToRemove + ";"))
             {
                 while ((line = sr.ReadLine()) != null)
                 {
@@ -635,46 +635,46 @@ namespace Image_Converter
                     {
                         // Only a line followed by "\r\n" in the file text is removed. A last line
                         // with no line break, or a file using "\n" only, is left as it is.
-                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        fileText = fileText.Replace(line + "\r\n", string.Empty);
                         sr.Close();
                         sr = new StreamReader(cPath);
                         break;
                     }
                 }
             }
-            if (tmp.Contains(" " + nameToRemove + "_data[];"))
+            if (fileText.Contains(" " + nameToRemove + "_data[];"))
             {
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (line.Contains(" " + nameToRemove + "_data[];"))
                     {
-                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        fileText = fileText.Replace(line + "\r\n", string.Empty);
                         sr.Close();
                         sr = new StreamReader(cPath);
                         break;
                     }
                 }
             }
-            if (tmp.Contains("palette_" + nameToRemove + "[];"))
+            if (fileText.Contains("palette_" + nameToRemove + "[];"))
             {
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (line.Contains("palette_" + nameToRemove + "[];"))
                     {
-                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        fileText = fileText.Replace(line + "\r\n", string.Empty);
                         sr.Close();
                         sr = new StreamReader(cPath);
                         break;
                     }
                 }
             }
-            if (tmp.Contains("bmp_" + nameToRemove + ","))
+            if (fileText.Contains("bmp_" + nameToRemove + ","))
             {
                 while ((line = sr.ReadLine()) != null)
                 {
                     if (line.Contains("bmp_" + nameToRemove + ","))
                     {
-                        tmp = tmp.Replace(line + "\r\n", string.Empty);
+                        fileText = fileText.Replace(line + "\r\n", string.Empty);
                         sr.Close();
                         sr = new StreamReader(cPath);
                         break;
@@ -683,15 +683,15 @@ namespace Image_Converter
             }
             sr.Close();
             #region tmp  
-            int dotIndexEnd = 0;
-            int dotIndex = 0;
+            int nextCommentIndex = 0;
+            int commentIndex = 0;
             int startIndex = 0;
             int endIndex = 0;
             int comment_first = 60;
             string comm_chars = "";
             // Looks for the palette array definition itself, without the trailing ";". The ";"
             // form was a declaration line, and those have already been dropped above.
-            startIndex = tmp.IndexOf("palette_" + nameToRemove + "[]", 0, StringComparison.Ordinal);
+            startIndex = fileText.IndexOf("palette_" + nameToRemove + "[]", 0, StringComparison.Ordinal);
             if (startIndex >= 0)
             {
                 // When the match is closer than comment_first to the start of the text, the
@@ -702,31 +702,31 @@ namespace Image_Converter
                     comment_first = comment_first + (startIndex - comment_first);
                     comm_chars = "";
                 }
-                dotIndex = tmp.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
-                if ((dotIndex < startIndex) && (dotIndex >= 0))
+                commentIndex = fileText.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
+                if ((commentIndex < startIndex) && (commentIndex >= 0))
                 {
-                    dotIndexEnd = tmp.IndexOf(comm_chars + "/*", dotIndex + 2, StringComparison.Ordinal);
-                    if ((dotIndexEnd > startIndex) || (dotIndex < 0))
-                        startIndex = dotIndex;
+                    nextCommentIndex = fileText.IndexOf(comm_chars + "/*", commentIndex + 2, StringComparison.Ordinal);
+                    if ((nextCommentIndex > startIndex) || (commentIndex < 0))
+                        startIndex = commentIndex;
                     else
-                        startIndex = dotIndexEnd;
+                        startIndex = nextCommentIndex;
                 }
-                endIndex = tmp.IndexOf("};", startIndex, StringComparison.Ordinal);
+                endIndex = fileText.IndexOf("};", startIndex, StringComparison.Ordinal);
                 // Removes from the block's start through the closing "};" plus the two characters
                 // after it, which on a CRLF file is the line break. This needs a "};" after
                 // startIndex; if none is found, endIndex is -1 and Remove throws.
-                tmp = tmp.Remove(startIndex, endIndex + 4 - startIndex);
+                fileText = fileText.Remove(startIndex, endIndex + 4 - startIndex);
             }
 
-            dotIndexEnd = 0;
-            dotIndex = 0;
+            nextCommentIndex = 0;
+            commentIndex = 0;
             startIndex = 0;
             endIndex = 0;
             comment_first = 100;
             comm_chars = "";
             // comment_first is 100 here, not 60, so the look-back for a comment in front of the
             // header macro reaches further.
-            startIndex = tmp.IndexOf("D4D_DECLARE_IMG_HEADER_2_D4DINT (" + nameToRemove + ",", 0, StringComparison.Ordinal);
+            startIndex = fileText.IndexOf("D4D_DECLARE_IMG_HEADER_2_D4DINT (" + nameToRemove + ",", 0, StringComparison.Ordinal);
             if (startIndex >= 0)
             {
                 if (startIndex - comment_first < 0)
@@ -734,30 +734,30 @@ namespace Image_Converter
                     comment_first = comment_first + (startIndex - comment_first);
                     comm_chars = "";
                 }
-                dotIndex = tmp.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
-                if ((dotIndex < startIndex) && (dotIndex >= 0))
+                commentIndex = fileText.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
+                if ((commentIndex < startIndex) && (commentIndex >= 0))
                 {
-                    dotIndexEnd = tmp.IndexOf(comm_chars + "/*", dotIndex + 2, StringComparison.Ordinal);
-                    if ((dotIndexEnd > startIndex) || (dotIndex < 0))
-                        startIndex = dotIndex;
+                    nextCommentIndex = fileText.IndexOf(comm_chars + "/*", commentIndex + 2, StringComparison.Ordinal);
+                    if ((nextCommentIndex > startIndex) || (commentIndex < 0))
+                        startIndex = commentIndex;
                     else
-                        startIndex = dotIndexEnd;
+                        startIndex = nextCommentIndex;
                 }
-                endIndex = tmp.IndexOf("_data)", startIndex, StringComparison.Ordinal);
+                endIndex = fileText.IndexOf("_data)", startIndex, StringComparison.Ordinal);
                 // The cut starts 4 characters before the match, so it also takes the text just in
                 // front of the macro name. It ends 8 characters past the start of "_data)", which
                 // covers ")" and two more characters. If "_data)" is missing, or the match sits in
                 // the first 4 characters, Remove throws.
-                tmp = tmp.Remove(startIndex - 4, endIndex + 8 - startIndex + 4);
+                fileText = fileText.Remove(startIndex - 4, endIndex + 8 - startIndex + 4);
             }
 
-            dotIndexEnd = 0;
-            dotIndex = 0;
+            nextCommentIndex = 0;
+            commentIndex = 0;
             startIndex = 0;
             endIndex = 0;
             comment_first = 60;
             comm_chars = "";
-            startIndex = tmp.IndexOf(" " + nameToRemove + "_data[]", 0, StringComparison.Ordinal);
+            startIndex = fileText.IndexOf(" " + nameToRemove + "_data[]", 0, StringComparison.Ordinal);
             if (startIndex >= 0)
             {
                 if (startIndex - comment_first < 0)
@@ -765,29 +765,29 @@ namespace Image_Converter
                     comment_first = comment_first + (startIndex - comment_first);
                     comm_chars = "";
                 }
-                dotIndex = tmp.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
-                if ((dotIndex < startIndex) && (dotIndex >= 0))
+                commentIndex = fileText.IndexOf(comm_chars + "/*", startIndex - comment_first, StringComparison.Ordinal);
+                if ((commentIndex < startIndex) && (commentIndex >= 0))
                 {
-                    dotIndexEnd = tmp.IndexOf(comm_chars + "/*", dotIndex + 2, StringComparison.Ordinal);
-                    if ((dotIndexEnd > startIndex) || (dotIndex < 0))
-                        startIndex = dotIndex;
+                    nextCommentIndex = fileText.IndexOf(comm_chars + "/*", commentIndex + 2, StringComparison.Ordinal);
+                    if ((nextCommentIndex > startIndex) || (commentIndex < 0))
+                        startIndex = commentIndex;
                     else
-                        startIndex = dotIndexEnd;
+                        startIndex = nextCommentIndex;
                 }
-                endIndex = tmp.IndexOf("};", startIndex, StringComparison.Ordinal);
+                endIndex = fileText.IndexOf("};", startIndex, StringComparison.Ordinal);
                 // This uses the same "};" plus two characters cut as for the palette block. The
                 // "_data[]" lookup runs on text that has already been through the palette and
                 // header removals, so it finds the data array and not a palette line.
-                tmp = tmp.Remove(startIndex, endIndex + 4 - startIndex);
+                fileText = fileText.Remove(startIndex, endIndex + 4 - startIndex);
             }
             #endregion
             // This rewrites the file in full with the edited text. The readers above have been
             // closed by now, so the path can be opened for writing.
-            StreamWriter objReader = new StreamWriter(cPath);
-            objReader.Write(tmp);
-            objReader.Close();
+            StreamWriter writer = new StreamWriter(cPath);
+            writer.Write(fileText);
+            writer.Close();
             textBoxCfile.Clear();
-            textBoxCfile.Text = tmp;
+            textBoxCfile.Text = fileText;
         }
         /// <summary>
         /// Removes an image's lines from the header: the bmp_ define, extern arrays ending in "[]",
@@ -800,7 +800,7 @@ namespace Image_Converter
             //remove from HFILE 
             StreamReader str = new StreamReader(hPath);
             StreamReader sr = new StreamReader(hPath);
-            String tmp = sr.ReadToEnd();
+            String fileText = sr.ReadToEnd();
             sr.Close();
             string line_bef = "";
             while ((line = str.ReadLine()) != null)
@@ -815,17 +815,17 @@ namespace Image_Converter
                     // the preceding line of the file, which the pattern treats as belonging to the
                     // palette entry.
                     if (line.Contains("palette_" + nameToRemove + "[]"))
-                    { tmp = tmp.Replace(line_bef + "\r\n" + line + "\r\n", string.Empty); }else
-                    { tmp = tmp.Replace(line + "\r\n", string.Empty); }
+                    { fileText = fileText.Replace(line_bef + "\r\n" + line + "\r\n", string.Empty); }else
+                    { fileText = fileText.Replace(line + "\r\n", string.Empty); }
                 }
                 line_bef = line;
             }
             str.Close();
-            StreamWriter objReader = new StreamWriter(hPath);
-            objReader.Write(tmp);
-            objReader.Close();
+            StreamWriter writer = new StreamWriter(hPath);
+            writer.Write(fileText);
+            writer.Close();
             textBoxHfile.Clear();
-            textBoxHfile.Text = tmp;
+            textBoxHfile.Text = fileText;
         }
         #endregion
     }
