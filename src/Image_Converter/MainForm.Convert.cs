@@ -126,7 +126,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut888(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -151,7 +151,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut565(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -172,7 +172,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut444(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -193,7 +193,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut332(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -218,7 +218,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut888(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -239,7 +239,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut565(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -261,7 +261,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut444(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -282,7 +282,7 @@ namespace Image_Converter
 										{
 											if(images[indexTag].textOut332(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 											{
-												pBox.Image = (Image)images[indexTag].myImage;
+												pBox.Image = images[indexTag].myImage;
 												textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 												textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 												conSize.Text = images[indexTag].getConSize();
@@ -303,7 +303,7 @@ namespace Image_Converter
 									{
 										if(images[indexTag].textOutMono(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 										{
-											pBox.Image = (Image)images[indexTag].myImage;
+											pBox.Image = images[indexTag].myImage;
 											textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 											textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 											conSize.Text = images[indexTag].getConSize();
@@ -366,7 +366,7 @@ namespace Image_Converter
 											{
 												if(images[indexTag].textOut2colors(thPath_set.Text, tcPath_set.Text, pathView, progBar, progLab))
 												{
-													pBox.Image = (Image)images[indexTag].myImage;
+													pBox.Image = images[indexTag].myImage;
 													textBoxCfile.Text=images[indexTag].cfileContView(tcPath_set.Text, pathView);
 													textBoxHfile.Text=images[indexTag].hfileContView(thPath_set.Text, pathView);
 													conSize.Text = images[indexTag].getConSize();
