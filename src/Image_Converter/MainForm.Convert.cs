@@ -17,7 +17,7 @@ namespace Image_Converter
 		/// </summary>
 		void but_imgConv_Click(object sender, EventArgs e)
 		{
-			FileInfo f1, f2;
+			FileInfo headerFile, sourceFile;
 			bool check=true;
 			// The selected tab's Tag holds the index into images, so every tab must carry a
 			// numeric Tag within the range of images.
@@ -39,25 +39,25 @@ namespace Image_Converter
 
 				if(checkWriteInFiles.Checked)//source & header files to save
 				{
-					f1 = new FileInfo(thPath_set.Text);
-					f2 = new FileInfo(tcPath_set.Text);
+					headerFile = new FileInfo(thPath_set.Text);
+					sourceFile = new FileInfo(tcPath_set.Text);
 				}
 				else//writes into dummy files
 				{
 					// Preview-only runs still go through the same file-based writers, so the dummy
 					// FileName.h and FileName.c must exist under pathView or the run stops with a
 					// missing-file error.
-					f1 = new FileInfo(pathView + "\\FileName.h");
-					f2 = new FileInfo(pathView + "\\FileName.c");
+					headerFile = new FileInfo(pathView + "\\FileName.h");
+					sourceFile = new FileInfo(pathView + "\\FileName.c");
 				}
 
 				//checks if paths and files exist
-				if(f1.Exists && f2.Exists)
+				if(headerFile.Exists && sourceFile.Exists)
 				{
 					// When both files are read-only the method returns from the else branch. When
 					// only one is, a warning is shown and the method then falls through to its end
 					// with nothing written.
-					if(!f1.IsReadOnly && !f2.IsReadOnly)//not read-only
+					if(!headerFile.IsReadOnly && !sourceFile.IsReadOnly)//not read-only
 					{
 						// Watchers are paused before the writers touch the files, so the tool's
 						// own writes are not seen as outside changes. Every path past this point
@@ -88,8 +88,8 @@ namespace Image_Converter
 								case DialogResult.Yes:
 								{
 									//replacing exit arrays in "*.h" file and "*.c" file
-									ReplaceInHeadrFile(f1.FullName, images[indexTag].arrayName);
-									ReplaceInSourceFile(f2.FullName, images[indexTag].arrayName);
+									ReplaceInHeadrFile(headerFile.FullName, images[indexTag].arrayName);
+									ReplaceInSourceFile(sourceFile.FullName, images[indexTag].arrayName);
 									check=true;
 									break;
 								}
@@ -108,8 +108,8 @@ namespace Image_Converter
 							//client define D4D bitmap structures
 							images[indexTag].d4dStructEnable=checkD4DBitmapStructs.Checked;
 							
-							int indexSourceFile, indexConMode;
-							indexSourceFile=comb_colorMode.SelectedIndex;
+							int colorModeIndex, indexConMode;
+							colorModeIndex=comb_colorMode.SelectedIndex;
 							indexConMode = com_ConvMode.SelectedIndex;
 							// Each conversion starts from a fresh copy of the picture, so an
 							// earlier conversion on the same tab does not build up.
@@ -120,7 +120,7 @@ namespace Image_Converter
 								case 0://color
 									// comb_colorMode index 0..3 maps to 888, 565, 444, 332. Any
 									// other index writes nothing, yet the later steps still run.
-									if(indexSourceFile == 0)////888/////
+									if(colorModeIndex == 0)////888/////
 									{
 										if(images[indexTag].save888RgbBitmap(progBar, progLab))
 										{
@@ -145,7 +145,7 @@ namespace Image_Converter
 										}
 									}
 
-									if(indexSourceFile == 1)////565/////
+									if(colorModeIndex == 1)////565/////
 									{
 										if(images[indexTag].save565RgbBitmap(progBar, progLab))
 										{
@@ -166,7 +166,7 @@ namespace Image_Converter
 										}
 									}
 
-									if(indexSourceFile == 2)////444/////
+									if(colorModeIndex == 2)////444/////
 									{
 										if(images[indexTag].save444RgbBitmap(progBar, progLab))
 										{
@@ -187,7 +187,7 @@ namespace Image_Converter
 										}
 									}
 
-									if(indexSourceFile == 3)////332/////
+									if(colorModeIndex == 3)////332/////
 									{
 										if(images[indexTag].save332RgbBitmap(progBar, progLab))
 										{
@@ -212,7 +212,7 @@ namespace Image_Converter
 								// The greyscale branch reuses the colour text writers for each
 								// depth; only the bitmap step differs.
 								case 1://gray scale
-									if(indexSourceFile == 0)////888/////
+									if(colorModeIndex == 0)////888/////
 									{
 										if(images[indexTag].save888GrayBitmap(progBar, progLab))
 										{
@@ -233,7 +233,7 @@ namespace Image_Converter
 										}
 									}
 
-									if(indexSourceFile == 1)////565/////
+									if(colorModeIndex == 1)////565/////
 									{
 										if(images[indexTag].save565GrayBitmap(progBar, progLab))
 										{
@@ -255,7 +255,7 @@ namespace Image_Converter
 									}
 
 
-									if(indexSourceFile == 2)////444/////
+									if(colorModeIndex == 2)////444/////
 									{
 										if(images[indexTag].save444GrayBitmap(progBar, progLab))
 										{
@@ -276,7 +276,7 @@ namespace Image_Converter
 										}
 									}
 
-									if(indexSourceFile == 3)////332/////
+									if(colorModeIndex == 3)////332/////
 									{
 										if(images[indexTag].save332GrayBitmap(progBar, progLab))
 										{
@@ -324,11 +324,11 @@ namespace Image_Converter
 									// colorDataType, whatever the user had selected.
 									com_PixTabType.SelectedIndex = 1;
 									images[indexTag].colorDataType = true;
-									// From here indexSourceFile holds the palette mode, not the
+									// From here colorModeIndex holds the palette mode, not the
 									// colour depth.
-									indexSourceFile = com_paletteMode.SelectedIndex;
+									colorModeIndex = com_paletteMode.SelectedIndex;
 
-									switch(indexSourceFile)
+									switch(colorModeIndex)
 									{
 										// Every palette mode except 3 uses the quantizer with the
 										// colour count chosen in listColors. Mode 3 uses the
@@ -426,34 +426,34 @@ namespace Image_Converter
 					}
 					else//writing protection
 					{
-						if(f1.IsReadOnly && !f2.IsReadOnly)
+						if(headerFile.IsReadOnly && !sourceFile.IsReadOnly)
 						{
-							MessageBox.Show("Remove write protection for file: \n\n" + f1.FullName, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show("Remove write protection for file: \n\n" + headerFile.FullName, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
-						if(!f1.IsReadOnly && f2.IsReadOnly)
+						if(!headerFile.IsReadOnly && sourceFile.IsReadOnly)
 						{
-							MessageBox.Show("Remove write protection for file: \n\n" + f2.FullName, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show("Remove write protection for file: \n\n" + sourceFile.FullName, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
-						if(f1.IsReadOnly && f2.IsReadOnly)
+						if(headerFile.IsReadOnly && sourceFile.IsReadOnly)
 						{
-							MessageBox.Show("Remove write protection for files: \n\n" + f1.FullName+"\n\n"+f2.FullName, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+							MessageBox.Show("Remove write protection for files: \n\n" + headerFile.FullName+"\n\n"+sourceFile.FullName, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 							return;
 						}
 					}
 				}
 				else//not exist
 				{
-					if(!f1.Exists && f2.Exists)
+					if(!headerFile.Exists && sourceFile.Exists)
 					{
-						MessageBox.Show("The file does not exist: \n\n" + f1.FullName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show("The file does not exist: \n\n" + headerFile.FullName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
-					if(f1.Exists && !f2.Exists)
+					if(headerFile.Exists && !sourceFile.Exists)
 					{
-						MessageBox.Show("The file does not exist: \n\n" + f2.FullName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show("The file does not exist: \n\n" + sourceFile.FullName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
-					if(!f1.Exists && !f2.Exists)
+					if(!headerFile.Exists && !sourceFile.Exists)
 					{
-						MessageBox.Show("The files do not exist: \n\n" + f1.FullName+"\n\n"+f2.FullName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show("The files do not exist: \n\n" + headerFile.FullName+"\n\n"+sourceFile.FullName, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return;
 					}
 				}
