@@ -39,18 +39,18 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
             // and when neither is checked both files are written.
             if(radioEndiaLittle.Checked){
                 FileNameNum = 1;
-                fileNameIn += ".d4l";   
+                fileNameIn += LITTLE_ENDIAN;   
             }
             else if(radioEndiaBig.Checked){
                FileNameNum =2;
-               fileNameIn += ".d4b";
+               fileNameIn += BIG_ENDIAN;
             }
             else{
                // In both mode the two paths differ only in extension, for example name.d4l and
                // name.d4b in the same folder.
                FileNameNum =3;
-               fileNameIn += ".d4l";
-               fileNameInBIG += ".d4b";               
+               fileNameIn += LITTLE_ENDIAN;
+               fileNameInBIG += BIG_ENDIAN;               
             }
             
 
