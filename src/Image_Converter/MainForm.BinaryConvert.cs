@@ -23,7 +23,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
         // 1 means little endian only, 2 means big endian only and 3 means both. The value is
         // passed to the text writers as the byte order, so these numbers must match what they
         // expect.
-        int FileNameNum = 0;
+        int endianMode = 0;
 
             // Trim removes surrounding spaces so they never end up in the file name. An empty name
             // still passes the check below and produces a file named only by its extension.
@@ -38,17 +38,17 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
             // The radio buttons give the order of precedence. Little is tested first, then big,
             // and when neither is checked both files are written.
             if(radioEndiaLittle.Checked){
-                FileNameNum = 1;
+                endianMode = 1;
                 fileNameIn += LITTLE_ENDIAN;   
             }
             else if(radioEndiaBig.Checked){
-               FileNameNum =2;
+               endianMode =2;
                fileNameIn += BIG_ENDIAN;
             }
             else{
                // In both mode the two paths differ only in extension, for example name.d4l and
                // name.d4b in the same folder.
-               FileNameNum =3;
+               endianMode =3;
                fileNameIn += LITTLE_ENDIAN;
                fileNameInBIG += BIG_ENDIAN;               
             }
@@ -63,7 +63,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
 
                 /******************************************************************************************************************************/
             
-                if(FileNameNum !=3){
+                if(endianMode !=3){
                     
                 // In single-file mode a missing file, or the overwrite-all box, skips the
                 // question. Otherwise the else branch asks before writing.
@@ -83,7 +83,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                             // failed save reloads the image so the preview does not stay
                             // half-converted.
                             if(images[i].save888RgbBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut888_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut888_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 // The progress bar is reset to 0 after a successful write so that
                                 // the next run starts empty.
@@ -96,7 +96,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         case 1:     //565
                         
                             if(images[i].save565RgbBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut565_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut565_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -107,7 +107,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         case 2:     //444
                         
                             if(images[i].save444RgbBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut444_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut444_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -117,7 +117,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         
                         case 3:    //332
                             if(images[i].save332RgbBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut332_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut332_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -136,7 +136,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         case 0:    //16bit save (Black array +  White get value)
                                 
                             if(images[i].save888GrayBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut888_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut888_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -147,7 +147,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         case 1:     //565
                                 
                             if(images[i].save565GrayBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut565_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut565_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -158,7 +158,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         case 2:     //444
                                 
                             if(images[i].save444GrayBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut444_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut444_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -168,7 +168,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         
                         case 3:    //332
                             if(images[i].save332GrayBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOut332_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOut332_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -181,7 +181,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                 if (imgPixDataType == 2){
 
                     if(images[i].saveMonoBitmap(progBarBinary,progLabBinary)){
-                        images[i].textOutMono_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                        images[i].textOutMono_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                         progLabBinary.Text = "Complete...";
                         progBarBinary.Value = 0;
                     }
@@ -209,7 +209,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                            case 3:    //16bit divide
                                 if (images[i].save2ColorsBitmap(progBarBinary, progLabBinary))
                                 {
-                                    images[i].textOut2Colors_bin(fileFullPath, FileNameNum, progBarBinary, progLabBinary);
+                                    images[i].textOut2Colors_bin(fileFullPath, endianMode, progBarBinary, progLabBinary);
                                     progLabBinary.Text = "Complete...";
                                     progBarBinary.Value = 0;
                                 }
@@ -227,7 +227,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 // With no list selection the value converts to 0.
                                 if (images[i].savePaletteBitmap(progBarBinary, progLabBinary, Convert.ToInt16(listColors.SelectedItem)))
                                 {
-                                    images[i].textOutPalette_bin(fileFullPath, FileNameNum, progBarBinary, progLabBinary);
+                                    images[i].textOutPalette_bin(fileFullPath, endianMode, progBarBinary, progLabBinary);
                                     progLabBinary.Text = "Complete...";
                                     progBarBinary.Value = 0;
                                 }
@@ -257,7 +257,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 case 0:    //32bit save
                                     
                                     if(images[i].save888RgbBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut888_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut888_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -268,7 +268,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 case 1:     //565
                                 
                                     if(images[i].save565RgbBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut565_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut565_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -279,7 +279,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 case 2:     //444
                                 
                                     if(images[i].save444RgbBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut444_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut444_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -289,7 +289,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
 
                                 case 3:    //332
                                     if(images[i].save332RgbBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut332_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut332_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -307,7 +307,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 case 0:     //16bit save
 
                                     if(images[i].save888GrayBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut888_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut888_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -319,7 +319,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 case 1:     //565
                                 
                                     if(images[i].save565GrayBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut565_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut565_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -330,7 +330,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 case 2:     //444
                                 
                                     if(images[i].save444GrayBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut444_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut444_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -340,7 +340,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         
                                 case 3:    //332
                                     if(images[i].save332GrayBitmap(progBarBinary,progLabBinary)){
-                                        images[i].textOut332_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                        images[i].textOut332_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                         progLabBinary.Text = "Complete...";
                                         progBarBinary.Value = 0;
                                     }
@@ -354,7 +354,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                         if (imgPixDataType == 2){
 
                             if(images[i].saveMonoBitmap(progBarBinary,progLabBinary)){
-                                images[i].textOutMono_bin(fileFullPath,FileNameNum,progBarBinary,progLabBinary);
+                                images[i].textOutMono_bin(fileFullPath,endianMode,progBarBinary,progLabBinary);
                                 progLabBinary.Text = "Complete...";
                                 progBarBinary.Value = 0;
                             }
@@ -375,7 +375,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                             case 3:    //16bit divide
                                 if (images[i].save2ColorsBitmap(progBarBinary, progLabBinary))
                                 {
-                                    images[i].textOut2Colors_bin(fileFullPath, FileNameNum, progBarBinary, progLabBinary);
+                                    images[i].textOut2Colors_bin(fileFullPath, endianMode, progBarBinary, progLabBinary);
                                     progLabBinary.Text = "Complete...";
                                     progBarBinary.Value = 0;
                                 }
@@ -388,7 +388,7 @@ private void but_imgBinaryConv_Click(object sender, EventArgs e){
                                 UpdateImages(i);
                                 if (images[i].savePaletteBitmap(progBarBinary, progLabBinary, Convert.ToInt16(listColors.SelectedItem)))
                                 {
-                                    images[i].textOutPalette_bin(fileFullPath, FileNameNum, progBarBinary, progLabBinary);
+                                    images[i].textOutPalette_bin(fileFullPath, endianMode, progBarBinary, progLabBinary);
                                     progLabBinary.Text = "Complete...";
                                     progBarBinary.Value = 0;
                                 }
