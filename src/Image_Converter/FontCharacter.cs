@@ -47,7 +47,7 @@ namespace Image_Converter
         public FontCharacter(Font UserFont, char UserChar, ushort asciiVal)
         {
             if (asciiVal != 0)
-                asciiValue = (ushort)asciiVal;
+                asciiValue = asciiVal;
 
             //Font-i override
             userFont = new Font(UserFont.Name, UserFont.Size, UserFont.Style, UserFont.Unit, UserFont.GdiCharSet, UserFont.GdiVerticalFont);
@@ -61,7 +61,7 @@ namespace Image_Converter
         public FontCharacter(Font UserFont, char UserChar, ushort asciiVal, Size cut)
         {
             if (asciiVal != 0)
-                asciiValue = (ushort)asciiVal;
+                asciiValue = asciiVal;
 
             //Font-i override
             userFont = new Font(UserFont.Name, UserFont.Size, UserFont.Style, UserFont.Unit, UserFont.GdiCharSet, UserFont.GdiVerticalFont);
@@ -284,7 +284,7 @@ namespace Image_Converter
                 asciiValue = charVal;
             }
 
-            if (asciiValue != 0 && charVal > (char)(0x7F))
+            if (asciiValue != 0 && charVal > 0x7F)
             {
                 // Above 0x7F the code is formatted from the unsigned asciiValue rather than the
                 // signed cast.
