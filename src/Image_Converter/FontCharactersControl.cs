@@ -154,11 +154,11 @@ namespace Image_Converter
             drawControl(Width, Height, remVerSpacing, false, false);
 
             //==================================================================
-            CharactersBox.MouseEnter += new EventHandler(CharactersBox_MouseEnter);
-            CharactersBox.MouseLeave += new EventHandler(CharactersBox_MouseLeave);
-            CharactersBox.MouseClick += new MouseEventHandler(CharactersBox_MouseClick);
-            CharactersBox.MouseDoubleClick += new MouseEventHandler(CharactersBox_MouseDoubleClick);
-            CharactersBox.PreviewKeyDown += new PreviewKeyDownEventHandler(CharactersBox_PreviewKeyDown);
+            CharactersBox.MouseEnter += CharactersBox_MouseEnter;
+            CharactersBox.MouseLeave += CharactersBox_MouseLeave;
+            CharactersBox.MouseClick += CharactersBox_MouseClick;
+            CharactersBox.MouseDoubleClick += CharactersBox_MouseDoubleClick;
+            CharactersBox.PreviewKeyDown += CharactersBox_PreviewKeyDown;
 
         }
 
@@ -600,7 +600,7 @@ namespace Image_Converter
                             if (isUnicodeCustom)
                             {
                                 int pagenum = 0;
-                                int selectedPage = (int)((pageOffset / UNICODE_PAGING_CONSTANT) + 1);
+                                int selectedPage = (pageOffset / UNICODE_PAGING_CONSTANT) + 1;
 
                                 // Only non-null entries are counted as pages, so a selected page
                                 // number p maps to the p-th filled slot. If fewer than p slots are
@@ -1382,7 +1382,7 @@ namespace Image_Converter
                     // The first page label is the start character divided by 255 rather than 256,
                     // so labels drift once the start character is large. A start of 0x1000 (4096)
                     // gives 16.
-                    UInt16 index = (UInt16)((int)startChar / 255);
+                    UInt16 index = (UInt16)(startChar / 255);
                     for (ushort counter = 0; counter < count; counter++)
                     {
                         comboPageUni.Items.Add("Page " + (counter + index).ToString());
