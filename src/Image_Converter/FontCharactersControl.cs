@@ -18,7 +18,7 @@ namespace Image_Converter
         private int objIndex = 0;
         private bool isStartCharOnPage = true;
         public int objStartCharIndex = 0;
-        private int coorXX, coorYY, coorXstartCh, coorYstartCh = 0;
+        private int coorXhighlight, coorYhighlight, coorXstartCh, coorYstartCh = 0;
         private Bitmap mainBitmap;
         public bool NeedUnicodePages
         {
@@ -68,7 +68,7 @@ namespace Image_Converter
         private bool isProportional = false;
         private bool isNonLinear = false;
         public bool remVerSpacing = false;
-        Size deleteSize;
+        Size initialSize;
         bool needPages = false;
 
         ushort pageOffset = 0;
@@ -146,8 +146,8 @@ namespace Image_Converter
 
             remVerSpacing = remSpacing;
 
-            deleteSize.Width = Width;
-            deleteSize.Height = Height;
+            initialSize.Width = Width;
+            initialSize.Height = Height;
 
             // The print character defaults to the first character, so an empty string throws here.
             printChar = controlCharArray[0];
@@ -541,7 +541,7 @@ namespace Image_Converter
                 ushort bitmapIndex = 0;
                 int maxObjSize = 0;
                 int maxObjIndex = 0;
-                int index = 0;
+                int pageCount = 0;
                 ushort charIndex = 0;
                 string allEncodingCharString = null;
                 uint totalLength = 0;
@@ -583,17 +583,17 @@ namespace Image_Converter
                             }
                             else
                             {
-                                // index is the number of pages, a partial last page included, and
-                                // the modulo is the size of that partial page. For 600 characters
-                                // that gives 3 pages, the last with 88.
-                                index = controlCharArray.Length / UNICODE_PAGING_CONSTANT;
+                                // pageCount is the number of pages, a partial last page included,
+                                // and the modulo is the size of that partial page. For 600
+                                // characters that gives 3 pages, the last with 88.
+                                pageCount = controlCharArray.Length / UNICODE_PAGING_CONSTANT;
                                 unicodePagesCountModulo = controlCharArray.Length %
                                     UNICODE_PAGING_CONSTANT;
                                 if (unicodePagesCountModulo > 0)
-                                    index++;
-                                unicodePagesCount = index;
+                                    pageCount++;
+                                unicodePagesCount = pageCount;
                             }
-                            AddIntemsToComboPageUni(index, controlCharArray[0]);
+                            AddIntemsToComboPageUni(pageCount, controlCharArray[0]);
                         }
                         else
                         {
@@ -764,8 +764,8 @@ namespace Image_Converter
 
                     if (i == objIndex)
                     {
-                        coorXX = coordX;
-                        coorYY = coordY - unicode_pages_offset_Y;
+                        coorXhighlight = coordX;
+                        coorYhighlight = coordY - unicode_pages_offset_Y;
                     }
 
                     if ((i == objStartCharIndex) && (CharObjectArray[i].charVal == printChar))
@@ -788,7 +788,7 @@ namespace Image_Converter
 
                 // The highlight is drawn onto a copy of mainBitmap, so later highlight moves can
                 // redraw from the clean image.
-                CharactersBox.Image = highlightCharCell(coorXX, coorYY, isStartCharOnPage);
+                CharactersBox.Image = highlightCharCell(coorXhighlight, coorYhighlight, isStartCharOnPage);
                 clientsizeFlag = true;
             }
             catch (Exception e)
@@ -882,8 +882,8 @@ namespace Image_Converter
 
                         if (bitmapIndex == objIndex)
                         {
-                            coorXX = coordX;
-                            coorYY = coordY - unicode_pages_offset_Y;
+                            coorXhighlight = coordX;
+                            coorYhighlight = coordY - unicode_pages_offset_Y;
                         }
 
                         if ((bitmapIndex == objStartCharIndex) && (
@@ -903,7 +903,7 @@ namespace Image_Converter
                     }
                     charGraphics.Dispose();
 
-                    CharactersBox.Image = highlightCharCell(coorXX, coorYY, isStartCharOnPage);
+                    CharactersBox.Image = highlightCharCell(coorXhighlight, coorYhighlight, isStartCharOnPage);
                 }
             }
             catch
@@ -915,19 +915,19 @@ namespace Image_Converter
         //===============================================================================
         private Bitmap highlightCharCell(int corX, int corY, bool isStartCharOnPage)
         {
-            coorXX = corX;
+            coorXhighlight = corX;
             // Stored coordinates exclude the combo strip; it is added back here for drawing, so
-            // coorYY holds screen y afterwards. The key handler subtracts it again.
-            coorYY = corY + unicode_pages_offset_Y;
+            // coorYhighlight holds screen y afterwards. The key handler subtracts it again.
+            coorYhighlight = corY + unicode_pages_offset_Y;
             Bitmap charBitmap = new Bitmap(mainBitmap);
             Graphics charBitmapGraphics = Graphics.FromImage(charBitmap);
             Pen charPen = new Pen(Color.Black, 3);
 
-            charBitmapGraphics.DrawRectangle(charPen, coorXX, coorYY,
+            charBitmapGraphics.DrawRectangle(charPen, coorXhighlight, coorYhighlight,
                 WIDTH_OF_CELL - 1, HEIGHT_OF_CELL - 1);
             // The line 15 pixels above the cell bottom marks the label area under the glyph.
-            charBitmapGraphics.DrawLine(charPen, coorXX, coorYY + HEIGHT_OF_CELL - 15,
-                coorXX + WIDTH_OF_CELL, coorYY + HEIGHT_OF_CELL - 15);
+            charBitmapGraphics.DrawLine(charPen, coorXhighlight, coorYhighlight + HEIGHT_OF_CELL - 15,
+                coorXhighlight + WIDTH_OF_CELL, coorYhighlight + HEIGHT_OF_CELL - 15);
 
             if (isStartCharOnPage)
             {
@@ -953,17 +953,17 @@ namespace Image_Converter
         //===============================================================================
         private Bitmap highlightStartCharCell(int corX, int corY)
         {
-            coorXX = corX;
-            coorYY = corY + unicode_pages_offset_Y;
+            coorXhighlight = corX;
+            coorYhighlight = corY + unicode_pages_offset_Y;
             Bitmap charBitmap = new Bitmap(mainBitmap);
             Graphics charBitmapGraphics = Graphics.FromImage(charBitmap);
 
             Pen charPen = new Pen(Color.Black, 3);
             charPen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
-            charBitmapGraphics.DrawRectangle(charPen, coorXX, coorYY,
+            charBitmapGraphics.DrawRectangle(charPen, coorXhighlight, coorYhighlight,
                 WIDTH_OF_CELL - 1, HEIGHT_OF_CELL - 1);
-            charBitmapGraphics.DrawLine(charPen, coorXX, coorYY + HEIGHT_OF_CELL - 15,
-                coorXX + WIDTH_OF_CELL, coorYY + HEIGHT_OF_CELL - 15);
+            charBitmapGraphics.DrawLine(charPen, coorXhighlight, coorYhighlight + HEIGHT_OF_CELL - 15,
+                coorXhighlight + WIDTH_OF_CELL, coorYhighlight + HEIGHT_OF_CELL - 15);
 
             charPen.Dispose();
             charBitmapGraphics.Dispose();
@@ -1091,8 +1091,8 @@ namespace Image_Converter
         #region + + + EVENT METHODS + + +
         public void CharactersBox_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            int coordX = coorXX;
-            int coordY = coorYY - unicode_pages_offset_Y;
+            int coordX = coorXhighlight;
+            int coordY = coorYhighlight - unicode_pages_offset_Y;
             int previous = objIndex;
 
             // Right and Left move through cells in a straight line and wrap to the next or
