@@ -46,12 +46,12 @@ namespace Image_Converter
 			
             baseLine=baseline;
 
-			FontBox.MouseDown -=new MouseEventHandler(FontBox_MouseDown);
-			FontBox.MouseUp   -=new MouseEventHandler(FontBox_MouseUp);
-			FontBox.MouseMove -=new MouseEventHandler(FontBox_MouseMove);
+			FontBox.MouseDown -=FontBox_MouseDown;
+			FontBox.MouseUp   -=FontBox_MouseUp;
+			FontBox.MouseMove -=FontBox_MouseMove;
             
-			FontBox.MouseWheel+=new MouseEventHandler(FontBox_MouseWheel);
-			FontBox.MouseEnter+=new EventHandler(FontBox_MouseEnter);
+			FontBox.MouseWheel+=FontBox_MouseWheel;
+			FontBox.MouseEnter+=FontBox_MouseEnter;
 
 			SetData(source);
 		}
@@ -237,7 +237,7 @@ namespace Image_Converter
 					coorX_old = e.X/scale;
 					coorY_old = e.Y/scale;
 				}
-				FontBox.MouseMove +=new MouseEventHandler(FontBox_MouseMove);
+				FontBox.MouseMove +=FontBox_MouseMove;
 			}
 
 		}
@@ -248,7 +248,7 @@ namespace Image_Converter
 			{
 				if (EditAble)
 				{
-					FontBox.MouseMove -=new MouseEventHandler(FontBox_MouseMove);
+					FontBox.MouseMove -=FontBox_MouseMove;
 
 				}
 
@@ -303,15 +303,15 @@ namespace Image_Converter
 		{
 			if (!EditAble)
 			{
-				FontBox.MouseDown -=new MouseEventHandler(FontBox_MouseDown);
-				FontBox.MouseUp		-=new MouseEventHandler(FontBox_MouseUp);
-				FontBox.MouseMove -=new MouseEventHandler(FontBox_MouseMove);
+				FontBox.MouseDown -=FontBox_MouseDown;
+				FontBox.MouseUp		-=FontBox_MouseUp;
+				FontBox.MouseMove -=FontBox_MouseMove;
  				
 			}
 			else
 			{
-				FontBox.MouseDown +=new MouseEventHandler(FontBox_MouseDown);
-				FontBox.MouseUp		+=new MouseEventHandler(FontBox_MouseUp);
+				FontBox.MouseDown +=FontBox_MouseDown;
+				FontBox.MouseUp		+=FontBox_MouseUp;
 			}
 		}
 
