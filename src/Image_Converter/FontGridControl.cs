@@ -22,7 +22,7 @@ namespace Image_Converter
 	
 		// Private members
 		private Bitmap	orgFontBitmap;
-		private Pen myPen;
+		private Pen gridPen;
 		private int coorX_old=-1;
 		private int coorY_old=-1;
 		// Public system members
@@ -76,19 +76,19 @@ namespace Image_Converter
 				
 				if (scale==2)
 				{
-                    myPen = new Pen(Color.FromArgb(235,235,235),0);
+                    gridPen = new Pen(Color.FromArgb(235,235,235),0);
 				}
 				else
 				{
-					myPen = new Pen(Color.FromArgb(190, 190, 190), 0);
+					gridPen = new Pen(Color.FromArgb(190, 190, 190), 0);
 				}
 
 				int i=1;
 				coorX[0]=0;
-				for (int y=scale;y<scaledBitmap.Width;y+=scale)
+				for (int x=scale;x<scaledBitmap.Width;x+=scale)
 				{
-					g.DrawLine(myPen,y,0,y,scaledBitmap.Height);
-					coorX[i++]=y;
+					g.DrawLine(gridPen,x,0,x,scaledBitmap.Height);
+					coorX[i++]=x;
 				}
 				coorX[i]=scaledBitmap.Width;
 
@@ -103,7 +103,7 @@ namespace Image_Converter
 							g.DrawLine(basePen, 0, y, scaledBitmap.Width, y);
 					}
 					else{
-						g.DrawLine(myPen,0,y,scaledBitmap.Width,y);
+						g.DrawLine(gridPen,0,y,scaledBitmap.Width,y);
 					}
 					coorY[i++]=y;
 				}
@@ -133,7 +133,7 @@ namespace Image_Converter
 				if (shown != null && shown != FontBitmap)
 					shown.Dispose();
 				g.Dispose();
-				myPen.Dispose();
+				gridPen.Dispose();
 			}
 			// Below SCALE_MIN the raw bitmap is shown unscaled; the wheel can take scale down to
 			// 0.
