@@ -74,7 +74,7 @@ namespace Image_Converter
 				coorY=new int[scaledBitmap.Height/scale+1];
 				Graphics g=Graphics.FromImage(scaledBitmap);
 				
-				if (scale==2)
+				if (scale==SCALE_MIN)
 				{
                     gridPen = new Pen(Color.FromArgb(235,235,235),0);
 				}
@@ -98,7 +98,7 @@ namespace Image_Converter
 				{
 					// The baseline is marked only on an inner grid line, so baseline 0 or at or
 					// past the height shows nothing. It is also hidden at scale 2.
-					if(scale !=2 && y == baseLine*scale){
+					if(scale !=SCALE_MIN && y == baseLine*scale){
 						using (Pen basePen = new Pen(Color.FromArgb(250,162,96), 3.0f))
 							g.DrawLine(basePen, 0, y, scaledBitmap.Width, y);
 					}
