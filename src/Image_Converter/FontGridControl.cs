@@ -22,7 +22,7 @@ namespace Image_Converter
 	
 		// Private members
 		private Bitmap	orgFontBitmap;
-		private Pen myPen;
+		private Pen gridPen;
 		private int coorX_old=-1;
 		private int coorY_old=-1;
 		// Public system members
@@ -46,12 +46,12 @@ namespace Image_Converter
 			
             baseLine=baseline;
 
-			FontBox.MouseDown -=new MouseEventHandler(FontBox_MouseDown);
-			FontBox.MouseUp   -=new MouseEventHandler(FontBox_MouseUp);
-			FontBox.MouseMove -=new MouseEventHandler(FontBox_MouseMove);
+			FontBox.MouseDown -=FontBox_MouseDown;
+			FontBox.MouseUp   -=FontBox_MouseUp;
+			FontBox.MouseMove -=FontBox_MouseMove;
             
-			FontBox.MouseWheel+=new MouseEventHandler(FontBox_MouseWheel);
-			FontBox.MouseEnter+=new EventHandler(FontBox_MouseEnter);
+			FontBox.MouseWheel+=FontBox_MouseWheel;
+			FontBox.MouseEnter+=FontBox_MouseEnter;
 
 			SetData(source);
 		}
@@ -74,21 +74,21 @@ namespace Image_Converter
 				coorY=new int[scaledBitmap.Height/scale+1];
 				Graphics g=Graphics.FromImage(scaledBitmap);
 				
-				if (scale==2)
+				if (scale==SCALE_MIN)
 				{
-                    myPen = new Pen(Color.FromArgb(235,235,235),0);
+                    gridPen = new Pen(Color.FromArgb(235,235,235),0);
 				}
 				else
 				{
-					myPen = new Pen(Color.FromArgb(190, 190, 190), 0);
+					gridPen = new Pen(Color.FromArgb(190, 190, 190), 0);
 				}
 
 				int i=1;
 				coorX[0]=0;
-				for (int y=scale;y<scaledBitmap.Width;y+=scale)
+				for (int x=scale;x<scaledBitmap.Width;x+=scale)
 				{
-					g.DrawLine(myPen,y,0,y,scaledBitmap.Height);
-					coorX[i++]=y;
+					g.DrawLine(gridPen,x,0,x,scaledBitmap.Height);
+					coorX[i++]=x;
 				}
 				coorX[i]=scaledBitmap.Width;
 
@@ -98,12 +98,12 @@ namespace Image_Converter
 				{
 					// The baseline is marked only on an inner grid line, so baseline 0 or at or
 					// past the height shows nothing. It is also hidden at scale 2.
-					if(scale !=2 && y == baseLine*scale){
+					if(scale !=SCALE_MIN && y == baseLine*scale){
 						using (Pen basePen = new Pen(Color.FromArgb(250,162,96), 3.0f))
 							g.DrawLine(basePen, 0, y, scaledBitmap.Width, y);
 					}
 					else{
-						g.DrawLine(myPen,0,y,scaledBitmap.Width,y);
+						g.DrawLine(gridPen,0,y,scaledBitmap.Width,y);
 					}
 					coorY[i++]=y;
 				}
@@ -133,7 +133,7 @@ namespace Image_Converter
 				if (shown != null && shown != FontBitmap)
 					shown.Dispose();
 				g.Dispose();
-				myPen.Dispose();
+				gridPen.Dispose();
 			}
 			// Below SCALE_MIN the raw bitmap is shown unscaled; the wheel can take scale down to
 			// 0.
@@ -237,7 +237,7 @@ namespace Image_Converter
 					coorX_old = e.X/scale;
 					coorY_old = e.Y/scale;
 				}
-				FontBox.MouseMove +=new MouseEventHandler(FontBox_MouseMove);
+				FontBox.MouseMove +=FontBox_MouseMove;
 			}
 
 		}
@@ -248,7 +248,7 @@ namespace Image_Converter
 			{
 				if (EditAble)
 				{
-					FontBox.MouseMove -=new MouseEventHandler(FontBox_MouseMove);
+					FontBox.MouseMove -=FontBox_MouseMove;
 
 				}
 
@@ -303,15 +303,15 @@ namespace Image_Converter
 		{
 			if (!EditAble)
 			{
-				FontBox.MouseDown -=new MouseEventHandler(FontBox_MouseDown);
-				FontBox.MouseUp		-=new MouseEventHandler(FontBox_MouseUp);
-				FontBox.MouseMove -=new MouseEventHandler(FontBox_MouseMove);
+				FontBox.MouseDown -=FontBox_MouseDown;
+				FontBox.MouseUp		-=FontBox_MouseUp;
+				FontBox.MouseMove -=FontBox_MouseMove;
  				
 			}
 			else
 			{
-				FontBox.MouseDown +=new MouseEventHandler(FontBox_MouseDown);
-				FontBox.MouseUp		+=new MouseEventHandler(FontBox_MouseUp);
+				FontBox.MouseDown +=FontBox_MouseDown;
+				FontBox.MouseUp		+=FontBox_MouseUp;
 			}
 		}
 
