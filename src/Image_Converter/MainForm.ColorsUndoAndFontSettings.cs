@@ -177,9 +177,9 @@ namespace Image_Converter
         {
             if (undoRedoIndex != 0)
             {
-                string tFile = tcPath_set.Text;
+                string cFile = tcPath_set.Text;
                 string hFile = thPath_set.Text;
-                if (fileExist(tFile) && fileExist(hFile))
+                if (fileExist(cFile) && fileExist(hFile))
                 {
                     // File watching is off while the text boxes and files are rewritten. Changes
                     // made here therefore happen with watchers disabled, and they are enabled
@@ -200,9 +200,9 @@ namespace Image_Converter
 
                     int curTab = Convert.ToInt16(infoTab.SelectedTab.Tag);
 
-                    if (tFile != string.Empty && hFile != string.Empty)
+                    if (cFile != string.Empty && hFile != string.Empty)
                     {
-                        if (!(images[curTab].strToFile_C(tFile, textBoxCfile.Text, false)))
+                        if (!(images[curTab].strToFile_C(cFile, textBoxCfile.Text, false)))
                         {
                             tcPath_set.Focus();
                         }
@@ -229,9 +229,9 @@ namespace Image_Converter
             {
                 if (undoRedoIndex != prevCfile.Count - 1)
                 {
-                    string tFile = tcPath_set.Text;
+                    string cFile = tcPath_set.Text;
                     string hFile = thPath_set.Text;
-                    if (fileExist(tFile) && fileExist(hFile))
+                    if (fileExist(cFile) && fileExist(hFile))
                     {
                         DisableWatchers();
                         textBoxCfile.Clear();
@@ -249,9 +249,9 @@ namespace Image_Converter
                         int curTab = Convert.ToInt16(infoTab.SelectedTab.Tag);
 
 
-                        if (tFile != string.Empty && hFile != string.Empty)
+                        if (cFile != string.Empty && hFile != string.Empty)
                         {
-                            if (!(images[curTab].strToFile_C(tFile, textBoxCfile.Text, false)))
+                            if (!(images[curTab].strToFile_C(cFile, textBoxCfile.Text, false)))
                             {
                                 tcPath_set.Focus();
                             }
@@ -649,27 +649,27 @@ namespace Image_Converter
         /// </summary>
         private string GetStringForHexVal(string START, string END)
         {
-            string START_ = "0x" + START;
-            string END_ = "0x" + END;
+            string startLiteral = "0x" + START;
+            string endLiteral = "0x" + END;
             string customUniStr = null;
             ushort vStart = 0x0020;
             ushort vEnd = 0xFFFF;
             if (!IsHexa16bitNum(START))
             {
-                START_ = "0x0020";
+                startLiteral = "0x0020";
                 textCustomUnicodeStartIndex.Text = "20";
                 START = "20";
             }
 
             if (!IsHexa16bitNum(END))
             {
-                END_ = "0x7F";
+                endLiteral = "0x7F";
                 textCustomUnicodeEndIndex.Text = "7F";
                 END = "7F";
             }
 
-            vStart = System.Convert.ToUInt16(START_, 16);
-            vEnd = System.Convert.ToUInt16(END_, 16);
+            vStart = System.Convert.ToUInt16(startLiteral, 16);
+            vEnd = System.Convert.ToUInt16(endLiteral, 16);
 
             // Reversed bounds are swapped, and the text boxes are swapped with them. Example:
             // start 7F and end 20 yields 0x20..0x7F.
