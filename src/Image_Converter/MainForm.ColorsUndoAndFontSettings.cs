@@ -274,8 +274,7 @@ namespace Image_Converter
             // An empty path box names no file; FileInfo would throw on it.
             if (path.Length == 0)
                 return false;
-            FileInfo propDefFile = new FileInfo(path);
-            return propDefFile.Exists;
+            return new FileInfo(path).Exists;
         }
 
         private void pic_Click(object sender, EventArgs e)
@@ -635,9 +634,7 @@ namespace Image_Converter
             // counter.
             for (uint i = startIndex; i <= (startIndex + endIndex); i++)
             {
-                char ch;
-                ch = (char)i;
-                customFont += ch.ToString();
+                customFont += ((char)i).ToString();
             }
             return customFont;
         }
@@ -697,9 +694,7 @@ namespace Image_Converter
                 {
                     if (customUniStr == null)
                     {
-                        char ch;
-                        ch = (char)i;
-                        customUniStr = ch.ToString();
+                        customUniStr = ((char)i).ToString();
                     }
                     else
                     {
