@@ -62,11 +62,11 @@ namespace Image_Converter
                             if (!sf_info.IsReadOnly)
                             {
                                 DisableWatchers();
-                                StreamWriter sw9 = new StreamWriter(tFontSourceFile.Text, false);
+                                StreamWriter sw = new StreamWriter(tFontSourceFile.Text, false);
                                 // RichTextBox text uses bare "\n" line breaks, so they are turned
                                 // back into "\r\n" before saving.
-                                sw9.Write(richFontCFile.Text.Replace("\n", "\r\n"));
-                                sw9.Close();
+                                sw.Write(richFontCFile.Text.Replace("\n", "\r\n"));
+                                sw.Close();
                                 // Selecting this entry of chFontEditHtext marks the C file as the
                                 // one just written.
                                 chFontEditHtext.SelectedIndex = 2;
@@ -256,8 +256,8 @@ namespace Image_Converter
                     if (!sf_info.IsReadOnly)
                     {
                         DisableWatchers();
-                        using (StreamWriter sw9 = new StreamWriter(tFontSourceFile.Text, false))
-                            sw9.Write(richFontCFile.Text.Replace("\n", "\r\n"));
+                        using (StreamWriter sw = new StreamWriter(tFontSourceFile.Text, false))
+                            sw.Write(richFontCFile.Text.Replace("\n", "\r\n"));
 
                         // Watchers are turned back on only after the writer is closed, so this
                         // save is not reported as an outside change.
@@ -391,21 +391,21 @@ namespace Image_Converter
         {
             // prevFontCsearch holds the start offsets of matches reached with Next, in order. The
             // last entry is the match shown now.
-            int _lastIndex = prevFontCsearch.Count;
+            int historyCount = prevFontCsearch.Count;
             // Going back needs at least two entries. Otherwise the search restarts from the top
             // and the history is cleared.
-            if (textFontCFind.Text.Length > 0 && (_lastIndex - 2) >= 0)
+            if (textFontCFind.Text.Length > 0 && (historyCount - 2) >= 0)
             {
                 // The entry before the last is the previous match. The last entry is then removed,
                 // so repeated Prev clicks walk backwards.
-                findFontCposs = (int)prevFontCsearch[_lastIndex - 2];
+                findFontCposs = (int)prevFontCsearch[historyCount - 2];
                 richFontCFile.Select(findFontCposs, textFontCFind.Text.Length);
 
                 richFontCFile.ScrollToCaret();
                 richFontCFile.Focus();
                 // The green background on the search box marks a match as found.
                 textFontCFind.BackColor = Color.FromArgb(189, 217, 190);
-                prevFontCsearch.RemoveAt(_lastIndex - 1);
+                prevFontCsearch.RemoveAt(historyCount - 1);
             }
             else
             {
@@ -419,32 +419,32 @@ namespace Image_Converter
 
             // The search resumes just past the current match. For example, a match at 40 with a
             // 5-character term resumes at 45.
-            int _Next = findText(textFontCFind.Text, findFontCposs + textFontCFind.Text.Length, richFontCFile, textFontCFind);
+            int nextMatch = findText(textFontCFind.Text, findFontCposs + textFontCFind.Text.Length, richFontCFile, textFontCFind);
             // A result of 0 is taken as no further match. The current match is then searched again
             // so it stays selected, and nothing is added to the history.
-            if (_Next == 0)
+            if (nextMatch == 0)
             {
                 findFontCposs = findText(textFontCFind.Text, findFontCposs, richFontCFile, textFontCFind);
             }
             else
             {
-                findFontCposs = _Next;
+                findFontCposs = nextMatch;
                 prevFontCsearch.Add(findFontCposs);
             }
         }
         private void bPrevFontHfile_Click(object sender, EventArgs e)
         {
             // Works the same way as the C-file Prev, using the header search history.
-            int _lastIndex = prevFontHsearch.Count;
-            if (textFontHFind.Text.Length > 0 && (_lastIndex - 2) >= 0)
+            int historyCount = prevFontHsearch.Count;
+            if (textFontHFind.Text.Length > 0 && (historyCount - 2) >= 0)
             {
-                findFontHposs = (int)prevFontHsearch[_lastIndex - 2];
+                findFontHposs = (int)prevFontHsearch[historyCount - 2];
                 richFontHFile.Select(findFontHposs, textFontHFind.Text.Length);
 
                 richFontHFile.ScrollToCaret();
                 richFontHFile.Focus();
                 textFontHFind.BackColor = Color.FromArgb(189, 217, 190);
-                prevFontHsearch.RemoveAt(_lastIndex - 1);
+                prevFontHsearch.RemoveAt(historyCount - 1);
             }
             else
             {
@@ -457,14 +457,14 @@ namespace Image_Converter
 
 
             // Works the same way as the C-file Next: a result of 0 means no further match.
-            int _Next = findText(textFontHFind.Text, findFontHposs + textFontHFind.Text.Length, richFontHFile, textFontHFind);
-            if (_Next == 0)
+            int nextMatch = findText(textFontHFind.Text, findFontHposs + textFontHFind.Text.Length, richFontHFile, textFontHFind);
+            if (nextMatch == 0)
             {
                 findFontHposs = findText(textFontHFind.Text, findFontHposs, richFontHFile, textFontHFind);
             }
             else
             {
-                findFontHposs = _Next;
+                findFontHposs = nextMatch;
                 prevFontHsearch.Add(findFontHposs);
             }
 
@@ -663,8 +663,8 @@ namespace Image_Converter
                     if (droppedFile.ToLower().EndsWith(".h"))
                     {
                         //je to .h
-                        FileInfo sf_info = new FileInfo(droppedFile);
-                        if (!sf_info.IsReadOnly)
+                        FileInfo H_info = new FileInfo(droppedFile);
+                        if (!H_info.IsReadOnly)
                         {
                             try
                             {
@@ -673,7 +673,7 @@ namespace Image_Converter
                                 {
                                     fontHwatch.Dispose();
                                     fontHwatch = new FileSystemWatcher();
-                                    WatcherInit(sf_info.Name, sf_info.DirectoryName, wFontH_Renamed, wFontH_Deleted, wFontH_Changed, fontHwatch);
+                                    WatcherInit(H_info.Name, H_info.DirectoryName, wFontH_Renamed, wFontH_Deleted, wFontH_Changed, fontHwatch);
                                 }
 
                                 // The header path is set before its text is loaded. The C branch
@@ -1120,8 +1120,8 @@ namespace Image_Converter
             tArrayNameOutFile_set.Text = tArrayNameOutFile_set.Text.Replace(" ", string.Empty);
 
             // Each tab's Tag holds the index of its entry in images.
-            int s = Convert.ToInt16(infoTab.SelectedTab.Tag);
-            images[s].arrayName = tArrayNameOutFile_set.Text;
+            int curTab = Convert.ToInt16(infoTab.SelectedTab.Tag);
+            images[curTab].arrayName = tArrayNameOutFile_set.Text;
         }
 
 
@@ -1176,7 +1176,7 @@ namespace Image_Converter
             // A new table gets one StringLanguage per checked language, each sharing the same
             // prefix with spaces removed.
             int size = chList_language_pick.CheckedItems.Count;
-            string[] temp = new string[size];
+            string[] languageNames = new string[size];
             int i = 0;
 
             String PrefixText = text_String_Prefix.Text.Replace(" ", string.Empty);
@@ -1190,12 +1190,12 @@ namespace Image_Converter
                 foreach (object item in chList_language_pick.CheckedItems)
                 {
                     // i is post-incremented, so i - 1 below is the slot just filled.
-                    temp[i++] = item.ToString();
+                    languageNames[i++] = item.ToString();
 
                     //create language object
                     langArray[i - 1] = new StringLanguage(item.ToString(), PrefixText);
                 }
-                comb_strChosseLanguage.Items.AddRange(temp);
+                comb_strChosseLanguage.Items.AddRange(languageNames);
                 dataG_stringTable.Rows.Clear();
                 String_id = new ArrayList();
 
@@ -1209,7 +1209,7 @@ namespace Image_Converter
                 dataG_stringTable.Visible = true;
 
                 but_Add_String.Enabled = true;
-                lab_StringNumOfLang.Text = temp.Length.ToString();
+                lab_StringNumOfLang.Text = languageNames.Length.ToString();
                 lab_StringNumOfString.Text = "0";
                 lab_StringNumOAscii.Text = "0";
                 lab_StringNumOfUnicode.Text = "0";
