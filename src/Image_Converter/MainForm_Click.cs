@@ -732,7 +732,7 @@ namespace Image_Converter
                 // preview.
                 images[selTab].myImage = (Bitmap)quantizedImage;
                 // Show the image
-                pBox.Image = (Image)(Bitmap)quantizedImage;
+                pBox.Image = quantizedImage;
             }
             catch (NotSupportedException ex)
             {
