@@ -588,7 +588,7 @@ namespace Image_Converter
                         {
                             stringHwatch.Dispose();
                             stringHwatch = new FileSystemWatcher();
-                            WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringH_Renamed), new FileSystemEventHandler(wStringH_Deleted), new FileSystemEventHandler(wStringH_Changed), stringHwatch);
+                            WatcherInit(newFile.Name, newFile.DirectoryName, wStringH_Renamed, wStringH_Deleted, wStringH_Changed, stringHwatch);
                         }
 
                         thStringPathHeader_set.Text = StringFileDialogO.FileName;
@@ -650,7 +650,7 @@ namespace Image_Converter
                         {
                             stringCwatch.Dispose();
                             stringCwatch = new FileSystemWatcher();
-                            WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringC_Renamed), new FileSystemEventHandler(wStringC_Deleted), new FileSystemEventHandler(wStringC_Changed), stringCwatch);
+                            WatcherInit(newFile.Name, newFile.DirectoryName, wStringC_Renamed, wStringC_Deleted, wStringC_Changed, stringCwatch);
                         }
 
                         // This saves the remembered directory. The header handler sets hFile_path
@@ -728,7 +728,7 @@ namespace Image_Converter
                     // not reported.
                     stringHwatch.Dispose();
                     stringHwatch = new FileSystemWatcher();
-                    WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringH_Renamed), new FileSystemEventHandler(wStringH_Deleted), new FileSystemEventHandler(wStringH_Changed), stringHwatch);
+                    WatcherInit(newFile.Name, newFile.DirectoryName, wStringH_Renamed, wStringH_Deleted, wStringH_Changed, stringHwatch);
 
                     richStringH_File.Text = "#ifndef __" + reqDefine.ToUpper() + "_H\n#define __" + reqDefine.ToUpper() + "_H\n\n#endif";
 
@@ -780,7 +780,7 @@ namespace Image_Converter
 
                     stringCwatch.Dispose();
                     stringCwatch = new FileSystemWatcher();
-                    WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringC_Renamed), new FileSystemEventHandler(wStringC_Deleted), new FileSystemEventHandler(wStringC_Changed), stringCwatch);
+                    WatcherInit(newFile.Name, newFile.DirectoryName, wStringC_Renamed, wStringC_Deleted, wStringC_Changed, stringCwatch);
 
                     richStringC_File.Clear();
 

@@ -165,9 +165,9 @@ namespace Image_Converter
 	                                stringCwatch.Dispose();
 	                                stringCwatch = new FileSystemWatcher();
 	                                WatcherInit(infoReadOnly.Name, infoReadOnly.DirectoryName,
-	                                    new RenamedEventHandler(wStringC_Renamed),
-	                                    new FileSystemEventHandler(wStringC_Deleted),
-	                                    new FileSystemEventHandler(wStringC_Changed), stringCwatch);
+	                                    wStringC_Renamed,
+	                                    wStringC_Deleted,
+	                                    wStringC_Changed, stringCwatch);
 	                            }
 
 	                            // Settings are saved before the path box is updated, so the saved
@@ -216,9 +216,9 @@ namespace Image_Converter
 	                                stringHwatch.Dispose();
 	                                stringHwatch = new FileSystemWatcher();
 	                                WatcherInit(infoReadOnly.Name, infoReadOnly.DirectoryName,
-	                                    new RenamedEventHandler(wStringH_Renamed),
-	                                    new FileSystemEventHandler(wStringH_Deleted),
-	                                    new FileSystemEventHandler(wStringH_Changed), stringHwatch);
+	                                    wStringH_Renamed,
+	                                    wStringH_Deleted,
+	                                    wStringH_Changed, stringHwatch);
 	                            }
 	                            thStringPathHeader_set.Text = fileLoc;
 	                            richStringH_File.Clear();
