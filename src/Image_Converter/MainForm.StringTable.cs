@@ -841,34 +841,34 @@ namespace Image_Converter
 
                             // Both files are truncated before anything is written. When
                             // clearToDefault is set, the source file stays empty.
-                            StreamWriter tempSW = new StreamWriter(fileH.FullName);       // Create new files (override old ones if needed).
-                            StreamWriter tempSW1 = new StreamWriter(fileC.FullName);
+                            StreamWriter headerWriter = new StreamWriter(fileH.FullName);       // Create new files (override old ones if needed).
+                            StreamWriter sourceWriter = new StreamWriter(fileC.FullName);
 
                             if (!clearToDefault)
                             {
-                                addHeaderForNewFiles(tempSW1, fileC.Name, false);                     // Adds text the with defintions
-                                addHeaderForNewFiles(tempSW, fileH.Name, true);
+                                addHeaderForNewFiles(sourceWriter, fileC.Name, false);                     // Adds text the with defintions
+                                addHeaderForNewFiles(headerWriter, fileH.Name, true);
                             }
                             else
                             {
-                                tempSW.WriteLine("#ifndef __" + reqDefine.ToUpper() + "_H");
-                                tempSW.WriteLine("#define __" + reqDefine.ToUpper() + "_H");            // Default
-                                tempSW.WriteLine();
-                                tempSW.Write("#endif");
+                                headerWriter.WriteLine("#ifndef __" + reqDefine.ToUpper() + "_H");
+                                headerWriter.WriteLine("#define __" + reqDefine.ToUpper() + "_H");            // Default
+                                headerWriter.WriteLine();
+                                headerWriter.Write("#endif");
                             }
 
-                            tempSW.Close();                // close stream
-                            tempSW1.Close();
+                            headerWriter.Close();                // close stream
+                            sourceWriter.Close();
 
-                            StreamReader tempSR = new StreamReader(fileH.FullName);       // Read data from stream (loading it in textbox)
-                            StreamReader tempSR1 = new StreamReader(fileC.FullName);
+                            StreamReader headerReader = new StreamReader(fileH.FullName);       // Read data from stream (loading it in textbox)
+                            StreamReader sourceReader = new StreamReader(fileC.FullName);
 
-                            richStringC_File.Text = tempSR1.ReadToEnd();
+                            richStringC_File.Text = sourceReader.ReadToEnd();
 
-                            richStringH_File.Text = tempSR.ReadToEnd();
+                            richStringH_File.Text = headerReader.ReadToEnd();
 
-                            tempSR.Close();                 // Close
-                            tempSR1.Close();
+                            headerReader.Close();                 // Close
+                            sourceReader.Close();
                         }
 
                         EnableWatchers();
@@ -929,35 +929,35 @@ namespace Image_Converter
         {
             // The collected text starts with a space so the space character is always part of the
             // copied set. Characters repeat, and nothing removes duplicates.
-            String S = " ";
+            String characters = " ";
 
             // We need to copy all characters from all tables to store them in clipboard. We need this for Unicode fonts, since they don't have to contain all ASCII Alphabet.
             for (int i = 0; i < comb_strChosseLanguage.Items.Count; i++)
             {
                 for (int j = 0; j < langArray[i].STRING_Get_CountOfAllString; j++)
                 {
-                    S = S + langArray[i].STRING_GetStringFromArray(j);
+                    characters = characters + langArray[i].STRING_GetStringFromArray(j);
                 }
             }
 
-            // Clipboard.SetText throws on an empty string, and the leading space keeps S from ever
+            // Clipboard.SetText throws on an empty string, and the leading space keeps the text from ever
             // being empty.
-            Clipboard.SetText(S);
+            Clipboard.SetText(characters);
         }
         private String GetCharactersFromStringBuilder()
         {
-            String S = " ";
+            String characters = " ";
 
             // We need to copy all characters from all tables. We need this for Unicode fonts, since they don't have to contain all ASCII Alphabet.
             for (int i = 0; i < comb_strChosseLanguage.Items.Count; i++)
             {
                 for (int j = 0; j < langArray[i].STRING_Get_CountOfAllString; j++)
                 {
-                    S = S + langArray[i].STRING_GetStringFromArray(j);
+                    characters = characters + langArray[i].STRING_GetStringFromArray(j);
                 }
             }
 
-            return S;
+            return characters;
         }
 
         private void strGen_saveTable_Click(object sender, EventArgs e)
