@@ -833,9 +833,7 @@ namespace Image_Converter
                         // after it, whatever the answer.
                         DisableWatchers();
 
-                        DialogResult result1;
-                        result1 = MessageBox.Show("Files contents will be deleted!", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                        if (result1 == DialogResult.Yes)
+                        if (MessageBox.Show("Files contents will be deleted!", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
                             string reqDefine = Path.GetFileNameWithoutExtension(fileH.Name).Replace(".", "_");
 
