@@ -166,7 +166,6 @@ namespace Image_Converter
                 if (dataG_stringTable.Rows[e.RowIndex].Cells[1].Value != null)
                 {
                     str = dataG_stringTable.Rows[e.RowIndex].Cells[1].Value.ToString();                 // Store row value in string
-                    char[] tempChar = new char[str.Length];
                     foreach (char character in str.ToCharArray())
                         if (character > 127)                 // 127 - last character of ASCII table
                         {
@@ -482,9 +481,7 @@ namespace Image_Converter
                         for (int k = 0; k < langArray[i].STRING_Get_CountOfAllString; k++)
                             if (langArray[i].STRING_IsStringUnicode(k))
                             {
-                                char[] tempChar = new char[langArray[i].STRING_GetStringFromArray(k).Length];
-
-                                tempChar = langArray[i].STRING_GetStringFromArray(k).ToCharArray();
+                                char[] tempChar = langArray[i].STRING_GetStringFromArray(k).ToCharArray();
 
                                 // The array name is built from the lower-case language name, the
                                 // upper-case prefix and the ID. This assumes String_id has at
@@ -531,8 +528,6 @@ namespace Image_Converter
                             }
                             else
                             {
-                                char[] tempChar = new char[langArray[i].STRING_GetStringFromArray(k).Length];
-                                tempChar = langArray[i].STRING_GetStringFromArray(k).ToCharArray();
                                 richStringC_File.Text += "    string_" + langArray[i].STRING_Get_Language_Name.ToLower() + "_" + text_String_Prefix.Text.ToUpper() + "_" + String_id[k].ToString();
 
                                 if (k != langArray[i].STRING_Get_CountOfAllString - 1)
@@ -982,8 +977,6 @@ namespace Image_Converter
                 try
                 {
                     StreamWriter tempSW = new StreamWriter(StringTableFileDialogS.FileName);    // create a file in the dir path writes in it, then dispose.
-
-                    FileInfo tempFI = new FileInfo(StringTableFileDialogS.FileName);
 
                     int tempRowCount;                                   // We are going to use this variable to the language loop - we need to access all language tables in a massive.
                     int tempLanguageCount = langArray.Length;
