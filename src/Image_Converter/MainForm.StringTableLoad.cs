@@ -143,12 +143,12 @@ namespace Image_Converter
 	    //Drag and Drop function for Two files.
 	    private void StringGenDragPanel_DragDrop(object sender, DragEventArgs e)
 	    {
-	        string[] s = (string[])e.Data.GetData(DataFormats.FileDrop, false);
+	        string[] files = (string[])e.Data.GetData(DataFormats.FileDrop, false);
 	        // At most two files are taken at once, one .c and one .h; a larger drop is ignored
 	        // entirely.
-	        if (s.Length <= 2)
+	        if (files.Length <= 2)
 	        {
-	            foreach (string fileLoc in s)
+	            foreach (string fileLoc in files)
 	            {
 	                if (fileLoc.ToLower().EndsWith(".c"))
 	                {
