@@ -166,7 +166,6 @@ namespace Image_Converter
                 if (dataG_stringTable.Rows[e.RowIndex].Cells[1].Value != null)
                 {
                     str = dataG_stringTable.Rows[e.RowIndex].Cells[1].Value.ToString();                 // Store row value in string
-                    char[] tempChar = new char[str.Length];
                     foreach (char character in str.ToCharArray())
                         if (character > 127)                 // 127 - last character of ASCII table
                         {
@@ -482,9 +481,7 @@ namespace Image_Converter
                         for (int k = 0; k < langArray[i].STRING_Get_CountOfAllString; k++)
                             if (langArray[i].STRING_IsStringUnicode(k))
                             {
-                                char[] tempChar = new char[langArray[i].STRING_GetStringFromArray(k).Length];
-
-                                tempChar = langArray[i].STRING_GetStringFromArray(k).ToCharArray();
+                                char[] tempChar = langArray[i].STRING_GetStringFromArray(k).ToCharArray();
 
                                 // The array name is built from the lower-case language name, the
                                 // upper-case prefix and the ID. This assumes String_id has at
@@ -531,8 +528,6 @@ namespace Image_Converter
                             }
                             else
                             {
-                                char[] tempChar = new char[langArray[i].STRING_GetStringFromArray(k).Length];
-                                tempChar = langArray[i].STRING_GetStringFromArray(k).ToCharArray();
                                 richStringC_File.Text += "    string_" + langArray[i].STRING_Get_Language_Name.ToLower() + "_" + text_String_Prefix.Text.ToUpper() + "_" + String_id[k].ToString();
 
                                 if (k != langArray[i].STRING_Get_CountOfAllString - 1)
@@ -588,7 +583,7 @@ namespace Image_Converter
                         {
                             stringHwatch.Dispose();
                             stringHwatch = new FileSystemWatcher();
-                            WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringH_Renamed), new FileSystemEventHandler(wStringH_Deleted), new FileSystemEventHandler(wStringH_Changed), stringHwatch);
+                            WatcherInit(newFile.Name, newFile.DirectoryName, wStringH_Renamed, wStringH_Deleted, wStringH_Changed, stringHwatch);
                         }
 
                         thStringPathHeader_set.Text = StringFileDialogO.FileName;
@@ -650,7 +645,7 @@ namespace Image_Converter
                         {
                             stringCwatch.Dispose();
                             stringCwatch = new FileSystemWatcher();
-                            WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringC_Renamed), new FileSystemEventHandler(wStringC_Deleted), new FileSystemEventHandler(wStringC_Changed), stringCwatch);
+                            WatcherInit(newFile.Name, newFile.DirectoryName, wStringC_Renamed, wStringC_Deleted, wStringC_Changed, stringCwatch);
                         }
 
                         // This saves the remembered directory. The header handler sets hFile_path
@@ -728,7 +723,7 @@ namespace Image_Converter
                     // not reported.
                     stringHwatch.Dispose();
                     stringHwatch = new FileSystemWatcher();
-                    WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringH_Renamed), new FileSystemEventHandler(wStringH_Deleted), new FileSystemEventHandler(wStringH_Changed), stringHwatch);
+                    WatcherInit(newFile.Name, newFile.DirectoryName, wStringH_Renamed, wStringH_Deleted, wStringH_Changed, stringHwatch);
 
                     richStringH_File.Text = "#ifndef __" + reqDefine.ToUpper() + "_H\n#define __" + reqDefine.ToUpper() + "_H\n\n#endif";
 
@@ -780,7 +775,7 @@ namespace Image_Converter
 
                     stringCwatch.Dispose();
                     stringCwatch = new FileSystemWatcher();
-                    WatcherInit(newFile.Name, newFile.DirectoryName, new RenamedEventHandler(wStringC_Renamed), new FileSystemEventHandler(wStringC_Deleted), new FileSystemEventHandler(wStringC_Changed), stringCwatch);
+                    WatcherInit(newFile.Name, newFile.DirectoryName, wStringC_Renamed, wStringC_Deleted, wStringC_Changed, stringCwatch);
 
                     richStringC_File.Clear();
 
@@ -833,42 +828,40 @@ namespace Image_Converter
                         // after it, whatever the answer.
                         DisableWatchers();
 
-                        DialogResult result1;
-                        result1 = MessageBox.Show("Files contents will be deleted!", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-                        if (result1 == DialogResult.Yes)
+                        if (MessageBox.Show("Files contents will be deleted!", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                         {
                             string reqDefine = Path.GetFileNameWithoutExtension(fileH.Name).Replace(".", "_");
 
                             // Both files are truncated before anything is written. When
                             // clearToDefault is set, the source file stays empty.
-                            StreamWriter tempSW = new StreamWriter(fileH.FullName);       // Create new files (override old ones if needed).
-                            StreamWriter tempSW1 = new StreamWriter(fileC.FullName);
+                            StreamWriter headerWriter = new StreamWriter(fileH.FullName);       // Create new files (override old ones if needed).
+                            StreamWriter sourceWriter = new StreamWriter(fileC.FullName);
 
                             if (!clearToDefault)
                             {
-                                addHeaderForNewFiles(tempSW1, fileC.Name, false);                     // Adds text the with defintions
-                                addHeaderForNewFiles(tempSW, fileH.Name, true);
+                                addHeaderForNewFiles(sourceWriter, fileC.Name, false);                     // Adds text the with defintions
+                                addHeaderForNewFiles(headerWriter, fileH.Name, true);
                             }
                             else
                             {
-                                tempSW.WriteLine("#ifndef __" + reqDefine.ToUpper() + "_H");
-                                tempSW.WriteLine("#define __" + reqDefine.ToUpper() + "_H");            // Default
-                                tempSW.WriteLine();
-                                tempSW.Write("#endif");
+                                headerWriter.WriteLine("#ifndef __" + reqDefine.ToUpper() + "_H");
+                                headerWriter.WriteLine("#define __" + reqDefine.ToUpper() + "_H");            // Default
+                                headerWriter.WriteLine();
+                                headerWriter.Write("#endif");
                             }
 
-                            tempSW.Close();                // close stream
-                            tempSW1.Close();
+                            headerWriter.Close();                // close stream
+                            sourceWriter.Close();
 
-                            StreamReader tempSR = new StreamReader(fileH.FullName);       // Read data from stream (loading it in textbox)
-                            StreamReader tempSR1 = new StreamReader(fileC.FullName);
+                            StreamReader headerReader = new StreamReader(fileH.FullName);       // Read data from stream (loading it in textbox)
+                            StreamReader sourceReader = new StreamReader(fileC.FullName);
 
-                            richStringC_File.Text = tempSR1.ReadToEnd();
+                            richStringC_File.Text = sourceReader.ReadToEnd();
 
-                            richStringH_File.Text = tempSR.ReadToEnd();
+                            richStringH_File.Text = headerReader.ReadToEnd();
 
-                            tempSR.Close();                 // Close
-                            tempSR1.Close();
+                            headerReader.Close();                 // Close
+                            sourceReader.Close();
                         }
 
                         EnableWatchers();
@@ -929,35 +922,35 @@ namespace Image_Converter
         {
             // The collected text starts with a space so the space character is always part of the
             // copied set. Characters repeat, and nothing removes duplicates.
-            String S = " ";
+            String characters = " ";
 
             // We need to copy all characters from all tables to store them in clipboard. We need this for Unicode fonts, since they don't have to contain all ASCII Alphabet.
             for (int i = 0; i < comb_strChosseLanguage.Items.Count; i++)
             {
                 for (int j = 0; j < langArray[i].STRING_Get_CountOfAllString; j++)
                 {
-                    S = S + langArray[i].STRING_GetStringFromArray(j);
+                    characters = characters + langArray[i].STRING_GetStringFromArray(j);
                 }
             }
 
-            // Clipboard.SetText throws on an empty string, and the leading space keeps S from ever
+            // Clipboard.SetText throws on an empty string, and the leading space keeps the text from ever
             // being empty.
-            Clipboard.SetText(S);
+            Clipboard.SetText(characters);
         }
         private String GetCharactersFromStringBuilder()
         {
-            String S = " ";
+            String characters = " ";
 
             // We need to copy all characters from all tables. We need this for Unicode fonts, since they don't have to contain all ASCII Alphabet.
             for (int i = 0; i < comb_strChosseLanguage.Items.Count; i++)
             {
                 for (int j = 0; j < langArray[i].STRING_Get_CountOfAllString; j++)
                 {
-                    S = S + langArray[i].STRING_GetStringFromArray(j);
+                    characters = characters + langArray[i].STRING_GetStringFromArray(j);
                 }
             }
 
-            return S;
+            return characters;
         }
 
         private void strGen_saveTable_Click(object sender, EventArgs e)
@@ -984,8 +977,6 @@ namespace Image_Converter
                 try
                 {
                     StreamWriter tempSW = new StreamWriter(StringTableFileDialogS.FileName);    // create a file in the dir path writes in it, then dispose.
-
-                    FileInfo tempFI = new FileInfo(StringTableFileDialogS.FileName);
 
                     int tempRowCount;                                   // We are going to use this variable to the language loop - we need to access all language tables in a massive.
                     int tempLanguageCount = langArray.Length;
