@@ -327,9 +327,9 @@ namespace Image_Converter
         {
             if (comFontOutputData.SelectedIndex == 2)
             {
-                Settings = new SettingsForm(this, comFontOutputData.Items[0].ToString(), comFontOutputData.Items[1].ToString());
-                Settings.ShowDialog(this);
-                changeDataVarFont(Settings.ret8bitVar(), Settings.ret16bitVar());
+                settingsForm = new SettingsForm(this, comFontOutputData.Items[0].ToString(), comFontOutputData.Items[1].ToString());
+                settingsForm.ShowDialog(this);
+                changeDataVarFont(settingsForm.ret8bitVar(), settingsForm.ret16bitVar());
             }
         }
 

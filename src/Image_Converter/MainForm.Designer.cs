@@ -993,7 +993,7 @@ namespace Image_Converter
             this.tArrayNameOutFile_set.Location = new System.Drawing.Point(76, 32);
             this.tArrayNameOutFile_set.Name = "tArrayNameOutFile_set";
             this.tArrayNameOutFile_set.Size = new System.Drawing.Size(150, 20);
-            this.tArrayNameOutFile_set.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tArrayNameFontBinOutFile_set);
+            this.tArrayNameOutFile_set.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tArrayNameOutFile_set_KeyUp);
             // 
             // radioEndiaLittle
             // 

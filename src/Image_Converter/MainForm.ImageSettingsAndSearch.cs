@@ -394,12 +394,12 @@ namespace Image_Converter
                     com_PixTabType.SelectedIndex = 1;
                     string bit16 = com_PixTabType.Text;
 
-                    Settings = new SettingsForm(this, bit8, bit16);
-                    Settings.ShowDialog(this);
+                    settingsForm = new SettingsForm(this, bit8, bit16);
+                    settingsForm.ShowDialog(this);
 
                     // The list is rebuilt and Text set to the 16-bit name, so the switch below
                     // sees the new selection rather than index 2.
-                    changeDataVarImage(Settings.ret8bitVar(), Settings.ret16bitVar());
+                    changeDataVarImage(settingsForm.ret8bitVar(), settingsForm.ret16bitVar());
 
                     com_PixTabType.SelectedIndexChanged += com_PixTabType_SelectedIndexChanged;
                 }
@@ -431,10 +431,10 @@ namespace Image_Converter
                 com_OutDataRep.SelectedIndex = 1;
                 string bit16 = com_OutDataRep.Text;
 
-                Settings = new SettingsForm(this, bit8, bit16);
-                Settings.ShowDialog(this);
+                settingsForm = new SettingsForm(this, bit8, bit16);
+                settingsForm.ShowDialog(this);
 
-                changeDataVarImage(Settings.ret8bitVar(), Settings.ret16bitVar());
+                changeDataVarImage(settingsForm.ret8bitVar(), settingsForm.ret16bitVar());
 
                 com_OutDataRep.SelectedIndexChanged += com_OutDataRep_SelectedIndexChanged;
             }

@@ -8,7 +8,7 @@ namespace Image_Converter
 {
     public partial class MainForm : System.Windows.Forms.Form
     {
-        #region Digital Font
+        #region File watchers
         /// <summary>
         /// Runs on a FileSystemWatcher thread, so every control update below goes through
         /// UpdateRichTextBox or UpdatePathTextBox, which marshal onto the UI thread with Invoke.
@@ -847,8 +847,8 @@ namespace Image_Converter
                 //choose next available mode
                 com_OutDataRep.SelectedIndex = 1;
                 bit16 = com_OutDataRep.Text;
-                Settings = new SettingsForm(this, bit8, bit16);
-                Settings.ShowDialog(this);
+                settingsForm = new SettingsForm(this, bit8, bit16);
+                settingsForm.ShowDialog(this);
                 com_OutDataRep.SelectedIndexChanged += this.com_OutDataRep_SelectedIndexChanged;
             }
 

@@ -78,7 +78,7 @@ namespace Image_Converter
         private List<SimplePaletteQuantizer.Quantizers.IColorQuantizer> quantizerList;
         private Image gifImage;
         private int projectedGifSize;
-        private SettingsForm Settings;
+        private SettingsForm settingsForm;
         // Selects the tab of the picture being converted, run through Invoke (set in the constructor).
         private TabClick imgIndexDelegate;
 

@@ -1114,7 +1114,7 @@ namespace Image_Converter
         }
 
         //Change name of Array
-        private void tArrayNameFontBinOutFile_set(object sender, KeyEventArgs e)
+        private void tArrayNameOutFile_set_KeyUp(object sender, KeyEventArgs e)
         {
             // Spaces are removed, so the array name is kept as one word.
             tArrayNameOutFile_set.Text = tArrayNameOutFile_set.Text.Replace(" ", string.Empty);
