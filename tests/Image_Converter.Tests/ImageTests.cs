@@ -177,11 +177,11 @@ namespace Image_Converter.Tests
                 Assert.Equal("", h.Read("out.c"));
                 Assert.DoesNotContain("pic", h.Read("out.h"));
 
-                h.Call("but_undo_Click");  // undo
+                h.Call("but_undo_Click");
                 Assert.Equal(converted, h.Read("out.c"));
                 Assert.Contains(" pic[];", h.Read("out.h"));
 
-                h.Call("but_redo_Click");    // redo
+                h.Call("but_redo_Click");
                 Assert.Equal("", h.Read("out.c"));
                 Assert.DoesNotContain("pic", h.Read("out.h"));
             });
@@ -463,7 +463,7 @@ namespace Image_Converter.Tests
                 DropText(h, "ImageTextDragPanel_DragDrop", locked);
                 Assert.Equal("", h.Get<TextBox>("tcPath_set").Text);
 
-                h.Call("but_undo_Click");  // undo
+                h.Call("but_undo_Click");
                 Assert.Equal(converted, h.Read("out.c"));
 
                 CheckBox write = h.Get<CheckBox>("checkWriteInFiles");
